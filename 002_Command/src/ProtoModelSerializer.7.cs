@@ -1,0 +1,898 @@
+using System;
+using ProtoBuf;
+using ProtoBuf.Meta;
+
+public sealed partial class ProtoModelSerializer : TypeModel {
+	private static Command.MarketItemV2 Read(Command.MarketItemV2 value, ProtoReader source) {
+		while (source.ReadFieldHeader() > 0) {
+			switch ((int) source.FieldNumber) {
+				default: {
+					if (value == null) {
+						Command.MarketItemV2 result = new Command.MarketItemV2();
+						ProtoReader.NoteObject(result, source);
+						value = result;
+					}
+					source.AppendExtensionData((IExtensible) value);
+					continue;
+				}
+				case 1: {
+					if (value == null) {
+						Command.MarketItemV2 result2 = new Command.MarketItemV2();
+						ProtoReader.NoteObject(result2, source);
+						value = result2;
+					}
+					int num = source.ReadInt32();
+					value.Id = num;
+					continue;
+				}
+				case 2: {
+					if (value == null) {
+						Command.MarketItemV2 result3 = new Command.MarketItemV2();
+						ProtoReader.NoteObject(result3, source);
+						value = result3;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.PartnerId = text;
+					}
+					continue;
+				}
+				case 3: {
+					if (value == null) {
+						Command.MarketItemV2 result4 = new Command.MarketItemV2();
+						ProtoReader.NoteObject(result4, source);
+						value = result4;
+					}
+					int num = source.ReadInt32();
+					value.Module = num;
+					continue;
+				}
+				case 4: {
+					if (value == null) {
+						Command.MarketItemV2 result5 = new Command.MarketItemV2();
+						ProtoReader.NoteObject(result5, source);
+						value = result5;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.P0 = text;
+					}
+					continue;
+				}
+				case 5: {
+					if (value == null) {
+						Command.MarketItemV2 result6 = new Command.MarketItemV2();
+						ProtoReader.NoteObject(result6, source);
+						value = result6;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.P1 = text;
+					}
+					continue;
+				}
+				case 6: {
+					if (value == null) {
+						Command.MarketItemV2 result7 = new Command.MarketItemV2();
+						ProtoReader.NoteObject(result7, source);
+						value = result7;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.P2 = text;
+					}
+					continue;
+				}
+				case 7: {
+					if (value == null) {
+						Command.MarketItemV2 result8 = new Command.MarketItemV2();
+						ProtoReader.NoteObject(result8, source);
+						value = result8;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.P3 = text;
+					}
+					continue;
+				}
+				case 8: {
+					if (value == null) {
+						Command.MarketItemV2 result9 = new Command.MarketItemV2();
+						ProtoReader.NoteObject(result9, source);
+						value = result9;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.P4 = text;
+					}
+					continue;
+				}
+				case 9: {
+					if (value == null) {
+						Command.MarketItemV2 result10 = new Command.MarketItemV2();
+						ProtoReader.NoteObject(result10, source);
+						value = result10;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.P5 = text;
+					}
+					continue;
+				}
+				case 10: {
+					if (value == null) {
+						Command.MarketItemV2 result11 = new Command.MarketItemV2();
+						ProtoReader.NoteObject(result11, source);
+						value = result11;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.About = text;
+					}
+					continue;
+				}
+				case 11: {
+					if (value == null) {
+						Command.MarketItemV2 result12 = new Command.MarketItemV2();
+						ProtoReader.NoteObject(result12, source);
+						value = result12;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.ContactNumber = text;
+					}
+					continue;
+				}
+				case 12: {
+					if (value == null) {
+						Command.MarketItemV2 result13 = new Command.MarketItemV2();
+						ProtoReader.NoteObject(result13, source);
+						value = result13;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.ImgJson = text;
+					}
+					continue;
+				}
+				case 13: {
+					if (value == null) {
+						Command.MarketItemV2 result14 = new Command.MarketItemV2();
+						ProtoReader.NoteObject(result14, source);
+						value = result14;
+					}
+					long num2 = source.ReadInt64();
+					value.UpdateTime = num2;
+					continue;
+				}
+				case 14: {
+					if (value == null) {
+						Command.MarketItemV2 result15 = new Command.MarketItemV2();
+						ProtoReader.NoteObject(result15, source);
+						value = result15;
+					}
+					long num2 = source.ReadInt64();
+					value.CreateTime = num2;
+					continue;
+				}
+				case 15: {
+					if (value == null) {
+						Command.MarketItemV2 result16 = new Command.MarketItemV2();
+						ProtoReader.NoteObject(result16, source);
+						value = result16;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.Price = text;
+					}
+					continue;
+				}
+				case 16: {
+					if (value == null) {
+						Command.MarketItemV2 result17 = new Command.MarketItemV2();
+						ProtoReader.NoteObject(result17, source);
+						value = result17;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.PartnerName = text;
+					}
+					continue;
+				}
+				case 17: {
+					if (value == null) {
+						Command.MarketItemV2 result18 = new Command.MarketItemV2();
+						ProtoReader.NoteObject(result18, source);
+						value = result18;
+					}
+					bool flag = source.ReadBoolean();
+					value.IsSale = flag;
+					continue;
+				}
+			}
+		}
+		if (value == null) {
+			Command.MarketItemV2 result19 = new Command.MarketItemV2();
+			ProtoReader.NoteObject(result19, source);
+			value = result19;
+		}
+		return value;
+	}
+
+	private static void Write(Command.AddMarketItemReq value, ProtoWriter dest) {
+		if (((object) value).GetType() != typeof(Command.AddMarketItemReq)) {
+			TypeModel.ThrowUnexpectedSubtype(typeof(Command.AddMarketItemReq), ((object) value).GetType());
+		}
+		string brand = value.Brand;
+		if (brand != null) {
+			ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
+			ProtoWriter.WriteString(brand, dest);
+		}
+		string name = value.Name;
+		if (name != null) {
+			ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
+			ProtoWriter.WriteString(name, dest);
+		}
+		string about = value.About;
+		if (about != null) {
+			ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
+			ProtoWriter.WriteString(about, dest);
+		}
+		string city = value.City;
+		if (city != null) {
+			ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
+			ProtoWriter.WriteString(city, dest);
+		}
+		string county = value.County;
+		if (county != null) {
+			ProtoWriter.WriteFieldHeader(7, WireType.String, dest);
+			ProtoWriter.WriteString(county, dest);
+		}
+		string contactNumber = value.ContactNumber;
+		if (contactNumber != null) {
+			ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
+			ProtoWriter.WriteString(contactNumber, dest);
+		}
+		string imgJson = value.ImgJson;
+		if (imgJson != null) {
+			ProtoWriter.WriteFieldHeader(9, WireType.String, dest);
+			ProtoWriter.WriteString(imgJson, dest);
+		}
+		string typeId = value.TypeId;
+		if (typeId != null) {
+			ProtoWriter.WriteFieldHeader(10, WireType.String, dest);
+			ProtoWriter.WriteString(typeId, dest);
+		}
+		int price = value.Price;
+		ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
+		ProtoWriter.WriteInt32(price, dest);
+		ProtoWriter.AppendExtensionData((IExtensible) value, dest);
+	}
+
+	private static Command.AddMarketItemReq Read(Command.AddMarketItemReq value, ProtoReader source) {
+		while (source.ReadFieldHeader() > 0) {
+			switch ((int) source.FieldNumber) {
+				default: {
+					if (value == null) {
+						Command.AddMarketItemReq result = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(result, source);
+						value = result;
+					}
+					source.AppendExtensionData((IExtensible) value);
+					continue;
+				}
+				case 3: {
+					if (value == null) {
+						Command.AddMarketItemReq result2 = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(result2, source);
+						value = result2;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.Brand = text;
+					}
+					continue;
+				}
+				case 4: {
+					if (value == null) {
+						Command.AddMarketItemReq result3 = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(result3, source);
+						value = result3;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.Name = text;
+					}
+					continue;
+				}
+				case 5: {
+					if (value == null) {
+						Command.AddMarketItemReq result4 = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(result4, source);
+						value = result4;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.About = text;
+					}
+					continue;
+				}
+				case 6: {
+					if (value == null) {
+						Command.AddMarketItemReq result5 = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(result5, source);
+						value = result5;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.City = text;
+					}
+					continue;
+				}
+				case 7: {
+					if (value == null) {
+						Command.AddMarketItemReq result6 = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(result6, source);
+						value = result6;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.County = text;
+					}
+					continue;
+				}
+				case 8: {
+					if (value == null) {
+						Command.AddMarketItemReq result7 = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(result7, source);
+						value = result7;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.ContactNumber = text;
+					}
+					continue;
+				}
+				case 9: {
+					if (value == null) {
+						Command.AddMarketItemReq result8 = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(result8, source);
+						value = result8;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.ImgJson = text;
+					}
+					continue;
+				}
+				case 10: {
+					if (value == null) {
+						Command.AddMarketItemReq result9 = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(result9, source);
+						value = result9;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.TypeId = text;
+					}
+					continue;
+				}
+				case 11: {
+					if (value == null) {
+						Command.AddMarketItemReq result10 = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(result10, source);
+						value = result10;
+					}
+					int num = source.ReadInt32();
+					value.Price = num;
+					continue;
+				}
+			}
+		}
+		if (value == null) {
+			Command.AddMarketItemReq result11 = new Command.AddMarketItemReq();
+			ProtoReader.NoteObject(result11, source);
+			value = result11;
+		}
+		return value;
+	}
+
+	private static void Write(Command.AddMarketItemReqV2 value, ProtoWriter dest) {
+		if (((object) value).GetType() != typeof(Command.AddMarketItemReqV2)) {
+			TypeModel.ThrowUnexpectedSubtype(typeof(Command.AddMarketItemReqV2), ((object) value).GetType());
+		}
+		int module = value.Module;
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
+		ProtoWriter.WriteInt32(module, dest);
+		string p = value.P0;
+		if (p != null) {
+			ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
+			ProtoWriter.WriteString(p, dest);
+		}
+		string p2 = value.P1;
+		if (p2 != null) {
+			ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
+			ProtoWriter.WriteString(p2, dest);
+		}
+		string p3 = value.P2;
+		if (p3 != null) {
+			ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
+			ProtoWriter.WriteString(p3, dest);
+		}
+		string p4 = value.P3;
+		if (p4 != null) {
+			ProtoWriter.WriteFieldHeader(7, WireType.String, dest);
+			ProtoWriter.WriteString(p4, dest);
+		}
+		string p5 = value.P4;
+		if (p5 != null) {
+			ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
+			ProtoWriter.WriteString(p5, dest);
+		}
+		string p6 = value.P5;
+		if (p6 != null) {
+			ProtoWriter.WriteFieldHeader(9, WireType.String, dest);
+			ProtoWriter.WriteString(p6, dest);
+		}
+		string about = value.About;
+		if (about != null) {
+			ProtoWriter.WriteFieldHeader(10, WireType.String, dest);
+			ProtoWriter.WriteString(about, dest);
+		}
+		string contactNumber = value.ContactNumber;
+		if (contactNumber != null) {
+			ProtoWriter.WriteFieldHeader(11, WireType.String, dest);
+			ProtoWriter.WriteString(contactNumber, dest);
+		}
+		string imgJson = value.ImgJson;
+		if (imgJson != null) {
+			ProtoWriter.WriteFieldHeader(12, WireType.String, dest);
+			ProtoWriter.WriteString(imgJson, dest);
+		}
+		string typeId = value.TypeId;
+		if (typeId != null) {
+			ProtoWriter.WriteFieldHeader(13, WireType.String, dest);
+			ProtoWriter.WriteString(typeId, dest);
+		}
+		int price = value.Price;
+		ProtoWriter.WriteFieldHeader(14, WireType.Variant, dest);
+		ProtoWriter.WriteInt32(price, dest);
+		bool isSale = value.IsSale;
+		ProtoWriter.WriteFieldHeader(15, WireType.Variant, dest);
+		ProtoWriter.WriteBoolean(isSale, dest);
+		ProtoWriter.AppendExtensionData((IExtensible) value, dest);
+	}
+
+	private static Command.AddMarketItemReqV2 Read(Command.AddMarketItemReqV2 value, ProtoReader source) {
+		while (source.ReadFieldHeader() > 0) {
+			switch ((int) source.FieldNumber) {
+				default: {
+					if (value == null) {
+						Command.AddMarketItemReqV2 result = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(result, source);
+						value = result;
+					}
+					source.AppendExtensionData((IExtensible) value);
+					continue;
+				}
+				case 3: {
+					if (value == null) {
+						Command.AddMarketItemReqV2 result2 = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(result2, source);
+						value = result2;
+					}
+					int num = source.ReadInt32();
+					value.Module = num;
+					continue;
+				}
+				case 4: {
+					if (value == null) {
+						Command.AddMarketItemReqV2 result3 = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(result3, source);
+						value = result3;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.P0 = text;
+					}
+					continue;
+				}
+				case 5: {
+					if (value == null) {
+						Command.AddMarketItemReqV2 result4 = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(result4, source);
+						value = result4;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.P1 = text;
+					}
+					continue;
+				}
+				case 6: {
+					if (value == null) {
+						Command.AddMarketItemReqV2 result5 = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(result5, source);
+						value = result5;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.P2 = text;
+					}
+					continue;
+				}
+				case 7: {
+					if (value == null) {
+						Command.AddMarketItemReqV2 result6 = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(result6, source);
+						value = result6;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.P3 = text;
+					}
+					continue;
+				}
+				case 8: {
+					if (value == null) {
+						Command.AddMarketItemReqV2 result7 = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(result7, source);
+						value = result7;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.P4 = text;
+					}
+					continue;
+				}
+				case 9: {
+					if (value == null) {
+						Command.AddMarketItemReqV2 result8 = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(result8, source);
+						value = result8;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.P5 = text;
+					}
+					continue;
+				}
+				case 10: {
+					if (value == null) {
+						Command.AddMarketItemReqV2 result9 = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(result9, source);
+						value = result9;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.About = text;
+					}
+					continue;
+				}
+				case 11: {
+					if (value == null) {
+						Command.AddMarketItemReqV2 result10 = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(result10, source);
+						value = result10;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.ContactNumber = text;
+					}
+					continue;
+				}
+				case 12: {
+					if (value == null) {
+						Command.AddMarketItemReqV2 result11 = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(result11, source);
+						value = result11;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.ImgJson = text;
+					}
+					continue;
+				}
+				case 13: {
+					if (value == null) {
+						Command.AddMarketItemReqV2 result12 = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(result12, source);
+						value = result12;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.TypeId = text;
+					}
+					continue;
+				}
+				case 14: {
+					if (value == null) {
+						Command.AddMarketItemReqV2 result13 = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(result13, source);
+						value = result13;
+					}
+					int num = source.ReadInt32();
+					value.Price = num;
+					continue;
+				}
+				case 15: {
+					if (value == null) {
+						Command.AddMarketItemReqV2 result14 = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(result14, source);
+						value = result14;
+					}
+					bool flag = source.ReadBoolean();
+					value.IsSale = flag;
+					continue;
+				}
+			}
+		}
+		if (value == null) {
+			Command.AddMarketItemReqV2 result15 = new Command.AddMarketItemReqV2();
+			ProtoReader.NoteObject(result15, source);
+			value = result15;
+		}
+		return value;
+	}
+
+	private static void Write(Command.EditMarketItemReq value, ProtoWriter dest) {
+		if (((object) value).GetType() != typeof(Command.EditMarketItemReq)) {
+			TypeModel.ThrowUnexpectedSubtype(typeof(Command.EditMarketItemReq), ((object) value).GetType());
+		}
+		string brand = value.Brand;
+		if (brand != null) {
+			ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
+			ProtoWriter.WriteString(brand, dest);
+		}
+		string name = value.Name;
+		if (name != null) {
+			ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
+			ProtoWriter.WriteString(name, dest);
+		}
+		string about = value.About;
+		if (about != null) {
+			ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
+			ProtoWriter.WriteString(about, dest);
+		}
+		string city = value.City;
+		if (city != null) {
+			ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
+			ProtoWriter.WriteString(city, dest);
+		}
+		string county = value.County;
+		if (county != null) {
+			ProtoWriter.WriteFieldHeader(7, WireType.String, dest);
+			ProtoWriter.WriteString(county, dest);
+		}
+		string contactNumber = value.ContactNumber;
+		if (contactNumber != null) {
+			ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
+			ProtoWriter.WriteString(contactNumber, dest);
+		}
+		string imgJson = value.ImgJson;
+		if (imgJson != null) {
+			ProtoWriter.WriteFieldHeader(9, WireType.String, dest);
+			ProtoWriter.WriteString(imgJson, dest);
+		}
+		string typeId = value.TypeId;
+		if (typeId != null) {
+			ProtoWriter.WriteFieldHeader(10, WireType.String, dest);
+			ProtoWriter.WriteString(typeId, dest);
+		}
+		int price = value.Price;
+		ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
+		ProtoWriter.WriteInt32(price, dest);
+		string id = value.Id;
+		if (id != null) {
+			ProtoWriter.WriteFieldHeader(12, WireType.String, dest);
+			ProtoWriter.WriteString(id, dest);
+		}
+		ProtoWriter.AppendExtensionData((IExtensible) value, dest);
+	}
+
+	private static Command.EditMarketItemReq Read(Command.EditMarketItemReq value, ProtoReader source) {
+		while (source.ReadFieldHeader() > 0) {
+			switch ((int) source.FieldNumber) {
+				default: {
+					if (value == null) {
+						Command.EditMarketItemReq result = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(result, source);
+						value = result;
+					}
+					source.AppendExtensionData((IExtensible) value);
+					continue;
+				}
+				case 3: {
+					if (value == null) {
+						Command.EditMarketItemReq result2 = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(result2, source);
+						value = result2;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.Brand = text;
+					}
+					continue;
+				}
+				case 4: {
+					if (value == null) {
+						Command.EditMarketItemReq result3 = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(result3, source);
+						value = result3;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.Name = text;
+					}
+					continue;
+				}
+				case 5: {
+					if (value == null) {
+						Command.EditMarketItemReq result4 = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(result4, source);
+						value = result4;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.About = text;
+					}
+					continue;
+				}
+				case 6: {
+					if (value == null) {
+						Command.EditMarketItemReq result5 = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(result5, source);
+						value = result5;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.City = text;
+					}
+					continue;
+				}
+				case 7: {
+					if (value == null) {
+						Command.EditMarketItemReq result6 = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(result6, source);
+						value = result6;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.County = text;
+					}
+					continue;
+				}
+				case 8: {
+					if (value == null) {
+						Command.EditMarketItemReq result7 = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(result7, source);
+						value = result7;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.ContactNumber = text;
+					}
+					continue;
+				}
+				case 9: {
+					if (value == null) {
+						Command.EditMarketItemReq result8 = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(result8, source);
+						value = result8;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.ImgJson = text;
+					}
+					continue;
+				}
+				case 10: {
+					if (value == null) {
+						Command.EditMarketItemReq result9 = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(result9, source);
+						value = result9;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.TypeId = text;
+					}
+					continue;
+				}
+				case 11: {
+					if (value == null) {
+						Command.EditMarketItemReq result10 = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(result10, source);
+						value = result10;
+					}
+					int num = source.ReadInt32();
+					value.Price = num;
+					continue;
+				}
+				case 12: {
+					if (value == null) {
+						Command.EditMarketItemReq result11 = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(result11, source);
+						value = result11;
+					}
+					string text = source.ReadString();
+					if (text != null) {
+						value.Id = text;
+					}
+					continue;
+				}
+			}
+		}
+		if (value == null) {
+			Command.EditMarketItemReq result12 = new Command.EditMarketItemReq();
+			ProtoReader.NoteObject(result12, source);
+			value = result12;
+		}
+		return value;
+	}
+
+	private static void Write(Command.EditMarketItemReqV2 value, ProtoWriter dest) {
+		if (((object) value).GetType() != typeof(Command.EditMarketItemReqV2)) {
+			TypeModel.ThrowUnexpectedSubtype(typeof(Command.EditMarketItemReqV2), ((object) value).GetType());
+		}
+		int module = value.Module;
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
+		ProtoWriter.WriteInt32(module, dest);
+		string p = value.P0;
+		if (p != null) {
+			ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
+			ProtoWriter.WriteString(p, dest);
+		}
+		string p2 = value.P1;
+		if (p2 != null) {
+			ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
+			ProtoWriter.WriteString(p2, dest);
+		}
+		string p3 = value.P2;
+		if (p3 != null) {
+			ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
+			ProtoWriter.WriteString(p3, dest);
+		}
+		string p4 = value.P3;
+		if (p4 != null) {
+			ProtoWriter.WriteFieldHeader(7, WireType.String, dest);
+			ProtoWriter.WriteString(p4, dest);
+		}
+		string p5 = value.P4;
+		if (p5 != null) {
+			ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
+			ProtoWriter.WriteString(p5, dest);
+		}
+		string p6 = value.P5;
+		if (p6 != null) {
+			ProtoWriter.WriteFieldHeader(9, WireType.String, dest);
+			ProtoWriter.WriteString(p6, dest);
+		}
+		string about = value.About;
+		if (about != null) {
+			ProtoWriter.WriteFieldHeader(10, WireType.String, dest);
+			ProtoWriter.WriteString(about, dest);
+		}
+		string contactNumber = value.ContactNumber;
+		if (contactNumber != null) {
+			ProtoWriter.WriteFieldHeader(11, WireType.String, dest);
+			ProtoWriter.WriteString(contactNumber, dest);
+		}
+		string imgJson = value.ImgJson;
+		if (imgJson != null) {
+			ProtoWriter.WriteFieldHeader(12, WireType.String, dest);
+			ProtoWriter.WriteString(imgJson, dest);
+		}
+		string typeId = value.TypeId;
+		if (typeId != null) {
+			ProtoWriter.WriteFieldHeader(13, WireType.String, dest);
+			ProtoWriter.WriteString(typeId, dest);
+		}
+		int price = value.Price;
+		ProtoWriter.WriteFieldHeader(14, WireType.Variant, dest);
+		ProtoWriter.WriteInt32(price, dest);
+		int id = value.Id;
+		ProtoWriter.WriteFieldHeader(15, WireType.Variant, dest);
+		ProtoWriter.WriteInt32(id, dest);
+		ProtoWriter.AppendExtensionData((IExtensible) value, dest);
+	}
+}

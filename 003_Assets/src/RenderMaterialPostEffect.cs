@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class RenderMaterialPostEffect : MonoBehaviour {
+	public Material circleAreaAlphaMat;
+
+	void Start () {
+	}
+
+	void OnRenderImage (RenderTexture src, RenderTexture dst) {
+		Graphics.Blit (src, dst, circleAreaAlphaMat);
+	}
+}

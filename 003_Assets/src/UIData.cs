@@ -1,0 +1,8 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UiData : MonoBehaviour {
+	public int intData;
+	public float FloatData;
+	public string StringData = string.Empty;
+}
