@@ -30,7 +30,17 @@ namespace Command
         [ProtoEnum(Name = @"SetServiceTime", Value = 5)]
         SetServiceTime = 5,
         [ProtoEnum(Name = @"SetProductTime", Value = 6)]
-        SetProductTime = 6
+        SetProductTime = 6,
+        [ProtoEnum(Name = @"(pb0) Confirmed", Value = 1)]
+        Confirmed = 1,
+        [ProtoEnum(Name = @"(pb1) Confirming", Value = 2)]
+        Confirming = 2,
+        [ProtoEnum(Name = @"(pb2) CannotPayment", Value = 3)]
+        CannotPayment = 3,
+        [ProtoEnum(Name = @"(pb4) NotPay", Value = 5)]
+        NotPay = 5,
+        [ProtoEnum(Name = @"(pb5) Payment", Value = 6)]
+        Payment = 6
     }
 
     /// <summary>
@@ -40,7 +50,7 @@ namespace Command
     /// </summary>
     [ProtoContract(Name = @"RegClientInfo")]
     [Serializable]
-    public class RegClientInfo : IExtensible
+    public partial class RegClientInfo : IExtensible
     {
         private string _Account;
         [ProtoMember(1, IsRequired = true, Name = @"Account", DataFormat = DataFormat.Default)]
@@ -85,7 +95,7 @@ namespace Command
     /// </summary>
     [ProtoContract(Name = @"UpdatePassReq")]
     [Serializable]
-    public class UpdatePassReq : IExtensible
+    public partial class UpdatePassReq : IExtensible
     {
         private string _OldPass;
         [ProtoMember(1, IsRequired = true, Name = @"OldPass", DataFormat = DataFormat.Default)]
@@ -462,7 +472,7 @@ namespace Command
     /// </summary>
     [ProtoContract(Name = @"EditMarketItemReqV2")]
     [Serializable]
-    public class EditMarketItemReqV2 : IExtensible
+    public partial class EditMarketItemReqV2 : IExtensible
     {
         private int _Module;
         [ProtoMember(3, IsRequired = true, Name = @"Module", DataFormat = DataFormat.TwosComplement)]
@@ -588,7 +598,7 @@ namespace Command
     /// </summary>
     [ProtoContract(Name = @"PrePay")]
     [Serializable]
-    public class PrePay : IExtensible
+    public partial class PrePay : IExtensible
     {
         private string _OrderId;
         [ProtoMember(1, IsRequired = true, Name = @"OrderId", DataFormat = DataFormat.Default)]

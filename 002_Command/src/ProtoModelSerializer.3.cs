@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using ModelDefine;
 
 public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 {

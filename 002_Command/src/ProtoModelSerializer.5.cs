@@ -24,27 +24,27 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
         // subclass instance would lose its extra data, and it throws instead.
         if ((object)obj.GetType() != (object)typeof(Command.ClientOrderOperation)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.ClientOrderOperation), obj.GetType());
         Command.EnumOrderOperation value0 = obj.Oper;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         // Each enum member is mapped to a fixed wire number instead of being cast, so the bytes
         // depend only on this table and not on the C# enum's underlying values. For example,
-        // OperBackShop is always sent as 6.
+        // SetProductTime is always sent as 6.
         switch (value0) {
-            case Command.EnumOrderOperation.OperStart:
+            case Command.EnumOrderOperation.WaitPay:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)1,dest);
                 break;
-            case Command.EnumOrderOperation.OperPause:
+            case Command.EnumOrderOperation.Accept:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)2,dest);
                 break;
-            case Command.EnumOrderOperation.OperContinue:
+            case Command.EnumOrderOperation.Decline:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)3,dest);
                 break;
-            case Command.EnumOrderOperation.OperComplate:
+            case Command.EnumOrderOperation.Cancel:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)4,dest);
                 break;
-            case Command.EnumOrderOperation.OperBackCar:
+            case Command.EnumOrderOperation.SetServiceTime:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)5,dest);
                 break;
-            case Command.EnumOrderOperation.OperBackShop:
+            case Command.EnumOrderOperation.SetProductTime:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)6,dest);
                 break;
             // Any value that is not one of the six listed members, such as an arbitrary int cast
@@ -75,7 +75,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
         // The bool is written as a one-byte varint even when false, because no default check is
         // made.
         bool value4 = obj.ChangePrice;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteBoolean(value4, dest);
         // Writes back fields that an earlier Read did not recognise and stored as extension data,
         // so a message read and written again keeps them. This must come after the known fields,
@@ -103,25 +103,25 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
                     if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderOperation(), source);
                     int rawValue = source.ReadInt32();
                     // This reverses the write table, so raw values 1 to 6 map back to the enum
-                    // members. For example, raw 3 becomes OperContinue.
+                    // members. For example, raw 3 becomes Decline.
                     switch (rawValue) {
                         case (int)1:
-                            value0 = Command.EnumOrderOperation.OperStart;
+                            value0 = Command.EnumOrderOperation.WaitPay;
                             break;
                         case (int)2:
-                            value0 = Command.EnumOrderOperation.OperPause;
+                            value0 = Command.EnumOrderOperation.Accept;
                             break;
                         case (int)3:
-                            value0 = Command.EnumOrderOperation.OperContinue;
+                            value0 = Command.EnumOrderOperation.Decline;
                             break;
                         case (int)4:
-                            value0 = Command.EnumOrderOperation.OperComplate;
+                            value0 = Command.EnumOrderOperation.Cancel;
                             break;
                         case (int)5:
-                            value0 = Command.EnumOrderOperation.OperBackCar;
+                            value0 = Command.EnumOrderOperation.SetServiceTime;
                             break;
                         case (int)6:
-                            value0 = Command.EnumOrderOperation.OperBackShop;
+                            value0 = Command.EnumOrderOperation.SetProductTime;
                             break;
                         // Raw values outside 1 to 6, such as 0 or 7, throw here instead of being
                         // kept, so the whole read stops at that field.
@@ -367,7 +367,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     static void Write(Command.ClientUpdateInfo obj, global::ProtoBuf.ProtoWriter dest) {
         if ((object)obj.GetType() != (object)typeof(Command.ClientUpdateInfo)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.ClientUpdateInfo), obj.GetType());
         int value0 = obj.VersionCode;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(value0, dest);
         string value1 = obj.VersionId;
         if (value1 != null) {
@@ -447,7 +447,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
         if (value0 != null) {
             using (var iterator = value0.GetEnumerator()) {
                 while (iterator.MoveNext()) {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                     global::ProtoBuf.ProtoWriter.WriteInt32(iterator.Current, dest);
                 }
             }
@@ -480,7 +480,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
                         // that the block was consumed exactly and then restores the outer
                         // position.
                         SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        while (global::ProtoBuf.ProtoReader.HasSubValue(WireType.Varint, source)) list.Add(source.ReadInt32());
+                        while (global::ProtoBuf.ProtoReader.HasSubValue(WireType.Variant, source)) list.Add(source.ReadInt32());
                         global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
                     }
                     break;
@@ -609,7 +609,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
         if (value0 != null) {
             using (var iterator = value0.GetEnumerator()) {
                 while (iterator.MoveNext()) {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                     global::ProtoBuf.ProtoWriter.WriteInt32(iterator.Current, dest);
                 }
             }
@@ -633,7 +633,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
                     else
                     {
                         SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        while (global::ProtoBuf.ProtoReader.HasSubValue(WireType.Varint, source)) list.Add(source.ReadInt32());
+                        while (global::ProtoBuf.ProtoReader.HasSubValue(WireType.Variant, source)) list.Add(source.ReadInt32());
                         global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
                     }
                     break;

@@ -77,7 +77,7 @@ using ProtoBuf;
             };
         }
 
-        protected internal override void Serialize(int modelKey, object value, ProtoWriter dest) 
+        protected override void Serialize(int modelKey, object value, ProtoWriter dest) 
         {
             switch (modelKey)
             {
@@ -267,7 +267,7 @@ using ProtoBuf;
             }
         }
 
-        protected internal override object Deserialize(int modelKey, object value, ProtoReader source)
+        protected override object Deserialize(int modelKey, object value, ProtoReader source)
         {
             switch (modelKey)
             {

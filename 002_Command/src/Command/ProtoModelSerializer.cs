@@ -8,8 +8,7 @@
  * the object's extension data. Writers end by appending that extension data, so unrecognized
  * fields survive a read-then-write round trip.
  */
-namespace Command {
-  using System;
+using System;
   
   public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel {
     /// <summary>
@@ -898,5 +897,3 @@ namespace Command {
     }
 
   }
-  
-}
