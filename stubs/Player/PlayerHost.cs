@@ -1,0 +1,110 @@
+// Stand-in for the Unity player: the first scene, the frame loop and the player's commands.
+// Tests drive it in-process the same way as the console does.
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
+namespace Player
+{
+    public class PlayerHost
+    {
+        public const float FrameTime = 1 / 30f;
+        readonly string server;
+        readonly Stopwatch clock = Stopwatch.StartNew();
+        double last;
+
+        public PlayerHost(string server, string dataFolder)
+        {
+            this.server = server.TrimEnd('/');
+            Runtime.Reset();
+            System.Reflection.Assembly.Load("Assembly-CSharp");
+            if (!string.IsNullOrEmpty(dataFolder)) Application.persistentDataPath = dataFolder;
+        }
+
+        public bool Quit { get; private set; }
+
+        /// <summary>Sets up what the first scene holds.</summary>
+        public void Start()
+        {
+            last = clock.Elapsed.TotalSeconds;
+        }
+
+        /// <summary>Points an inspector URL at the server setting, keeping its path.</summary>
+        public string OnServer(string url)
+        {
+            var uri = new Uri(url);
+            return server + uri.PathAndQuery;
+        }
+
+        /// <summary>Runs frames for the given seconds of real time, about 30 a second.</summary>
+        public void RunFrames(float seconds)
+        {
+            var end = clock.Elapsed.TotalSeconds + seconds;
+            do
+            {
+                var now = clock.Elapsed.TotalSeconds;
+                var wait = last + FrameTime - now;
+                if (wait > 0) Thread.Sleep(TimeSpan.FromSeconds(wait));
+                now = clock.Elapsed.TotalSeconds;
+                Runtime.Frame((float)Math.Min(now - last, 0.1));
+                last = now;
+            } while (clock.Elapsed.TotalSeconds < end && !Quit);
+            if (Application.quitRequested) Quit = true;
+        }
+
+        public string Execute(string line)
+        {
+            var words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0) return "";
+            var arg = words.Length > 1 ? words[1] : null;
+            var rest = words.Length > 2 ? words[2] : null;
+            try
+            {
+                switch (words[0])
+                {
+                    case "show": return Show();
+                    case "wait": RunFrames(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)); return "";
+                    case "quit": Quit = true; return "";
+                    case "key": Input.Press(arg); break;
+                    case "send":
+                        var target = GameObject.Find(arg);
+                        if (target == null) return "no object " + arg + "\n";
+                        var parts = (rest ?? "").Split(new[] { ' ' }, 2);
+                        target.SendMessage(parts[0], parts.Length > 1 ? parts[1] : null);
+                        break;
+                    case "add":
+                        var type = Runtime.FindType(rest ?? "");
+                        if (type == null) return "no component " + rest + "\n";
+                        new GameObject(arg).AddComponent(type);
+                        break;
+                    default: return "unknown command " + words[0] + "\n";
+                }
+            }
+            catch (Exception e)
+            {
+                return "error: " + e.Message + "\n";
+            }
+            RunFrames(FrameTime);
+            return "";
+        }
+
+        /// <summary>The active scene: each node's path.</summary>
+        public string Show()
+        {
+            var sb = new StringBuilder();
+            foreach (var root in Runtime.Roots.Where(r => r.activeInHierarchy))
+                Walk(root.transform, root.name, sb);
+            return sb.ToString();
+        }
+
+        void Walk(Transform t, string path, StringBuilder sb)
+        {
+            sb.Append(path).Append('\n');
+            foreach (Transform c in t)
+                if (c.gameObject.activeSelf) Walk(c, path + "/" + c.name, sb);
+        }
+    }
+}
