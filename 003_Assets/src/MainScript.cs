@@ -9,7 +9,7 @@ using Assets.Scripts;
 using Assets.Scripts.Models;
 using Assets.Scripts.NetWork;
 using Assets.Scripts.Windows;
-using JsonFx;
+using JsonFx.Json;
 using UnityEngine;
 
 public class MainScript : MonoBehaviour

@@ -82,6 +82,7 @@ namespace UnityEngine
         public void SetColor(string name, Color value) { props[name] = value; }
         public Color GetColor(string name) { return props.TryGetValue(name, out var v) && v is Color c ? c : Color.white; }
         public void SetFloat(string name, float value) { props[name] = value; }
+        public void SetInt(string name, int value) { props[name] = (float)value; }
         public float GetFloat(string name) { return props.TryGetValue(name, out var v) && v is float f ? f : 0; }
         public void SetVector(string name, Vector4 value) { props[name] = value; }
         public Vector4 GetVector(string name) { return props.TryGetValue(name, out var v) && v is Vector4 f ? f : new Vector4(); }
@@ -180,6 +181,8 @@ namespace UnityEngine
     public class Mesh : Object
     {
         public Vector3[] vertices { get; set; } = new Vector3[0];
+        public Vector3[] normals { get; set; } = new Vector3[0];
+        public int vertexCount { get { return vertices.Length; } }
         public Vector2[] uv { get; set; } = new Vector2[0];
         public Color[] colors { get; set; } = new Color[0];
         public Color32[] colors32 { get; set; } = new Color32[0];

@@ -69,6 +69,11 @@ namespace Player
                     case "wait": RunFrames(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)); return "";
                     case "quit": Quit = true; return "";
                     case "key": Input.Press(arg); break;
+                    case "click": Node(arg).SendMessage("OnClick"); break;
+                    case "type": Node(arg).GetComponent<UIInput>().value = rest ?? ""; break;
+                    case "submit": Node(arg).GetComponent<UIInput>().Submit(); break;
+                    case "toggle": var toggle = Node(arg).GetComponent<UIToggle>(); toggle.value = !toggle.value; break;
+                    case "select": Node(arg).GetComponent<UIPopupList>().value = rest; break;
                     case "send":
                         var target = GameObject.Find(arg);
                         if (target == null) return "no object " + arg + "\n";
@@ -91,7 +96,14 @@ namespace Player
             return "";
         }
 
-        /// <summary>The active scene: each node's path.</summary>
+        static GameObject Node(string path)
+        {
+            var go = GameObject.Find(path ?? "");
+            if (go == null) throw new ArgumentException("no active object " + path);
+            return go;
+        }
+
+        /// <summary>The active scene: each node's path, with label text, input value, toggle state and popup value.</summary>
         public string Show()
         {
             var sb = new StringBuilder();
@@ -102,7 +114,17 @@ namespace Player
 
         void Walk(Transform t, string path, StringBuilder sb)
         {
-            sb.Append(path).Append('\n');
+            sb.Append(path);
+            var go = t.gameObject;
+            var label = go.GetComponent<UILabel>();
+            var input = go.GetComponent<UIInput>();
+            var toggle = go.GetComponent<UIToggle>();
+            var popup = go.GetComponent<UIPopupList>();
+            if (input != null) sb.Append(" [input: ").Append(input.value).Append(']');
+            else if (label != null) sb.Append(" \"").Append(label.text).Append('"');
+            if (toggle != null) sb.Append(toggle.value ? " [on]" : " [off]");
+            if (popup != null) sb.Append(" [popup: ").Append(popup.value).Append(" of ").Append(string.Join("|", popup.items)).Append(']');
+            sb.Append('\n');
             foreach (Transform c in t)
                 if (c.gameObject.activeSelf) Walk(c, path + "/" + c.name, sb);
         }

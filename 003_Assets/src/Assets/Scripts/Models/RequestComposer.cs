@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Command;
-using JsonFx;
+using JsonFx.Json;
 using UnityEngine;
 
 namespace Assets.Scripts.Models

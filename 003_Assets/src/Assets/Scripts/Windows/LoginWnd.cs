@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Assets.Scripts.Models;
 using Command;
-using JsonFx;
+using JsonFx.Json;
 
 namespace Assets.Scripts.Windows
 {

@@ -8,8 +8,7 @@ using Assets.Scripts.Models;
 using Assets.Scripts.NetWork;
 using Command;
 using DG.Tweening;
-using DG.Tweening.Core;
-using JsonFx;
+using JsonFx.Json;
 using UnityEngine;
 
 namespace Assets.Scripts.Windows

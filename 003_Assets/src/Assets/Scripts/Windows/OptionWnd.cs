@@ -5,7 +5,7 @@ using System.IO;
 using Assets.Scripts.Models;
 using Assets.Scripts.NetWork;
 using Command;
-using JsonFx;
+using JsonFx.Json;
 using UniExtensions.Attr;
 using UnityEngine;
 

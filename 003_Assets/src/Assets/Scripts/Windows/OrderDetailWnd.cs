@@ -235,7 +235,7 @@ namespace Assets.Scripts.Windows
 		    Debug.Log(string.Format("onsendmsg : {0}", PhotoFiles.Count));
             HttpNetClient.Instance.HttpPost(new RequestState
             {
-                PostData = JsonFx.JsonWriter.Serialize(req),
+                PostData = JsonFx.Json.JsonWriter.Serialize(req),
                 Action = "AddOrderNote",
                 Controller = "MobileApi",
                 OnFinish = o =>

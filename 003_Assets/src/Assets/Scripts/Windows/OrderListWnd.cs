@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
 using Command;
-using JsonFx;
+using JsonFx.Json;
 using System.IO;
 using Assets.Scripts.Models;
 using Assets.Scripts.Net;

@@ -7,7 +7,7 @@ namespace Assets.Scripts.Windows {
     using Assets.Scripts.NetWork;
     using Command;
     using UnityEngine;
-    using JsonFx = Command.JsonFx;
+    using JsonFx = JsonFx.Json;
 
     internal partial class OrderWndV2 : Window<OrderWndV2>
     {

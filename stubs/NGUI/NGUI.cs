@@ -1,0 +1,303 @@
+// Stand-in for the NGUI widget library: the widgets and helpers that the program calls, with no
+// drawing. A click sends OnClick to the object's components, as NGUI's UICamera does.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+public class EventDelegate
+{
+    public delegate void Callback();
+    readonly Callback callback;
+
+    public EventDelegate(Callback call) { callback = call; }
+
+    public static EventDelegate Add(List<EventDelegate> list, Callback callback)
+    {
+        var d = new EventDelegate(callback);
+        list.Add(d);
+        return d;
+    }
+
+    public static void Execute(List<EventDelegate> list)
+    {
+        foreach (var d in list.ToList()) d.callback?.Invoke();
+    }
+}
+
+public class UIEventListener : MonoBehaviour
+{
+    public delegate void VoidDelegate(GameObject go);
+    public delegate void BoolDelegate(GameObject go, bool state);
+    public VoidDelegate onClick;
+    public BoolDelegate onPress;
+
+    public static UIEventListener Get(GameObject go) { return go.GetComponent<UIEventListener>() ?? go.AddComponent<UIEventListener>(); }
+
+    void OnClick() { onClick?.Invoke(gameObject); }
+    void OnPress(bool pressed) { onPress?.Invoke(gameObject, pressed); }
+}
+
+public class UIWidget : MonoBehaviour
+{
+    public Color color = Color.white;
+    public int width = 100;
+    public int height = 100;
+    public int depth;
+    public float alpha { get { return color.a; } set { color.a = value; } }
+}
+
+public class UILabel : UIWidget
+{
+    public string text { get; set; } = "";
+}
+
+public class UIAtlas : MonoBehaviour { }
+
+public class UISprite : UIWidget
+{
+    public string spriteName { get; set; }
+    public UIAtlas atlas { get; set; }
+}
+
+public class UITexture : UIWidget
+{
+    public Texture mainTexture { get; set; }
+    public Rect uvRect { get; set; } = new Rect(0, 0, 1, 1);
+}
+
+public class UIPanel : MonoBehaviour
+{
+    public float alpha { get; set; } = 1;
+    public int depth { get; set; }
+    public float width { get { return Screen.width; } }
+    public float height { get { return Screen.height; } }
+}
+
+public class UIRoot : MonoBehaviour { }
+
+public class UIInput : MonoBehaviour
+{
+    public static UIInput current;
+    public List<EventDelegate> onSubmit = new List<EventDelegate>();
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+    string text = "";
+
+    public string value
+    {
+        get { return text; }
+        set
+        {
+            if (text == value) return;
+            text = value ?? "";
+            var label = GetComponentInChildren<UILabel>();
+            if (label != null) label.text = text;
+            Fire(onChange);
+        }
+    }
+
+    void Fire(List<EventDelegate> list)
+    {
+        var before = current;
+        current = this;
+        EventDelegate.Execute(list);
+        current = before;
+    }
+
+    /// <summary>As pressing return in the field.</summary>
+    public void Submit() { Fire(onSubmit); }
+}
+
+public class UIToggle : MonoBehaviour
+{
+    public static UIToggle current;
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+    public int group;
+    bool state;
+
+    public bool value
+    {
+        get { return state; }
+        set
+        {
+            if (state == value) return;
+            state = value;
+            if (value && group != 0)
+                foreach (var t in FindObjectsOfType<UIToggle>().Where(t => t != this && t.group == group)) t.value = false;
+            var before = current;
+            current = this;
+            EventDelegate.Execute(onChange);
+            current = before;
+        }
+    }
+
+    void OnClick() { if (group == 0 || !value) value = !value; }
+}
+
+public class UIButton : MonoBehaviour
+{
+    public List<EventDelegate> onClick = new List<EventDelegate>();
+    public bool isEnabled { get; set; } = true;
+    void OnClick() { if (isEnabled) EventDelegate.Execute(onClick); }
+}
+
+public class UIPopupList : MonoBehaviour
+{
+    public static UIPopupList current;
+    public List<string> items = new List<string>();
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+    string selection;
+
+    public string value
+    {
+        get { return selection; }
+        set
+        {
+            if (selection == value) return;
+            selection = value;
+            var before = current;
+            current = this;
+            EventDelegate.Execute(onChange);
+            current = before;
+        }
+    }
+
+    public void AddItem(string text) { items.Add(text); }
+    public void Clear() { items.Clear(); }
+}
+
+public class UISlider : MonoBehaviour
+{
+    public float value { get; set; }
+}
+
+public class UIGrid : MonoBehaviour
+{
+    public float cellWidth = 200, cellHeight = 200;
+    public int maxPerLine;
+    public bool repositionNow;
+
+    public Transform GetChild(int index) { return transform.GetChild(index); }
+    public List<Transform> GetChildList() { return transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).ToList(); }
+
+    /// <summary>Lays the active children out in cells, in order.</summary>
+    public void Reposition()
+    {
+        int i = 0;
+        foreach (var t in GetChildList())
+        {
+            int x = maxPerLine > 0 ? i % maxPerLine : i, y = maxPerLine > 0 ? i / maxPerLine : 0;
+            t.localPosition = new Vector3(x * cellWidth, -y * cellHeight, 0);
+            i++;
+        }
+        repositionNow = false;
+    }
+
+    void Update() { if (repositionNow) Reposition(); }
+}
+
+public class UITable : MonoBehaviour
+{
+    public int columns;
+    public bool repositionNow;
+
+    public List<Transform> GetChildList() { return transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).ToList(); }
+
+    /// <summary>Stacks the active children one under another, in order.</summary>
+    public void Reposition()
+    {
+        float y = 0;
+        foreach (var t in GetChildList())
+        {
+            t.localPosition = new Vector3(0, y, 0);
+            var w = t.GetComponent<UIWidget>();
+            y -= w != null ? w.height : 100;
+        }
+        repositionNow = false;
+    }
+
+    void Update() { if (repositionNow) Reposition(); }
+}
+
+public class UIScrollView : MonoBehaviour
+{
+    public void ResetPosition() { }
+}
+
+public class UIDragScrollView : MonoBehaviour { }
+
+public class UICenterOnChild : MonoBehaviour
+{
+    public GameObject centeredObject { get; private set; }
+    public void Recenter() { centeredObject = transform.childCount > 0 ? transform.GetChild(0).gameObject : null; }
+    public void CenterOn(Transform target) { centeredObject = target?.gameObject; }
+}
+
+public class UICamera : MonoBehaviour
+{
+    public delegate void VoidDelegate(GameObject go);
+    public delegate void VectorDelegate(GameObject go, Vector2 delta);
+    public static VoidDelegate onDragStart, onDragEnd;
+    public static VectorDelegate onDrag;
+    public static bool isOverUI { get { return false; } }
+    public static Camera mainCamera { get { return Camera.main; } }
+}
+
+public class TweenPosition : MonoBehaviour
+{
+    Vector3 from, to;
+    float duration, start;
+
+    /// <summary>Moves the object's local position to pos over duration seconds.</summary>
+    public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
+    {
+        var t = go.GetComponent<TweenPosition>() ?? go.AddComponent<TweenPosition>();
+        t.from = go.transform.localPosition; t.to = pos; t.duration = duration; t.start = Time.time; t.enabled = true;
+        if (duration <= 0) go.transform.localPosition = pos;
+        return t;
+    }
+
+    void Update()
+    {
+        var k = duration <= 0 ? 1 : Mathf.Clamp01((Time.time - start) / duration);
+        transform.localPosition = Vector3.Lerp(from, to, k);
+        if (k >= 1) enabled = false;
+    }
+}
+
+public static class NGUITools
+{
+    public static GameObject AddChild(GameObject parent)
+    {
+        var go = new GameObject("GameObject");
+        if (parent != null) go.transform.SetParent(parent.transform, false);
+        return go;
+    }
+
+    public static GameObject AddChild(GameObject parent, GameObject prefab)
+    {
+        var go = UnityEngine.Object.Instantiate(prefab);
+        go.name = prefab.name;
+        if (parent != null) go.transform.SetParent(parent.transform, false);
+        return go;
+    }
+
+    public static T AddMissingComponent<T>(this GameObject go) where T : Component
+    {
+        return go.GetComponent<T>() ?? go.AddComponent<T>();
+    }
+
+    public static void DestroyChildren(this Transform t)
+    {
+        foreach (Transform c in t) UnityEngine.Object.Destroy(c.gameObject);
+    }
+
+    public static void AddWidgetCollider(GameObject go) { go.AddMissingComponent<Collider>(); }
+
+    public static UISprite AddSprite(GameObject go, UIAtlas atlas, string spriteName)
+    {
+        var sprite = AddChild(go).AddComponent<UISprite>();
+        sprite.atlas = atlas; sprite.spriteName = spriteName;
+        return sprite;
+    }
+}
