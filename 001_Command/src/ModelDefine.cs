@@ -421,6 +421,12 @@ namespace Command
             get { return _Img; }
             set { _Img = value; }
         }
+        [global::ProtoBuf.ProtoMember(5, Name=@"ShortName", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string ShortName { get; set; }
+        [global::ProtoBuf.ProtoMember(6, Name=@"EnglishName", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string EnglishName { get; set; }
+        [global::ProtoBuf.ProtoMember(7, Name=@"TipImg", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string TipImg { get; set; }
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
     }

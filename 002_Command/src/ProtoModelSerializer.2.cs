@@ -244,6 +244,21 @@ public sealed partial class ProtoModelSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
             ProtoWriter.WriteString(instance.Img, dest);
         }
+        if(instance.ShortName != null)
+        {
+            ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
+            ProtoWriter.WriteString(instance.ShortName, dest);
+        }
+        if(instance.EnglishName != null)
+        {
+            ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
+            ProtoWriter.WriteString(instance.EnglishName, dest);
+        }
+        if(instance.TipImg != null)
+        {
+            ProtoWriter.WriteFieldHeader(7, WireType.String, dest);
+            ProtoWriter.WriteString(instance.TipImg, dest);
+        }
         ProtoWriter.AppendExtensionData(instance, dest);
     }
     private static global::Command.CarProductInfo Read(global::Command.CarProductInfo instance, ProtoReader source)
@@ -268,6 +283,18 @@ public sealed partial class ProtoModelSerializer : TypeModel
             case 4:
                 if (instance == null) { instance = new global::Command.CarProductInfo(); ProtoReader.NoteObject(instance, source); }
                 instance.Img = source.ReadString();
+                continue;
+            case 5:
+                if (instance == null) { instance = new global::Command.CarProductInfo(); ProtoReader.NoteObject(instance, source); }
+                instance.ShortName = source.ReadString();
+                continue;
+            case 6:
+                if (instance == null) { instance = new global::Command.CarProductInfo(); ProtoReader.NoteObject(instance, source); }
+                instance.EnglishName = source.ReadString();
+                continue;
+            case 7:
+                if (instance == null) { instance = new global::Command.CarProductInfo(); ProtoReader.NoteObject(instance, source); }
+                instance.TipImg = source.ReadString();
                 continue;
             default:
                 if (instance == null) { instance = new global::Command.CarProductInfo(); ProtoReader.NoteObject(instance, source); }

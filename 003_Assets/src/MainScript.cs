@@ -22,6 +22,7 @@ public class MainScript : MonoBehaviour
     public string[] ServerUrlList = new string[] { "http://127.0.0.1/a" };
     public static float NetRequestTimeOut = 10f;
     public static MainScript Instance;
+    public Camera PanelCamera;
     AudioSource AudioBgSource;
     AudioSource AudioEffectSource;
     public int ServerUrlIndex = 0;

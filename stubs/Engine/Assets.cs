@@ -168,7 +168,7 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public Material sharedMaterial { get { return sharedMaterials.FirstOrDefault(); } set { sharedMaterials = new[] { value }; } }
         public Material[] sharedMaterials { get { return materials_ ?? (materials_ = new[] { new Material(Shader.Find("Standard")) }); } set { materials_ = value; } }
-        public Material material { get { return sharedMaterial; } set { sharedMaterial = value; } }
+        public Material material { get { return sharedMaterial ?? (sharedMaterial = new Material(Shader.Find("Standard"))); } set { sharedMaterial = value; } }
         public Material[] materials { get { return sharedMaterials; } set { sharedMaterials = value; } }
         public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
         public int lightmapIndex { get; set; } = -1;
@@ -205,7 +205,25 @@ namespace UnityEngine
         public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
     }
 
-    public class Collider : Component { }
+    public class Collider : Component
+    {
+        public bool enabled { get; set; } = true;
+    }
+
+    public class BoxCollider : Collider
+    {
+        public bool isTrigger { get; set; }
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; }
+    }
+
+    public static class LayerMask
+    {
+        static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "NGUI" };
+        public static int NameToLayer(string name) { return System.Array.IndexOf(names, name); }
+    }
+
+    public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
 
     public struct Ray
     {
@@ -221,7 +239,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public static bool Raycast(Ray ray, out RaycastHit hit) { hit = new RaycastHit(); return false; }
+        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, int layerMask) { hit = new RaycastHit(); return false; }
         public static RaycastHit[] RaycastAll(Ray ray) { return new RaycastHit[0]; }
     }
 
@@ -230,7 +248,29 @@ namespace UnityEngine
         public static Camera main { get { return FindObjectsOfType<Camera>().FirstOrDefault(c => c.tag == "MainCamera") ?? FindObjectOfType<Camera>(); } }
         public float fieldOfView { get; set; } = 60;
         public RenderTexture targetTexture { get; set; }
-        public Matrix4x4 worldToCameraMatrix { get { return Matrix4x4.identity; } }
+        public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
+        // A 60-degree perspective onto a Screen.width x Screen.height view.
+        public Vector3 WorldToScreenPoint(Vector3 p)
+        {
+            var c = worldToCameraMatrix.MultiplyPoint(p);
+            float depth = -c.z, f = Screen.height / 2f / Mathf.Sin(fieldOfView * Mathf.Deg2Rad / 2) * Mathf.Cos(fieldOfView * Mathf.Deg2Rad / 2);
+            return depth == 0 ? new Vector3(Screen.width / 2f, Screen.height / 2f, 0) : new Vector3(Screen.width / 2f + c.x * f / depth, Screen.height / 2f + c.y * f / depth, depth);
+        }
+
+        public Vector3 ScreenToWorldPoint(Vector3 p)
+        {
+            float f = Screen.height / 2f / Mathf.Sin(fieldOfView * Mathf.Deg2Rad / 2) * Mathf.Cos(fieldOfView * Mathf.Deg2Rad / 2);
+            var local = new Vector3((p.x - Screen.width / 2f) * p.z / f, (p.y - Screen.height / 2f) * p.z / f, p.z);
+            return transform.position + transform.rotation * local;
+        }
+        public Matrix4x4 worldToCameraMatrix
+        {
+            get
+            {
+                var inverse = Quaternion.Inverse(transform.rotation);
+                return Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1, 1, -1)) * Matrix4x4.TRS(inverse * -transform.position, inverse, Vector3.one);
+            }
+        }
         public Ray ScreenPointToRay(Vector3 p) { return new Ray(transform.position, transform.forward); }
         public void Render() { }
     }

@@ -25,7 +25,7 @@ namespace UnityEngine
         public static float time { get; internal set; }
     }
 
-    public enum RuntimePlatform { OSXEditor, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
+    public enum RuntimePlatform { OSXEditor, WindowsEditor, WindowsPlayer, IPhonePlayer, Android, LinuxPlayer }
     public enum ThreadPriority { Low, BelowNormal, Normal, High }
 
     public enum SystemLanguage { Chinese, English, ChineseSimplified, ChineseTraditional, Unknown }
@@ -184,8 +184,14 @@ namespace UnityEngine
 
     public static class Handheld
     {
-        public static void PlayFullScreenMovie(string path) { Console.WriteLine("[device] PlayFullScreenMovie " + path); }
+        public static void PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode, FullScreenMovieScalingMode scalingMode)
+        {
+            Console.WriteLine("[device] PlayFullScreenMovie " + path);
+        }
     }
+
+    public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
+    public enum FullScreenMovieScalingMode { None, AspectFit, AspectFill, Fill }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
@@ -228,6 +234,12 @@ namespace UnityEngine
     public class AndroidJavaClass : AndroidJavaObject
     {
         public AndroidJavaClass(string className) : base(className) { }
+
+        public T GetStatic<T>(string field)
+        {
+            Print(field, new object[0]);
+            return Answer<T>(field);
+        }
 
         public T CallStatic<T>(string method, params object[] args)
         {

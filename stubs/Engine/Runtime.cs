@@ -55,6 +55,7 @@ namespace UnityEngine
         /// <summary>Clears the scene and all engine state, for a fresh start in the same process.</summary>
         public static void Reset()
         {
+            foreach (var r in roots.ToList()) DestroyNow(r);
             roots.Clear(); behaviours.Clear(); coroutines.Clear(); destroyQueue.Clear(); invokes.Clear();
             Time.time = 0; FrameCount = 0;
         }

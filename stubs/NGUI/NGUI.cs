@@ -49,6 +49,7 @@ public class UIWidget : MonoBehaviour
 
 public class UILabel : UIWidget
 {
+    public Color effectColor = Color.black;
     public string text { get; set; } = "";
 }
 
@@ -64,6 +65,14 @@ public class UITexture : UIWidget
 {
     public Texture mainTexture { get; set; }
     public Rect uvRect { get; set; } = new Rect(0, 0, 1, 1);
+
+    /// <summary>Sizes the widget to its texture.</summary>
+    public void MakePixelPerfect()
+    {
+        if (mainTexture == null) return;
+        width = mainTexture.width;
+        height = mainTexture.height;
+    }
 }
 
 public class UIPanel : MonoBehaviour
@@ -72,15 +81,21 @@ public class UIPanel : MonoBehaviour
     public int depth { get; set; }
     public float width { get { return Screen.width; } }
     public float height { get { return Screen.height; } }
+    public Vector2 GetWindowSize() { return new Vector2(Screen.width, Screen.height); }
 }
 
-public class UIRoot : MonoBehaviour { }
+public class UIRoot : MonoBehaviour
+{
+    public int manualHeight = 720;
+    public float GetPixelSizeAdjustment(int height) { return (float)manualHeight / height; }
+}
 
 public class UIInput : MonoBehaviour
 {
     public static UIInput current;
     public List<EventDelegate> onSubmit = new List<EventDelegate>();
     public List<EventDelegate> onChange = new List<EventDelegate>();
+    public bool isSelected { get; set; }
     string text = "";
 
     public string value
@@ -145,6 +160,7 @@ public class UIPopupList : MonoBehaviour
 {
     public static UIPopupList current;
     public List<string> items = new List<string>();
+    public List<object> itemData = new List<object>();
     public List<EventDelegate> onChange = new List<EventDelegate>();
     string selection;
 
@@ -162,13 +178,28 @@ public class UIPopupList : MonoBehaviour
         }
     }
 
-    public void AddItem(string text) { items.Add(text); }
-    public void Clear() { items.Clear(); }
+    public object data { get { var i = items.IndexOf(selection); return i >= 0 ? itemData[i] : null; } }
+
+    public void AddItem(string text) { AddItem(text, null); }
+    public void AddItem(string text, object data) { items.Add(text); itemData.Add(data); }
+    public void Clear() { items.Clear(); itemData.Clear(); }
 }
 
 public class UISlider : MonoBehaviour
 {
-    public float value { get; set; }
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+    float current;
+
+    public float value
+    {
+        get { return current; }
+        set
+        {
+            if (current == value) return;
+            current = value;
+            EventDelegate.Execute(onChange);
+        }
+    }
 }
 
 public class UIGrid : MonoBehaviour
@@ -221,16 +252,25 @@ public class UITable : MonoBehaviour
 
 public class UIScrollView : MonoBehaviour
 {
+    public delegate void OnDragNotification();
+    public OnDragNotification onDragFinished;
     public void ResetPosition() { }
+    public void MoveRelative(Vector3 relative) { foreach (Transform c in transform) c.localPosition += relative; }
 }
 
 public class UIDragScrollView : MonoBehaviour { }
 
 public class UICenterOnChild : MonoBehaviour
 {
+    public delegate void OnCenterCallback();
+    public OnCenterCallback onFinished;
     public GameObject centeredObject { get; private set; }
-    public void Recenter() { centeredObject = transform.childCount > 0 ? transform.GetChild(0).gameObject : null; }
-    public void CenterOn(Transform target) { centeredObject = target?.gameObject; }
+    public void Recenter() { CenterOn(transform.childCount > 0 ? transform.GetChild(0) : null); }
+    public void CenterOn(Transform target)
+    {
+        centeredObject = target == null ? null : target.gameObject;
+        if (onFinished != null) onFinished();
+    }
 }
 
 public class UICamera : MonoBehaviour
@@ -241,6 +281,13 @@ public class UICamera : MonoBehaviour
     public static VectorDelegate onDrag;
     public static bool isOverUI { get { return false; } }
     public static Camera mainCamera { get { return Camera.main; } }
+
+    public class MouseOrTouch
+    {
+        public Vector2 pos;
+    }
+
+    public static MouseOrTouch currentTouch = new MouseOrTouch { pos = new Vector2(Screen.width / 2f, Screen.height / 2f) };
 }
 
 public class TweenPosition : MonoBehaviour
@@ -272,6 +319,13 @@ public static class NGUITools
         var go = new GameObject("GameObject");
         if (parent != null) go.transform.SetParent(parent.transform, false);
         return go;
+    }
+
+    public static T AddChild<T>(GameObject parent) where T : Component
+    {
+        var go = AddChild(parent);
+        go.name = typeof(T).Name;
+        return go.AddComponent<T>();
     }
 
     public static GameObject AddChild(GameObject parent, GameObject prefab)

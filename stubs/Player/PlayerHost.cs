@@ -30,6 +30,24 @@ namespace Player
         public void Start()
         {
             last = clock.Elapsed.TotalSeconds;
+            var uiRoot = new GameObject("UIRoot");
+            uiRoot.AddComponent<UIRoot>();
+            uiRoot.AddComponent<UIPanel>();
+            var uiCamera = new GameObject("Camera");
+            uiCamera.transform.SetParent(uiRoot.transform, false);
+            var camera = uiCamera.AddComponent<Camera>();
+            uiCamera.AddComponent<UICamera>();
+            uiCamera.tag = "MainCamera";
+
+            // Inspector values are set before the object wakes, as a scene does.
+            var main = new GameObject("Main");
+            main.SetActive(false);
+            var script = main.AddComponent<MainScript>();
+            script.ServerUrlList = script.ServerUrlList.Select(OnServer).ToArray();
+            script.ServerUrlImgList = script.ServerUrlImgList.Select(OnServer).ToArray();
+            script.ModelUrlBase = OnServer(script.ModelUrlBase);
+            script.PanelCamera = camera;
+            main.SetActive(true);
         }
 
         /// <summary>Points an inspector URL at the server setting, keeping its path.</summary>

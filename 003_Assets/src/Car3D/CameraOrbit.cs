@@ -270,4 +270,79 @@ namespace Car3D
             this.mf.sharedMesh.vertices = vertices;
         }
     }
+
+    /// <summary>
+    /// The camera rig that orbits the car: cameraRootTf is the pivot, cameraTf the camera on it at
+    /// distance -z. The views tween the rig; with no rig in the scene one is made on first use.
+    /// </summary>
+    public class CameraOrbit : MonoBehaviour
+    {
+        [System.Serializable]
+        public class OrbitParameters
+        {
+            public float maxDistance = 110f;
+        }
+
+        static CameraOrbit instance;
+        public OrbitParameters freeOrbitParameters = new OrbitParameters();
+        public Transform cameraRootTf;
+        public Transform cameraTf;
+
+        public static CameraOrbit Instance
+        {
+            get
+            {
+                if (instance == null)
+                {
+                    new GameObject("CameraOrbit").AddComponent<CameraOrbit>();
+                }
+                return instance;
+            }
+        }
+
+        void Awake()
+        {
+            instance = this;
+            if (cameraRootTf == null) cameraRootTf = transform;
+            if (cameraTf == null)
+            {
+                var cam = new GameObject("Camera");
+                cam.AddComponent<Camera>();
+                cameraTf = cam.transform;
+                cameraTf.SetParent(cameraRootTf, false);
+                cameraTf.localPosition = new Vector3(0, 0, -freeOrbitParameters.maxDistance * 0.5f);
+            }
+        }
+
+        Tweener View(Vector3 rootPos, Vector3 rootAngles, float z, float duration)
+        {
+            cameraRootTf.DOMove(rootPos, duration);
+            cameraRootTf.DOLocalRotate(rootAngles, duration);
+            return cameraTf.DOLocalMoveZ(z, duration);
+        }
+
+        /// <summary>Turns the camera onto targetPos from the given angles; distance is the camera's z.</summary>
+        public void HubView(Vector3 targetPos, Vector3 angles, float distance, float duration, System.Action onComplete)
+        {
+            View(targetPos, angles, distance, duration).OnComplete(() => { if (onComplete != null) onComplete(); });
+        }
+
+        /// <summary>Puts the rig back where HubView found it; distance is the camera's distance (-z).</summary>
+        public void HubViewRestore(Vector3 rootPos, Vector3 rootAngles, float distance, float duration, System.Action onComplete)
+        {
+            View(rootPos, rootAngles, -distance, duration).OnComplete(() => { if (onComplete != null) onComplete(); });
+        }
+
+        /// <summary>Faces the portal straight on.</summary>
+        public void PortalView(float duration, System.Action onComplete)
+        {
+            View(cameraRootTf.position, Vector3.zero, -freeOrbitParameters.maxDistance * 0.5f, duration).OnComplete(() => { if (onComplete != null) onComplete(); });
+        }
+
+        /// <summary>Follows the portal as it moves towards the camera.</summary>
+        public void PortalMove(float duration, float delay)
+        {
+            cameraTf.DOLocalMoveZ(cameraTf.localPosition.z - 50, duration).SetEase(Ease.InOutSine).SetDelay(delay);
+        }
+    }
 }

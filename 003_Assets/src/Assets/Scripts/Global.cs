@@ -7,7 +7,6 @@
  * format strings.
  */
 using UnityEngine;
-using DataModel;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using JsonFx.Json;

@@ -99,6 +99,16 @@ namespace Assets.Scripts.Models
             }
         }
 
+        /// <summary>The app's language, from the system's.</summary>
+        public EnumLanguage Language
+        {
+            get
+            {
+                return Application.systemLanguage == UnityEngine.SystemLanguage.Chinese || Application.systemLanguage == UnityEngine.SystemLanguage.ChineseSimplified
+                    || Application.systemLanguage == UnityEngine.SystemLanguage.ChineseTraditional ? EnumLanguage.Chinese : EnumLanguage.English;
+            }
+        }
+
         public bool IsDemoUser
         {
             get

@@ -182,7 +182,7 @@ namespace Assets.Scripts.Windows
             {
                 HttpNetClient.Instance.HttpPost(new RequestState
                 {
-                    PostData = JsonWriter.Serialize(new RegReq
+                    PostData = JsonWriter.Serialize(new Models.RegReq
                     {
                         Account = Ui.InputMobile.value.Trim(),
                         Pass = Ui.RegInputP1.value.Trim(),
@@ -218,7 +218,7 @@ namespace Assets.Scripts.Windows
             {
                 HttpNetClient.Instance.HttpPost(new RequestState
                 {
-                    PostData = JsonWriter.Serialize(new RegReq
+                    PostData = JsonWriter.Serialize(new Models.RegReq
                     {
                         Account = Ui.InputMobile.value.Trim(),
                         Pass = Ui.ResetInputP1.value.Trim(),
@@ -279,7 +279,7 @@ namespace Assets.Scripts.Windows
 
             HttpNetClient.Instance.HttpPost(new RequestState
             {
-                PostData = JsonWriter.Serialize(new LoginReq
+                PostData = JsonWriter.Serialize(new Models.LoginReq
                 {
                     Account = name,
                     Pass = pass,

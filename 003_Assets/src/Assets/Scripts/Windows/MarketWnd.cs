@@ -532,7 +532,7 @@ namespace Assets.Scripts.Windows
                 Global.PluginMakeToast("必须上传图片");
                 return;
             }
-            var msg = new EditMarketItemReqV2
+            var msg = new Models.EditMarketItemReqV2
             {
                 About = Ui.NewProductInfos[1].value.Trim(),
                 Module = int.Parse(Ui.ProductTypePop[0].data.ToString()),
@@ -817,7 +817,7 @@ namespace Assets.Scripts.Windows
                 Global.PluginMakeToast("必须上传图片");
                 return;
             }
-            var msg = new AddMarketItemReqV2
+            var msg = new Models.AddMarketItemReqV2
             {
                 About = Ui.NewProductInfos[1].value.Trim(),
                 Module = int.Parse(Ui.ProductTypePop[0].data.ToString()),

@@ -6,7 +6,6 @@ using Assets.Scripts.Models;
 using Assets.Scripts.NetWork;
 using Command;
 using JsonFx.Json;
-using UniExtensions.Attr;
 using UnityEngine;
 
 namespace Assets.Scripts.Windows
@@ -435,7 +434,7 @@ namespace Assets.Scripts.Windows
             var request = new RequestState();
             request.Action = string.Format("UpdatePass");
             request.Controller = "MobileApiV2";
-            request.PostData = JsonWriter.Serialize(new UpdatePassReq()
+            request.PostData = JsonWriter.Serialize(new Models.UpdatePassReq()
             {
                 NewPass = Ui.UpdatePassInputs[1].value,
                 OldPass = Ui.UpdatePassInputs[0].value
@@ -560,7 +559,7 @@ namespace Assets.Scripts.Windows
             //添加申请请求
             HttpNetClient.Instance.HttpPost(new RequestState()
             {
-                PostData = JsonWriter.Serialize(new AddPartnerReq()
+                PostData = JsonWriter.Serialize(new Models.AddPartnerReq()
                 {
                     name = Ui.InputTxt[0].value,
                     address = Ui.InputTxt[1].value,

@@ -8,7 +8,6 @@ using Assets.Scripts.Models;
 using Assets.Scripts.NetWork;
 using Command;
 using DG.Tweening;
-using ModelDefine;
 using UnityEngine;
 using Resources = UnityEngine.Resources;
 
@@ -227,7 +226,7 @@ namespace Assets.Scripts.Windows
                 return;
             }
 		    Ui.BtnSend.GetComponent<Collider>().enabled = false;
-		    var req = new ClientOrderNoteReq
+		    var req = new Models.ClientOrderNoteReq
 		    {
                 Note = Ui.InputMsg.value,
 		        OrderId = CurOrder.OrderGuid

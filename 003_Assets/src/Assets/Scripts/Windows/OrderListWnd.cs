@@ -8,8 +8,6 @@ using Command;
 using JsonFx.Json;
 using System.IO;
 using Assets.Scripts.Models;
-using Assets.Scripts.Net;
-using PopBooklet.Common;
 using Assets.Scripts.NetWork;
 
 namespace Assets.Scripts.Windows
@@ -301,32 +299,32 @@ namespace Assets.Scripts.Windows
             {
                 switch (oper.Oper)
                 {
-                    case EnumOrderOperation.CustomerPay:
+                    case EnumOrderOperation.WaitPay:
                         i1 = true;
                         LbBtnBuy.text = oper.OperName;
                         UIEventListener.Get(BtnBuy.gameObject).onClick = OnClickPay;
                         break;
-                    case EnumOrderOperation.ServiceConfirm:
+                    case EnumOrderOperation.Accept:
                         i1 = true;
                         LbBtnBuy.text = oper.OperName;
                         UIEventListener.Get(BtnBuy.gameObject).onClick = OnClickAgree;
                         break;
-                    case EnumOrderOperation.ServiceReject:
+                    case EnumOrderOperation.Decline:
                         i2 = true;
                         LbBtnCancel.text = oper.OperName;
                         UIEventListener.Get(BtnCancel).onClick = OnClickReject;
                         break;
-                    case EnumOrderOperation.ServiceCancel:
+                    case EnumOrderOperation.Cancel:
                         i2 = true;
                         LbBtnCancel.text = oper.OperName;
                         UIEventListener.Get(BtnCancel).onClick = OnClickCancel;
                         break;
-                    case EnumOrderOperation.ServiceSetService:
+                    case EnumOrderOperation.SetServiceTime:
                         i1 = true;
                         LbBtnBuy.text = oper.OperName;
                         UIEventListener.Get(BtnBuy.gameObject).onClick = OnShowSetService;
                         break;
-                    case EnumOrderOperation.ServiceSetProduct:
+                    case EnumOrderOperation.SetProductTime:
                         i1 = true;
                         LbBtnBuy.text = oper.OperName;
                         UIEventListener.Get(BtnBuy.gameObject).onClick = OnShowSetProduct;
@@ -361,7 +359,7 @@ namespace Assets.Scripts.Windows
             ClientOrderOperation op = null;
             foreach (var oper in o.Operations)
             {
-                if (oper.Oper == EnumOrderOperation.ServiceSetService)
+                if (oper.Oper == EnumOrderOperation.SetServiceTime)
                 {
                     op = oper;
                     break;
@@ -640,7 +638,7 @@ namespace Assets.Scripts.Windows
             ClientOrderOperation fo = null;
             foreach (var oper in o.Operations)
             {
-                if (oper.Oper == EnumOrderOperation.CustomerPay)
+                if (oper.Oper == EnumOrderOperation.WaitPay)
                 {
                     fo = oper;
                     break;
@@ -654,7 +652,7 @@ namespace Assets.Scripts.Windows
             HttpPost(new RequestState()
             {
                 Action = string.Format("PrePay"),
-                PostData = JsonWriter.Serialize(new PrePay()
+                PostData = JsonWriter.Serialize(new Models.PrePay()
                 {
                     OrderId = CurPayOrderId,
                     PayChannel = "wx",
@@ -724,7 +722,7 @@ namespace Assets.Scripts.Windows
             ClientOrderOperation fo = null;
             foreach (var oper in o.Operations)
             {
-                if (oper.Oper == EnumOrderOperation.CustomerPay)
+                if (oper.Oper == EnumOrderOperation.WaitPay)
                 {
                     fo = oper;
                     break;
@@ -738,7 +736,7 @@ namespace Assets.Scripts.Windows
             HttpPost(new RequestState()
             {
                 Action = string.Format("PrePay"),
-                PostData = JsonWriter.Serialize(new PrePay()
+                PostData = JsonWriter.Serialize(new Models.PrePay()
                 {
                     OrderId = CurPayOrderId,
                     PayChannel = "ali",
@@ -1047,7 +1045,7 @@ namespace Assets.Scripts.Windows
             HttpPost(new RequestState()
             {
                 Action = string.Format("OrderSetService"),
-                PostData = JsonWriter.Serialize(new OrderSetService()
+                PostData = JsonWriter.Serialize(new Models.OrderSetService()
                 {
                     OrderId = CurPayOrderId,
                     ServiceDayCount = Ui.PanelSetServiceLbDayCount.value,
@@ -1078,7 +1076,7 @@ namespace Assets.Scripts.Windows
             HttpPost(new RequestState()
             {
                 Action = string.Format("OrderSetProduct"),
-                PostData = JsonWriter.Serialize(new OrderSetProduct()
+                PostData = JsonWriter.Serialize(new Models.OrderSetProduct()
                 {
                     OrderId = CurPayOrderId,
                     ExpressCompany = Ui.OrderSetProductInfos[0].value,
@@ -1274,7 +1272,7 @@ namespace Assets.Scripts.Windows
                 OnFinish = r =>
                 {
                     Debug.Log("add img ok");
-                    var dto = new ClientOrderNoteReq()
+                    var dto = new Models.ClientOrderNoteReq()
                     {
                         Note = string.Empty,
                         OrderId = CurOrderGuid,
@@ -1316,7 +1314,7 @@ namespace Assets.Scripts.Windows
                 return;
             }
             Ui.BtnSend.GetComponent<Collider>().enabled = false;
-            var dto = new ClientOrderNoteReq()
+            var dto = new Models.ClientOrderNoteReq()
             {
                 Note = Ui.InputMsg.value,
                 OrderId = CurOrderGuid,

@@ -5,13 +5,11 @@ using System.IO;
 using Assets.Scripts;
 using Assets.Scripts.Models;
 using Assets.Scripts.NetWork;
-using Assets.Scripts.Server;
 using Command;
 using ICSharpCode.SharpZipLib.GZip;
 using JsonFx.Json;
 using UnityEngine;
 using Car3D;
-using Utils;
 
 namespace Assets.Scripts.Windows
 {

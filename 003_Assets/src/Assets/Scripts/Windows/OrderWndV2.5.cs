@@ -340,7 +340,7 @@ namespace Assets.Scripts.Windows
             {
                inverseClickPos += new Vector3(0.1f, 0, 0);
             }
-            var clickPos = MainScript.Instance.PanelCamera.transform.worldToCameraMatrix.MultiplyPoint(inverseClickPos);
+            var clickPos = MainScript.Instance.PanelCamera.worldToCameraMatrix.MultiplyPoint(inverseClickPos);
 
             var root = Global.FindGameObject(WheelColorGrid, "Bg/Panel/Sprite/LineRoot");
 
@@ -484,18 +484,6 @@ namespace Assets.Scripts.Windows
         #endregion
 
         #region ChassisPipe
-
-        IEnumerator GetCarExhaustList(float delay)
-        {
-            yield return new WaitForSeconds(delay);
-            HttpNetClient.Instance.HttpGet(new RequestState()
-            {
-                Controller = "MobileApiV2",
-                Action = string.Format("GetCarExhaustList/4/{0}", CurCar.Id),
-                OnFinish = o => StartCoroutine(ShowExhaustPipeGrid(o)),
-                OnErr = o => StartCoroutine(GetCarExhaustList(2)),
-            }, false);
-        }
 
         private void OnClickPipeItem(GameObject go)
         {

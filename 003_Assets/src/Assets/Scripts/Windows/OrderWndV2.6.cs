@@ -180,7 +180,7 @@ namespace Assets.Scripts.Windows {
                 ids.Add(this.CurPackageId);
             }
 
-            var req = new OrderReq
+            var req = new Models.OrderReq
                           {
                               CarId = this.CurCar.Id,
                               ProductId = this.CurProductId,
@@ -243,7 +243,7 @@ namespace Assets.Scripts.Windows {
                 ids.Add(this.CurPackageId);
             }
 
-            var req = new OrderReq
+            var req = new Models.OrderReq
                           {
                               CarId = this.CurCar.Id,
                               ProductId = this.CurProductId,
@@ -290,7 +290,7 @@ namespace Assets.Scripts.Windows {
         {
             yield return new WaitForEndOfFrame();
 
-            var req = new OrderReq
+            var req = new Models.OrderReq
                           {
                               CarId = this.CurCar.Id,
                               ProductId = this.CurProductId,
@@ -588,6 +588,18 @@ namespace Assets.Scripts.Windows {
 
             [NGuiPathAttrib("Bottom")]
             public GameObject Bottom;
+
+            [NGuiPathAttrib("Bottom/RepairTip/1")]
+            public GameObject RepairTip1;
+
+            [NGuiPathAttrib("Bottom/RepairTip/5")]
+            public GameObject RepairTip5;
+
+            [NGuiPathAttrib("Bottom/RepairTip/6")]
+            public GameObject RepairTip6;
+
+            [NGuiPathAttrib("Bottom/RepairTip/Imgs")]
+            public GameObject RepairTipImgContainer;
 
             // 下单部分
             [NGuiPathAttrib("OrderInfo")]

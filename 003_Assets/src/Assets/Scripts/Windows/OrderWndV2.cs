@@ -2,18 +2,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using Assets.Scripts.Common;
-using Assets.Scripts.Model;
 using Assets.Scripts.Models;
 using Command;
 using Car3D;
 using DG.Tweening;
-using JetBrains.Annotations;
 using LitJson;
-using ModelAssetBundle;
-using ProtoModelSerializer;
 using UnityEngine;
-using Math = Assets.Scripts.Common.Math;
 
 namespace Assets.Scripts.Windows
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Car3D;
 using UnityEngine;
 using DG.Tweening;
-using UnityEngine.SceneManagement;
 using Material = UnityEngine.Material;
 using Random = System.Random;
 

@@ -6,7 +6,6 @@
  */
 using System.Collections;
 using UnityEngine;
-using Assets.Scripts.GameWorld;
 
 namespace Assets.Scripts.Windows
 {
