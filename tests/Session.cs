@@ -1,20 +1,37 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Player;
+using Server;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>The player with a fresh data folder, driven by its commands.</summary>
+/// <summary>The server stand-in on a free loopback port and the player with a fresh data folder.</summary>
 public sealed class Session : IDisposable
 {
-    public readonly PlayerHost Host;
+    public readonly ShopServer Server = new ShopServer(0);
     public readonly string Data = Path.Combine(Path.GetTempPath(), "player-test-" + Guid.NewGuid().ToString("N"));
+    readonly StringWriter console = new StringWriter();
+    readonly TextWriter original = Console.Out;
+    public PlayerHost Host;
 
-    public Session(string server)
+    /// <summary>Starts both; prefs are PlayerPrefs saved before the start, as a returning user has them.</summary>
+    public Session(Dictionary<string, string> prefs = null, bool start = true)
     {
-        Host = new PlayerHost(server, Data);
-        Host.Start();
+        Server.Start();
+        Directory.CreateDirectory(Data);
+        if (prefs != null)
+            File.WriteAllLines(Path.Combine(Data, "PlayerPrefs.txt"), prefs.Select(p => Uri.EscapeDataString(p.Key) + "=" + Uri.EscapeDataString(p.Value)));
+        Console.SetOut(TextWriter.Synchronized(console));
+        Host = new PlayerHost(Server.Url, Data);
+        if (start) Host.Start();
+    }
+
+    public static Dictionary<string, string> SavedAccount(string name, string pass)
+    {
+        return new Dictionary<string, string> { { "UserName", name }, { "UserPass", pass } };
     }
 
     public string Run(params string[] commands)
@@ -24,11 +41,23 @@ public sealed class Session : IDisposable
         return output;
     }
 
+    /// <summary>Runs frames until the screen shows the text, or the seconds run out.</summary>
+    public string WaitFor(string text, float seconds = 5)
+    {
+        for (float t = 0; t < seconds && !Show().Contains(text); t += 0.1f) Host.RunFrames(0.1f);
+        return Show();
+    }
+
     public string Show() { return Host.Show(); }
+
+    /// <summary>What the program printed: its log and the phone plug-in's [device] calls.</summary>
+    public string Log { get { return console.ToString(); } }
 
     public void Dispose()
     {
         UnityEngine.Runtime.Reset();
+        Console.SetOut(original);
+        Server.Dispose();
         try { Directory.Delete(Data, true); } catch (IOException) { }
     }
 }

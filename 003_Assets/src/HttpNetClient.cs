@@ -535,6 +535,7 @@ public class HttpNetClient : MonoBehaviour
                 if (cookie != null)
                 {
                     AuthString = cookie;
+                    cookieContainer.SetCookies(new Uri(reqData.Url), cookie);
                 }
 
                 string contentEncoding = req.GetResponseHeader("Content-Encoding");
@@ -869,6 +870,7 @@ public class HttpNetClient : MonoBehaviour
             if (cookie != null)
             {
                 AuthString = cookie;
+                cookieContainer.SetCookies(new Uri(reqData.Url), cookie);
             }
 
             string contentEncoding = req.GetResponseHeader("Content-Encoding");

@@ -205,6 +205,9 @@ namespace UnityEngine
     /// <summary>The phone plug-in: every call is printed as "[device] Name args"; answers are defaults.</summary>
     public class AndroidJavaObject : IDisposable
     {
+        /// <summary>Calls that answer true, from the setting PLAYER_DEVICE_TRUE (names separated by commas).</summary>
+        public static readonly HashSet<string> TrueAnswers = new HashSet<string>((Environment.GetEnvironmentVariable("PLAYER_DEVICE_TRUE") ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+
         internal readonly string className;
         public AndroidJavaObject(string className) { this.className = className; }
 
@@ -224,6 +227,7 @@ namespace UnityEngine
         internal T Answer<T>(string method)
         {
             if (typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject(className);
+            if (typeof(T) == typeof(bool) && TrueAnswers.Contains(method)) return (T)(object)true;
             if (typeof(T) == typeof(string) && method == "GetBundleVersion") return (T)(object)(Environment.GetEnvironmentVariable("PLAYER_VERSION") ?? "1.0");
             return default(T);
         }

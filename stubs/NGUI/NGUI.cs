@@ -152,7 +152,19 @@ public class UIToggle : MonoBehaviour
 public class UIButton : MonoBehaviour
 {
     public List<EventDelegate> onClick = new List<EventDelegate>();
-    public bool isEnabled { get; set; } = true;
+    bool enabledState = true;
+
+    /// <summary>A disabled button takes no clicks: its collider is switched off, as NGUI does.</summary>
+    public bool isEnabled
+    {
+        get { return enabledState; }
+        set
+        {
+            enabledState = value;
+            var c = GetComponent<Collider>();
+            if (c != null) c.enabled = value;
+        }
+    }
     void OnClick() { if (isEnabled) EventDelegate.Execute(onClick); }
 }
 

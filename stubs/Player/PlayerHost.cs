@@ -30,9 +30,10 @@ namespace Player
         public void Start()
         {
             last = clock.Elapsed.TotalSeconds;
-            var uiRoot = new GameObject("UIRoot");
+            var uiRoot = new GameObject("WindowsRoot");
             uiRoot.AddComponent<UIRoot>();
             uiRoot.AddComponent<UIPanel>();
+            UnityEngine.Object.DontDestroyOnLoad(uiRoot);
             var uiCamera = new GameObject("Camera");
             uiCamera.transform.SetParent(uiRoot.transform, false);
             var camera = uiCamera.AddComponent<Camera>();
@@ -87,7 +88,12 @@ namespace Player
                     case "wait": RunFrames(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)); return "";
                     case "quit": Quit = true; return "";
                     case "key": Input.Press(arg); break;
-                    case "click": Node(arg).SendMessage("OnClick"); break;
+                    case "click":
+                        var clicked = Node(arg);
+                        var collider = clicked.GetComponent<Collider>();
+                        if (collider != null && !collider.enabled) return "not clickable: " + arg + "\n";
+                        clicked.SendMessage("OnClick");
+                        break;
                     case "type": Node(arg).GetComponent<UIInput>().value = rest ?? ""; break;
                     case "submit": Node(arg).GetComponent<UIInput>().Submit(); break;
                     case "toggle": var toggle = Node(arg).GetComponent<UIToggle>(); toggle.value = !toggle.value; break;

@@ -139,7 +139,8 @@ namespace Server
             public Call(ShopServer server, string controller, string action, string[] args, HttpListenerRequest req, byte[] body)
             {
                 Controller = controller; Action = action; Args = args; Request = req; Body = body;
-                var cookie = req.Headers["CookieUnity"] ?? "";
+                // The session cookie comes back as the CookieUnity header (UnityWebRequest) or as a cookie (HttpWebRequest).
+                var cookie = (req.Headers["CookieUnity"] ?? "") + ";" + (req.Headers["Cookie"] ?? "");
                 var token = cookie.Split(';').Select(s => s.Trim()).Where(s => s.StartsWith(".aspxauth=")).Select(s => s.Substring(10)).FirstOrDefault();
                 if (token != null && server.State.Sessions.TryGetValue(token, out var name)) Account = server.State.Accounts.FirstOrDefault(a => a.Account == name);
             }
@@ -161,7 +162,8 @@ namespace Server
 
         Reply SignIn(Partner account)
         {
-            if (account == null) return Proto(new LoginResult());
+            // Refused: an empty message, which reads as a result without a login id.
+            if (account == null) return new Reply { Protobuf = true, Type = "application/octet-stream" };
             var token = Guid.NewGuid().ToString("N");
             State.Sessions[token] = account.Account;
             var reply = Proto(account.ToLoginResult());
