@@ -58,9 +58,8 @@ public class AccountTests
             s.Run("type " + Login + "p2/InputCode " + code, "click " + Login + "p2/BtnNext",
                 "type " + Login + "p3/InputP1 secret9", "type " + Login + "p3/InputP2 secret9", "click " + Login + "p3/BtnNext");
             Assert.Contains(Login + "p4", s.WaitFor(Login + "p4"));
-            s.Run("wait 0.5");
+            Assert.True(s.Until(() => s.Server.State.Sessions.ContainsValue("13900000009")));
             Assert.Contains(s.Server.State.Accounts, a => a.Account == "13900000009" && a.Pass == "secret9");
-            Assert.Contains("13900000009", s.Server.State.Sessions.Values);
         }
     }
 
@@ -75,9 +74,8 @@ public class AccountTests
             s.Run("type " + Login + "p2/InputCode " + code, "click " + Login + "p2/BtnNext",
                 "type " + Login + "p5/InputP1 newpass1", "type " + Login + "p5/InputP2 newpass1", "click " + Login + "p5/BtnNext");
             s.WaitFor(Login + "p6");
-            s.Run("wait 0.5");
+            Assert.True(s.Until(() => s.Server.State.Sessions.ContainsValue("13800000001")));
             Assert.Equal("newpass1", s.Server.State.Accounts[0].Pass);
-            Assert.Contains("13800000001", s.Server.State.Sessions.Values);
         }
     }
 
@@ -125,8 +123,7 @@ public class AccountTests
         using (var s = new Session(Session.SavedAccount("13800000001", "123456")))
         {
             s.WaitFor(Home);
-            s.Run("wait 0.3");
-            Assert.Contains("13800000001", s.Server.State.Devices.Values);
+            Assert.True(s.Until(() => s.Server.State.Devices.ContainsValue("13800000001")));
             Assert.Contains("[device] UMPush addAlias 13800000001 NONE", s.Log);
         }
     }
@@ -141,8 +138,7 @@ public class AccountTests
             File.WriteAllBytes(file, new byte[] { 1, 2, 3 });
             var upload = new RequestState { Controller = "MobileApiV2", Action = "AddPartnerImg/photo.jpg", PostFile = file };
             HttpNetClient.Instance.HttpPostFile(upload);
-            s.Run("wait 0.5");
-            Assert.True(s.Server.State.Uploads.ContainsKey("photo.jpg"));
+            Assert.True(s.Until(() => s.Server.State.Uploads.ContainsKey("photo.jpg")));
 
             s.Server.State.Sessions.Clear();
             HttpNetClient.Instance.HttpPostFile(new RequestState { Controller = "MobileApiV2", Action = "AddPartnerImg/photo.jpg", PostFile = file });

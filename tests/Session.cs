@@ -48,6 +48,13 @@ public sealed class Session : IDisposable
         return Show();
     }
 
+    /// <summary>Runs frames until the condition holds, or the seconds run out; returns the condition.</summary>
+    public bool Until(Func<bool> condition, float seconds = 5)
+    {
+        for (float t = 0; t < seconds && !condition(); t += 0.1f) Host.RunFrames(0.1f);
+        return condition();
+    }
+
     public string Show() { return Host.Show(); }
 
     /// <summary>What the program printed: its log and the phone plug-in's [device] calls.</summary>

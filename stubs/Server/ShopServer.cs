@@ -97,6 +97,13 @@ namespace Server
                 reply = Text(e.Message, 500);
             }
             Console.WriteLine("[server] {0} {1} -> {2}", req.HttpMethod, req.Url.AbsolutePath, reply.Status);
+            try { Send(ctx, reply); }
+            catch (Exception e) when (e is ObjectDisposedException || e is HttpListenerException) { }
+        }
+
+        static void Send(HttpListenerContext ctx, Reply reply)
+        {
+            var req = ctx.Request;
             var resp = ctx.Response;
             resp.StatusCode = reply.Status;
             resp.ContentType = reply.Type;
@@ -284,7 +291,7 @@ namespace Server
                     me.WxCode = c.Form["code"];
                     return Proto(me.ToLoginResult());
                 case "RemoveThirdPartyBind":
-                    if (c.Form.TryGetValue("loginType", out var type) && type == "Wx") me.WxCode = null;
+                    me.WxCode = null;
                     return Text("ok");
                 case "AddClientLog": return Text("ok");
                 case "GetBrandList": return Proto(Brands(c.Arg(0)));
