@@ -28,8 +28,8 @@ public class AccountTests
         using (var s = new Session())
         {
             s.WaitFor("LoginWnd");
-            s.Run("type " + Login + "p1/TxtName 13800000001", "type " + Login + "p1/TxtPass bad", "click " + Login + "p1/BtnLogin", "wait 0.5");
-            Assert.Contains("[device] MakeToast 用户名密码错误", s.Log);
+            s.Run("type " + Login + "p1/TxtName 13800000001", "type " + Login + "p1/TxtPass bad", "click " + Login + "p1/BtnLogin");
+            Assert.True(s.Until(() => s.Log.Contains("[device] MakeToast 用户名密码错误")));
             Assert.DoesNotContain(Home, s.Show());
 
             s.Run("type " + Login + "p1/TxtPass 123456", "submit " + Login + "p1/TxtPass");
@@ -40,8 +40,8 @@ public class AccountTests
 
     string SmsCode(Session s, string mobile)
     {
-        s.Run("type " + Login + "p2/InputMobile " + mobile, "click " + Login + "p2/BtnSendMsg", "wait 0.3");
-        return s.Server.State.Codes[mobile];
+        s.Run("type " + Login + "p2/InputMobile " + mobile, "click " + Login + "p2/BtnSendMsg");
+        return s.Code(mobile);
     }
 
     [Fact]
@@ -89,7 +89,8 @@ public class AccountTests
             {
                 s.Server.State.Accounts[0].WxCode = "wx-42";
                 s.WaitFor("LoginWnd");
-                s.Run("click " + Login + "p1/BtnWxLogin", "send Main OnWxLoginWithCode wx-unknown", "wait 0.5");
+                s.Run("click " + Login + "p1/BtnWxLogin", "send Main OnWxLoginWithCode wx-unknown");
+                Assert.True(s.Until(() => s.Log.Contains("[device] MakeToast 用户名密码错误")));
                 Assert.Contains("[device] WxLogin", s.Log);
                 Assert.DoesNotContain(Home, s.Show());
                 s.Run("send Main OnWxLoginWithCode wx-42");
@@ -110,8 +111,7 @@ public class AccountTests
             using (var s = new Session())
             {
                 s.WaitFor("LoginWnd");
-                s.Run("wait 0.5");
-                Assert.DoesNotContain("BtnSignIn", s.Show());
+                Assert.True(s.Until(() => !s.Show().Contains("BtnSignIn")));
             }
         }
         finally { System.Environment.SetEnvironmentVariable("PLAYER_VERSION", null); }

@@ -55,6 +55,13 @@ public sealed class Session : IDisposable
         return condition();
     }
 
+    /// <summary>The SMS code the server sent to the mobile, once it has.</summary>
+    public string Code(string mobile)
+    {
+        Assert.True(Until(() => Server.State.Codes.ContainsKey(mobile)));
+        return Server.State.Codes[mobile];
+    }
+
     public string Show() { return Host.Show(); }
 
     /// <summary>What the program printed: its log and the phone plug-in's [device] calls.</summary>

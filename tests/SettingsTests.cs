@@ -69,7 +69,9 @@ public class SettingsTests
             Assert.Contains("[device] MakeToast 密码不能为空", s.Log);
             s.Run("type " + p + "TxtP1 123456", "type " + p + "TxtP2 abc111", "type " + p + "TxtP3 abc222", "click " + p + "BtnChangePass");
             Assert.Contains("[device] MakeToast 密码不相同", s.Log);
-            s.Run("type " + p + "TxtP1 nope", "type " + p + "TxtP3 abc111", "click " + p + "BtnChangePass", "wait 0.5");
+            s.Run("type " + p + "TxtP1 nope", "type " + p + "TxtP3 abc111", "click " + p + "BtnChangePass");
+            Assert.True(s.Until(() => s.Log.Contains("UpdatePass")));
+            s.Run("wait 0.3");
             Assert.Equal("123456", s.Server.State.Accounts[0].Pass);
             s.Run("type " + p + "TxtP1 123456", "click " + p + "BtnChangePass");
             Assert.True(s.Until(() => s.Server.State.Accounts[0].Pass == "abc111"));
@@ -85,8 +87,8 @@ public class SettingsTests
         {
             const string L = "WindowsRoot/LoginWnd/Bg/";
             s.WaitFor("LoginWnd");
-            s.Run("click " + L + "p1/BtnSignIn", "type " + L + "p2/InputMobile 13900000011", "click " + L + "p2/BtnSendMsg", "wait 0.3");
-            s.Run("type " + L + "p2/InputCode " + s.Server.State.Codes["13900000011"], "click " + L + "p2/BtnNext",
+            s.Run("click " + L + "p1/BtnSignIn", "type " + L + "p2/InputMobile 13900000011", "click " + L + "p2/BtnSendMsg");
+            s.Run("type " + L + "p2/InputCode " + s.Code("13900000011"), "click " + L + "p2/BtnNext",
                 "type " + L + "p3/InputP1 shop11", "type " + L + "p3/InputP2 shop11", "click " + L + "p3/BtnNext");
             s.WaitFor(L + "p4");
             Assert.True(s.Until(() => s.Server.State.Sessions.ContainsValue("13900000011")));
@@ -129,10 +131,10 @@ public class SettingsTests
                 s.Run("click WindowsRoot/ProductListWnd/Bg/s7");
                 s.WaitFor(W + "Right/p1/Bg/BtnCheckMobile");
                 var p = W + "SetPhone/";
-                s.Run("click " + W + "Right/p1/Bg/BtnCheckMobile", "type " + p + "InputMobile 13700000007", "click " + p + "BtnSendMsg", "wait 0.3");
-                s.Run("type " + p + "InputCode " + s.Server.State.Codes["13700000007"], "type " + p + "InputPass pass777", "click " + p + "BtnNext", "wait 0.5");
+                s.Run("click " + W + "Right/p1/Bg/BtnCheckMobile", "type " + p + "InputMobile 13700000007", "click " + p + "BtnSendMsg");
+                s.Run("type " + p + "InputCode " + s.Code("13700000007"), "type " + p + "InputPass pass777", "click " + p + "BtnNext");
                 var account = s.Server.State.Accounts.Single(a => a.Account == "wx_5f2a");
-                Assert.Equal("13700000007", account.Mobile);
+                Assert.True(s.Until(() => account.Mobile == "13700000007"));
 
                 s.Run("click " + W + "Right/p1/Bg/BtnRemoveBind", "click WindowsRoot/ConfirmWnd/Bg/BtnOk");
                 s.WaitFor("WindowsRoot/LoginWnd");
