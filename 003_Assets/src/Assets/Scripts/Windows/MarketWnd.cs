@@ -352,6 +352,7 @@ namespace Assets.Scripts.Windows
         {
             Ui.ProductTypePanelBtnShowPanel.value = false;
             CurProductTypeId = go.name;
+            NewProductSelectedId = go.name;
             WindowHelper.StartCoroutine(GetListItem(CurProductTypeId));
         }
 
