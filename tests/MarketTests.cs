@@ -7,14 +7,7 @@ public class MarketTests
     const string M = "WindowsRoot/MarketWnd/";
     const string Add = M + "AddProductDetail/Bg/";
 
-    static Session OpenMarket()
-    {
-        var s = new Session(Session.SavedAccount("13800000001", "123456"));
-        s.WaitFor("WindowsRoot/ProductListWnd");
-        s.Run("click WindowsRoot/ProductListWnd/Bg/s4");
-        s.WaitFor(M + "List/Panel/Table/1/");
-        return s;
-    }
+    static Session OpenMarket() { return Session.AtHome("s4", M + "List/Panel/Table/1/"); }
 
     [Fact]
     public void OpenFilterByTypeAndSwitchTabs()

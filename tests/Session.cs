@@ -29,6 +29,16 @@ public sealed class Session : IDisposable
         if (start) Host.Start();
     }
 
+    /// <summary>Logged in with the seeded partner's saved account, then a home-menu entry clicked.</summary>
+    public static Session AtHome(string entry, string shows)
+    {
+        var s = new Session(SavedAccount("13800000001", "123456"));
+        s.WaitFor("WindowsRoot/ProductListWnd");
+        s.Run("click WindowsRoot/ProductListWnd/Bg/" + entry);
+        s.WaitFor(shows);
+        return s;
+    }
+
     public static Dictionary<string, string> SavedAccount(string name, string pass)
     {
         return new Dictionary<string, string> { { "UserName", name }, { "UserPass", pass } };

@@ -6,14 +6,7 @@ public class SettingsTests
 {
     const string W = "WindowsRoot/OptionWnd2/";
 
-    static Session OpenSettings(string pass = "123456", System.Collections.Generic.Dictionary<string, string> prefs = null)
-    {
-        var s = new Session(prefs ?? Session.SavedAccount("13800000001", pass));
-        s.WaitFor("WindowsRoot/ProductListWnd");
-        s.Run("click WindowsRoot/ProductListWnd/Bg/s7");
-        s.WaitFor(W + "Right/p1/Bg/lAccountMONEY \"￥");
-        return s;
-    }
+    static Session OpenSettings() { return Session.AtHome("s7", W + "Right/p1/Bg/lAccountMONEY \"￥"); }
 
     [Fact]
     public void OpeningShowsAccountAndBalance()
