@@ -26,7 +26,7 @@ namespace UnityEngine
 
         public static Object Load(string path, Type type)
         {
-            var baseName = Path.Combine(Runtime.ResourcesFolder, path);
+            var baseName = Find(path);
             if ((type == typeof(GameObject) || type == typeof(Object)) && File.Exists(baseName + ".prefab.txt"))
                 return Runtime.ParsePrefab(Path.GetFileName(path), File.ReadAllText(baseName + ".prefab.txt"));
             if (type == typeof(TextAsset) || type == typeof(Object))
@@ -39,6 +39,18 @@ namespace UnityEngine
             var art = type == typeof(Object) ? new Texture2D(1, 1) : (Object)Activator.CreateInstance(type);
             art.name = path;
             return art;
+        }
+
+        // Resource paths are not case-sensitive.
+        static string Find(string path)
+        {
+            var folder = Runtime.ResourcesFolder;
+            var parts = path.Split('/');
+            for (int i = 0; i < parts.Length - 1 && Directory.Exists(folder); i++)
+                folder = Directory.GetDirectories(folder).FirstOrDefault(d => string.Equals(Path.GetFileName(d), parts[i], StringComparison.OrdinalIgnoreCase)) ?? Path.Combine(folder, parts[i]);
+            var last = parts[parts.Length - 1];
+            var file = Directory.Exists(folder) ? Directory.GetFiles(folder).Select(Path.GetFileName).FirstOrDefault(f => f.StartsWith(last + ".", StringComparison.OrdinalIgnoreCase) && f.Length > last.Length && f.IndexOf('.', last.Length) == last.Length) : null;
+            return Path.Combine(folder, file == null ? last : file.Substring(0, last.Length));
         }
 
         public static ResourceRequest LoadAsync<T>(string path) where T : Object { return new ResourceRequest { asset = Load<T>(path) }; }

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 
 namespace UnityEngine
 {
@@ -239,6 +240,7 @@ namespace UnityEngine
         // points references into the copied tree at the copies.
         internal static Object Clone(Object original, Transform parent)
         {
+            if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             var go = original as GameObject ?? (original as Component)?.gameObject;
             if (go == null) { var o = (Object)Activator.CreateInstance(original.GetType()); o.name = original.name; return o; }
             var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
@@ -325,6 +327,7 @@ namespace UnityEngine
             try
             {
                 var root = new GameObject(name);
+                var references = new List<Tuple<Component, string>>();
                 foreach (var raw in text.Split('\n'))
                 {
                     var line = raw.Trim();
@@ -344,16 +347,34 @@ namespace UnityEngine
                             node = next;
                         }
                     if (colon < 0) continue;
-                    foreach (var c in line.Substring(colon + 1).Split(',').Select(s => s.Trim()).Where(s => s.Length > 0))
+                    // A component may name the nodes its inspector fields point at: Type(field=path; list=path|path).
+                    foreach (Match m in Regex.Matches(line.Substring(colon + 1), @"([\w.]+)\s*(?:\(([^)]*)\))?"))
                     {
-                        var type = FindType(c);
-                        if (type == null) { Debug.LogWarning("prefab " + name + ": no component " + c); continue; }
-                        node.gameObject.AddComponent(type);
+                        var type = FindType(m.Groups[1].Value);
+                        if (type == null) { Debug.LogWarning("prefab " + name + ": no component " + m.Groups[1].Value); continue; }
+                        var component = node.gameObject.AddComponent(type);
+                        if (m.Groups[2].Success) references.Add(Tuple.Create(component, m.Groups[2].Value));
                     }
                 }
+                foreach (var r in references)
+                    foreach (var assignment in r.Item2.Split(';').Where(a => a.Contains('=')))
+                    {
+                        var field = r.Item1.GetType().GetField(assignment.Split('=')[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                        var targets = assignment.Split('=')[1].Split('|').Select(p => p.Trim() == "." ? root.transform : root.transform.Find(p.Trim())).ToArray();
+                        if (!field.FieldType.IsArray) { field.SetValue(r.Item1, Reference(targets[0], field.FieldType)); continue; }
+                        var array = Array.CreateInstance(field.FieldType.GetElementType(), targets.Length);
+                        for (int i = 0; i < targets.Length; i++) array.SetValue(Reference(targets[i], field.FieldType.GetElementType()), i);
+                        field.SetValue(r.Item1, array);
+                    }
                 return root;
             }
             finally { loadingAsset = false; }
+        }
+
+        static object Reference(Transform node, Type type)
+        {
+            if (node == null) return null;
+            return type == typeof(GameObject) ? node.gameObject : type == typeof(Transform) ? (object)node : node.GetComponent(type);
         }
 
         internal static string ResourcesFolder { get { return Path.Combine(AppContext.BaseDirectory, "Resources"); } }

@@ -128,8 +128,9 @@ public class UIToggle : MonoBehaviour
     public static UIToggle current;
     public List<EventDelegate> onChange = new List<EventDelegate>();
     public int group;
-    bool state;
+    bool state, started;
 
+    /// <summary>As in NGUI, a value set before Start is kept and announced when the toggle starts.</summary>
     public bool value
     {
         get { return state; }
@@ -137,6 +138,7 @@ public class UIToggle : MonoBehaviour
         {
             if (state == value) return;
             state = value;
+            if (!started) return;
             if (value && group != 0)
                 foreach (var t in FindObjectsOfType<UIToggle>().Where(t => t != this && t.group == group)) t.value = false;
             var before = current;
@@ -144,6 +146,12 @@ public class UIToggle : MonoBehaviour
             EventDelegate.Execute(onChange);
             current = before;
         }
+    }
+
+    void Start()
+    {
+        started = true;
+        if (state) { state = false; value = true; }
     }
 
     void OnClick() { if (group == 0 || !value) value = !value; }

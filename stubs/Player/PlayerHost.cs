@@ -114,7 +114,9 @@ namespace Player
             }
             catch (Exception e)
             {
-                return "error: " + e.Message + "\n";
+                var inner = e is System.Reflection.TargetInvocationException && e.InnerException != null ? e.InnerException : e;
+                UnityEngine.Debug.LogException(inner);
+                return "error: " + inner.Message + "\n";
             }
             RunFrames(FrameTime);
             return "";
