@@ -14,6 +14,7 @@ public sealed class Session : IDisposable
     public readonly ShopServer Server = new ShopServer(0);
     public readonly string Data = Path.Combine(Path.GetTempPath(), "player-test-" + Guid.NewGuid().ToString("N"));
     readonly StringWriter console = new StringWriter();
+    readonly TextWriter consoleWriter;
     readonly TextWriter original = Console.Out;
     public PlayerHost Host;
 
@@ -24,7 +25,8 @@ public sealed class Session : IDisposable
         Directory.CreateDirectory(Data);
         if (prefs != null)
             File.WriteAllLines(Path.Combine(Data, "PlayerPrefs.txt"), prefs.Select(p => Uri.EscapeDataString(p.Key) + "=" + Uri.EscapeDataString(p.Value)));
-        Console.SetOut(TextWriter.Synchronized(console));
+        consoleWriter = TextWriter.Synchronized(console);
+        Console.SetOut(consoleWriter);
         Host = new PlayerHost(Server.Url, Data);
         if (start) Host.Start();
     }
@@ -75,7 +77,7 @@ public sealed class Session : IDisposable
     public string Show() { return Host.Show(); }
 
     /// <summary>What the program printed: its log and the phone plug-in's [device] calls.</summary>
-    public string Log { get { return console.ToString(); } }
+    public string Log { get { lock (consoleWriter) return console.ToString(); } }
 
     public void Dispose()
     {

@@ -76,7 +76,13 @@ namespace UnityEngine
         internal readonly Dictionary<string, object> props = new Dictionary<string, object>();
         readonly HashSet<string> keywords = new HashSet<string>();
 
-        public Material(Shader shader) { this.shader = shader; name = shader?.name; }
+        public Material(Shader shader)
+        {
+            this.shader = shader;
+            name = shader?.name;
+            // The Standard shader's own properties and defaults.
+            if (name == "Standard") { props["_Color"] = Color.white; props["_Glossiness"] = 0.5f; props["_Metallic"] = 0f; }
+        }
         public Material(Material source)
         {
             shader = source.shader; name = source.name; renderQueue = source.renderQueue;

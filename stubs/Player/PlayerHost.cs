@@ -79,6 +79,8 @@ namespace Player
             var words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0) return "";
             var arg = words.Length > 1 ? words[1] : null;
+            // click, submit and toggle take the whole rest of the line as the path.
+            var path = line.Trim().Length > words[0].Length ? line.Trim().Substring(words[0].Length).Trim() : null;
             var rest = words.Length > 2 ? words[2] : null;
             try
             {
@@ -89,14 +91,14 @@ namespace Player
                     case "quit": Quit = true; return "";
                     case "key": Input.Press(arg); break;
                     case "click":
-                        var clicked = Node(arg);
+                        var clicked = Node(path);
                         var collider = clicked.GetComponent<Collider>();
-                        if (collider != null && !collider.enabled) return "not clickable: " + arg + "\n";
+                        if (collider != null && !collider.enabled) return "not clickable: " + path + "\n";
                         clicked.SendMessage("OnClick");
                         break;
                     case "type": Node(arg).GetComponent<UIInput>().value = rest ?? ""; break;
-                    case "submit": Node(arg).GetComponent<UIInput>().Submit(); break;
-                    case "toggle": var toggle = Node(arg).GetComponent<UIToggle>(); toggle.value = !toggle.value; break;
+                    case "submit": Node(path).GetComponent<UIInput>().Submit(); break;
+                    case "toggle": var toggle = Node(path).GetComponent<UIToggle>(); toggle.value = !toggle.value; break;
                     case "select": Node(arg).GetComponent<UIPopupList>().value = rest; break;
                     case "send":
                         var target = GameObject.Find(arg);

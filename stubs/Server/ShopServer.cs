@@ -312,7 +312,7 @@ namespace Server
                         return Proto(r);
                     }
                 case "GetCarProductList":
-                    return Proto(ProductList(State.ProductLines.Where(p => p.ServiceType == c.Arg(0) && p.BrandName == c.Arg(1)).SelectMany(p => p.Products)));
+                    return Proto(ProductList(State.ProductLines.Where(p => p.ServiceType == c.Arg(0) && (p.BrandName == c.Arg(1) || p.ProductId == c.Arg(1))).SelectMany(p => p.Products)));
                 case "GetCarProduct1List":
                     {
                         var r = new GetCarProduct1ListResult();

@@ -58,7 +58,7 @@ namespace Server
 
     public class ProductLine
     {
-        public string ServiceType, BrandName, Name, Icon;
+        public string ServiceType, ProductId, BrandName, Name, Icon;
         public List<CarProductInfo> Products = new List<CarProductInfo>();
     }
 

@@ -367,7 +367,7 @@ namespace Assets.Scripts.Windows
                      break;
                  case "2":
                      this.Ui.BtnPlayMovie.SetActive(true);
-                     this.WindowHelper.StartCoroutine(this.GetCarColorList(0f));
+                     this.WindowHelper.StartCoroutine(this.GetCarList2(0f));
                      break;
                  case "3":
                      this.Ui.WheelHubSlider.gameObject.SetActive(true);

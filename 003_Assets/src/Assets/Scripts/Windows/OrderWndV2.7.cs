@@ -61,7 +61,7 @@ namespace Assets.Scripts.Windows
                 },
                 OnErr = (o) =>
                 {
-                    WindowHelper.StartCoroutine(this.GetCarColorList(2));
+                    WindowHelper.StartCoroutine(this.GetCarList2(2));
                     Global.PluginMakeToast("网络错误");
                 }
             }, true);

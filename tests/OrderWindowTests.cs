@@ -1,0 +1,47 @@
+using System.IO;
+using System.Linq;
+using Xunit;
+
+public class OrderWindowTests
+{
+    const string W = "WindowsRoot/OrderWndV2/";
+    const string Cars = W + "WhiteLineGrid/Bg/Panel/grid/";
+
+    /// <summary>The order window for service type 2, with the scene's shader holder added once the scene has loaded.</summary>
+    static Session Open3D()
+    {
+        var s = Session.AtHome("s1", W + "Bottom");
+        Assert.True(s.Until(() => s.Log.Contains("load scene MaseratiGT")));
+        s.Run("add Scene SetGlobalShaderValue");
+        Assert.True(s.Until(() => Car3DManager.Instance != null && Car3DManager.Instance.isActiveAndEnabled, 8));
+        return s;
+    }
+
+    [Fact]
+    public void OpeningFetchesConfigsChecksTheVersionAndPlacesTheCar()
+    {
+        using (var s = Open3D())
+        {
+            Assert.True(File.Exists(Path.Combine(s.Data, "Config", "3M 1080_MaterialConfig.txt.zip")));
+            Assert.Contains("3M 1080/Gloss Red", File.ReadAllText(Path.Combine(s.Data, "Config", "3M 1080_MaterialConfig.txt.zip")));
+            Assert.True(File.Exists(Path.Combine(s.Data, "Config", "PR-31_HubMaterialConfig.txt.zip")));
+            Assert.Contains("GetModelCurVersion", s.Log);
+            Assert.NotNull(Car3DManager.Instance.carBodyColor);
+            Assert.NotNull(Car3DManager.Instance.transform.Find("Wheel_L_1/HubAndTire"));
+        }
+    }
+
+    [Fact]
+    public void ChoosingACarReplacesTheBundle()
+    {
+        using (var s = Open3D())
+        {
+            var first = Car3DManager.Instance;
+            s.WaitFor(Cars + "C-1", 10);
+            s.Run("click " + Cars + "C-1");
+            Assert.True(s.Until(() => Car3DManager.Instance != first && Car3DManager.Instance != null, 8));
+            Assert.True(first == null);
+            Assert.Contains("pc/Audi_A4L.assetbundle", s.Log);
+        }
+    }
+}
