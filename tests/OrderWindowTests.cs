@@ -44,4 +44,25 @@ public class OrderWindowTests
             Assert.Contains("pc/Audi_A4L.assetbundle", s.Log);
         }
     }
+
+    [Fact]
+    public void ChosenPaintColourIsAppliedToTheBody()
+    {
+        using (var s = Open3D())
+        {
+            var colours = W + "ProductMaterailLineGrid/Bg/Panel2/grid/";
+            var first = Car3DManager.Instance;
+            s.WaitFor(Cars + "C-2", 10);
+            s.Run("click " + Cars + "C-2");
+            Assert.True(s.Until(() => Car3DManager.Instance != first && Car3DManager.Instance != null, 8));
+            Assert.Contains(Cars + "PR-21|3M 1080", s.WaitFor(Cars + "PR-21|3M 1080", 10));
+            s.Run("click " + Cars + "PR-21|3M 1080");
+            Assert.Contains(colours + "3M 1080|Matte Blue", s.WaitFor(colours + "3M 1080|Matte Blue", 10));
+            s.Run("click " + colours + "3M 1080|Matte Blue");
+            var body = Car3DManager.Instance.carBodyColor.colorItems[0].material;
+            Assert.True(s.Until(() => body.GetColor("_Color").ToString() == "RGBA(0.100, 0.200, 0.700, 1.000)", 10));
+            Assert.True(body.IsKeywordEnabled("_PearlMap_ON"));
+            Assert.Equal("0.85", body.GetFloat("_Glossiness").ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+        }
+    }
 }

@@ -171,6 +171,7 @@ namespace Assets.Scripts.Windows
                 Ui.OrderImgUiTextures[i].mainTexture = photoAdd;
             }
             SceneIndex = 0;
+            CurProductType = "0";
             ShowContractWnd = false;
             Ui.Line1.SetActive(true);
             Ui.LbTitle.text = LocalSaveData.Instance.LoginInfo.PartnerName;
