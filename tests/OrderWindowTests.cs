@@ -65,4 +65,25 @@ public class OrderWindowTests
             Assert.Equal("0.85", body.GetFloat("_Glossiness").ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
         }
     }
+
+    [Fact]
+    public void ChosenWheelHubReplacesTheWheels()
+    {
+        using (var s = Open3D())
+        {
+            var wheels = W + "Product2LineGrid/Bg/Panel2/grid/";
+            s.WaitFor(Cars + "C-1", 10);
+            s.Run("click " + Cars + "C-1");
+            s.WaitFor(W + "Bottom/Line1/grid/3 ", 10);
+            s.Run("wait 2", "click " + W + "Bottom/Line1/grid/3");
+            Assert.Contains(Cars + "PR-31|Forged hubs", s.WaitFor(Cars + "PR-31|Forged hubs", 10));
+            s.Run("click " + Cars + "PR-31|Forged hubs");
+            Assert.Contains(wheels + "BBS_CHR|1/Label1 \"BBS CH-R\"", s.WaitFor(wheels + "BBS_CHR|1", 10));
+            s.Run("click " + wheels + "BBS_CHR|1");
+            Assert.True(s.Until(() => Car3DManager.Instance != null && Car3DManager.Instance.transform.Find("Wheel_L_1/HubAndTire_1(Clone)") != null, 10));
+            var car = Car3DManager.Instance.transform;
+            Assert.True(s.Until(() => car.Find("Wheel_R_2/HubAndTire_2(Clone)/Hub/Hub_Spoke").gameObject.activeInHierarchy, 5));
+            Assert.Contains("WheelHub/pc/BBS_CHR_1.assetbundle", s.Log);
+        }
+    }
 }

@@ -304,7 +304,7 @@ namespace Server
                 case "GetCarByYearBrand": return Proto(Cars(x => x.Year.ToString() == c.Arg(0) && x.Brand == c.Arg(1)));
                 case "GetCarByYearBrandModel": return Proto(Cars(x => x.Year.ToString() == c.Arg(0) && x.Brand == c.Arg(1) && x.Model == c.Arg(2)));
                 case "GetCarByBrand": return Proto(Cars(x => x.Brand == c.Arg(0) && Serves(x, c.Arg(1))));
-                case "GetCarRepairProductList": return Proto(ProductList(State.Products.TryGetValue("3", out var repair) ? repair : new List<CarProductInfo>()));
+                case "GetCarRepairProductList": return Proto(ProductList(State.Products.TryGetValue("Repair", out var repair) ? repair : new List<CarProductInfo>()));
                 case "GetBrandByServiceType":
                     {
                         var r = new GetBrandByServiceTypeResult();
