@@ -92,7 +92,6 @@ namespace UnityEngine
 
         public Shader shader { get; set; }
         public int renderQueue { get; set; } = 2000;
-        public string[] shaderKeywords { get { return keywords.ToArray(); } set { keywords.Clear(); keywords.UnionWith(value); } }
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 
@@ -103,7 +102,6 @@ namespace UnityEngine
         public void SetInt(string name, int value) { props[name] = (float)value; }
         public float GetFloat(string name) { return props.TryGetValue(name, out var v) && v is float f ? f : 0; }
         public void SetVector(string name, Vector4 value) { props[name] = value; }
-        public Vector4 GetVector(string name) { return props.TryGetValue(name, out var v) && v is Vector4 f ? f : new Vector4(); }
         public void SetTexture(string name, Texture value) { props[name] = value; }
         public Texture GetTexture(string name) { return props.TryGetValue(name, out var v) ? v as Texture : null; }
         public void SetTextureScale(string name, Vector2 value) { props[name + "_ST.scale"] = value; }
@@ -115,15 +113,11 @@ namespace UnityEngine
     }
 
     public enum TextureFormat { Alpha8, RGB24, RGBA32, ARGB32, RGB565, ETC_RGB4, DXT1, DXT5 }
-    public enum FilterMode { Point, Bilinear, Trilinear }
-    public enum TextureWrapMode { Repeat, Clamp }
 
     public class Texture : Object
     {
         public virtual int width { get; protected set; }
         public virtual int height { get; protected set; }
-        public FilterMode filterMode { get; set; }
-        public TextureWrapMode wrapMode { get; set; }
     }
 
     public class Texture2D : Texture
@@ -153,15 +147,11 @@ namespace UnityEngine
             return true;
         }
 
-        public void SetPixel(int x, int y, Color c) { pixels[y * width + x] = c; }
-        public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
         public void SetPixels(Color[] colors) { pixels = colors.ToArray(); }
         public void SetPixels32(Color32[] colors) { pixels = colors.Select(c => (Color)c).ToArray(); }
         public void Apply() { }
         public void ReadPixels(Rect source, int destX, int destY) { }
         public byte[] EncodeToPNG() { return rawData ?? new byte[0]; }
-        public byte[] EncodeToJPG() { return EncodeToPNG(); }
-        public void Resize(int w, int h) { width = w; height = h; pixels = new Color[w * h]; }
     }
 
     public class RenderTexture : Texture
@@ -203,11 +193,9 @@ namespace UnityEngine
         public int vertexCount { get { return vertices.Length; } }
         public Vector2[] uv { get; set; } = new Vector2[0];
         public Color[] colors { get; set; } = new Color[0];
-        public Color32[] colors32 { get; set; } = new Color32[0];
         public int[] triangles { get; set; } = new int[0];
         public Bounds bounds { get; set; }
         public void Clear() { vertices = new Vector3[0]; uv = new Vector2[0]; triangles = new int[0]; }
-        public void RecalculateNormals() { }
         public void RecalculateBounds()
         {
             if (vertices.Length == 0) { bounds = new Bounds(); return; }
@@ -295,7 +283,6 @@ namespace UnityEngine
 
     public class Light : Behaviour
     {
-        public float intensity { get; set; } = 1;
         public Color color { get; set; } = Color.white;
     }
 
@@ -311,10 +298,8 @@ namespace UnityEngine
     {
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
-        public float volume { get; set; } = 1;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = clip != null; Debug.Log("[sound] play " + clip?.name); }
-        public void PlayOneShot(AudioClip c) { Debug.Log("[sound] play " + c?.name); }
         public void Stop() { isPlaying = false; }
     }
 

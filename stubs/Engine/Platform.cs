@@ -86,8 +86,6 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue) { return Values.TryGetValue(key, out var v) && int.TryParse(v, out var i) ? i : defaultValue; }
         public static void SetString(string key, string value) { Values[key] = value; Save(); }
         public static void SetInt(string key, int value) { SetString(key, value.ToString()); }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { Values.Remove(key); Save(); }
 
         public static void Save()
         {
@@ -120,8 +118,6 @@ namespace UnityEngine
             foreach (var n in pending) { down.Add(n); held.Add(n); }
             pending.Clear();
         }
-
-        internal static void EndFrame() { }
 
         public static bool IsDown(string name) { return down.Contains(name); }
         public static bool IsHeld(string name) { return held.Contains(name); }

@@ -19,6 +19,7 @@ namespace UnityEngine
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal IEnumerator routine;
         internal object waitFor;
+        internal float resumeAt;
         internal bool stopped, done;
     }
 
@@ -36,7 +37,6 @@ namespace UnityEngine
         internal Func<bool> check = () => true;
         public bool isDone { get { return check(); } }
         public float progress { get { return isDone ? 1 : 0; } }
-        public bool allowSceneActivation { get; set; } = true;
     }
 
     public static class Runtime
@@ -48,7 +48,7 @@ namespace UnityEngine
         static readonly List<Invocation> invokes = new List<Invocation>();
         internal static bool loadingAsset;
 
-        class Invocation { public MonoBehaviour owner; public string method; public float at, repeat; }
+        class Invocation { public MonoBehaviour owner; public string method; public float at; }
 
         /// <summary>The frames the host has run.</summary>
         public static int FrameCount { get; private set; }
@@ -85,7 +85,7 @@ namespace UnityEngine
             foreach (var b in behaviours.ToList()) if (b.isActiveAndEnabled && b.started) Send(b, "LateUpdate");
             foreach (var i in invokes.ToList().Where(i => i.at <= Time.time))
             {
-                if (i.repeat < 0) invokes.Remove(i); else i.at += Math.Max(i.repeat, dt);
+                invokes.Remove(i);
                 if (i.owner != null && i.owner.isActiveAndEnabled) Call(i.owner, i.method);
             }
             foreach (var d in destroyQueue.ToList().Where(d => d.Item2 <= Time.time))
@@ -94,7 +94,6 @@ namespace UnityEngine
                 DestroyNow(d.Item1);
             }
             coroutines.RemoveAll(c => c.done || c.stopped);
-            Input.EndFrame();
         }
 
         internal static object Call(MonoBehaviour b, string method)
@@ -144,20 +143,17 @@ namespace UnityEngine
             foreach (var c in coroutines.Where(c => c.owner == (object)owner && (routine == null || c.routine == routine))) c.stopped = true;
         }
 
-        static bool Waiting(object w)
+        static bool Waiting(Coroutine c)
         {
-            switch (w)
+            switch (c.waitFor)
             {
-                case WaitForSeconds s: return Time.time < WaitUntil(s);
-                case Coroutine c: return !(c.done || c.stopped);
+                case WaitForSeconds _: return Time.time < c.resumeAt;
+                case Coroutine other: return !(other.done || other.stopped);
                 case AsyncOperation a: return !a.isDone;
                 case WWW www: return !www.isDone;
                 default: return false;
             }
         }
-
-        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<WaitForSeconds, object> waitEnds = new System.Runtime.CompilerServices.ConditionalWeakTable<WaitForSeconds, object>();
-        static float WaitUntil(WaitForSeconds s) { return (float)waitEnds.GetValue(s, k => Time.time + k.seconds); }
 
         static void Step(Coroutine c)
         {
@@ -165,7 +161,7 @@ namespace UnityEngine
             if (c.owner == null || !c.owner.gameObject.activeInHierarchy) { c.stopped = true; return; }
             if (c.waitFor != null)
             {
-                if (Waiting(c.waitFor)) return;
+                if (Waiting(c)) return;
                 c.waitFor = null;
             }
             while (c.stack.Count > 0)
@@ -177,26 +173,21 @@ namespace UnityEngine
                 if (!moved) { c.stack.Pop(); continue; }
                 var y = top.Current;
                 if (y is IEnumerator nested) { c.stack.Push(nested); continue; }
-                if (y is WaitForSeconds s) waitEnds.AddOrUpdate(s, Time.time + s.seconds);
+                if (y is WaitForSeconds s) c.resumeAt = Time.time + s.seconds;
                 c.waitFor = y;
                 return;
             }
             c.done = true;
         }
 
-        internal static void Invoke(MonoBehaviour owner, string method, float time, float repeat)
+        internal static void Invoke(MonoBehaviour owner, string method, float time)
         {
-            invokes.Add(new Invocation { owner = owner, method = method, at = Time.time + time, repeat = repeat });
+            invokes.Add(new Invocation { owner = owner, method = method, at = Time.time + time });
         }
 
-        internal static void CancelInvoke(MonoBehaviour owner, string method)
+        internal static void CancelInvoke(MonoBehaviour owner)
         {
-            invokes.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return invokes.Any(i => i.owner == (object)owner && i.method == method);
+            invokes.RemoveAll(i => i.owner == (object)owner);
         }
 
         internal static void Destroy(Object obj, float t) { destroyQueue.Add(Tuple.Create(obj, Time.time + t)); }
@@ -224,7 +215,7 @@ namespace UnityEngine
                 if (b.isActiveAndEnabled) Send(b, "OnDisable");
                 if (b.awoken) Send(b, "OnDestroy");
                 StopCoroutines(b, null);
-                CancelInvoke(b, null);
+                CancelInvoke(b);
             }
             c.destroyed = true;
         }

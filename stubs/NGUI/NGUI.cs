@@ -23,6 +23,15 @@ public class EventDelegate
     {
         foreach (var d in list.ToList()) d.callback?.Invoke();
     }
+
+    /// <summary>Runs the list with the widget's static current set to the sender, as NGUI's widgets do.</summary>
+    internal static void Execute<T>(List<EventDelegate> list, ref T current, T sender)
+    {
+        var before = current;
+        current = sender;
+        Execute(list);
+        current = before;
+    }
 }
 
 public class UIEventListener : MonoBehaviour
@@ -107,27 +116,18 @@ public class UIInput : MonoBehaviour
             text = value ?? "";
             var label = GetComponentInChildren<UILabel>();
             if (label != null) label.text = text;
-            Fire(onChange);
+            EventDelegate.Execute(onChange, ref current, this);
         }
     }
 
-    void Fire(List<EventDelegate> list)
-    {
-        var before = current;
-        current = this;
-        EventDelegate.Execute(list);
-        current = before;
-    }
-
     /// <summary>As pressing return in the field.</summary>
-    public void Submit() { Fire(onSubmit); }
+    public void Submit() { EventDelegate.Execute(onSubmit, ref current, this); }
 }
 
 public class UIToggle : MonoBehaviour
 {
     public static UIToggle current;
     public List<EventDelegate> onChange = new List<EventDelegate>();
-    public int group;
     bool state, started;
 
     /// <summary>As in NGUI, a value set before Start is kept and announced when the toggle starts.</summary>
@@ -138,13 +138,7 @@ public class UIToggle : MonoBehaviour
         {
             if (state == value) return;
             state = value;
-            if (!started) return;
-            if (value && group != 0)
-                foreach (var t in FindObjectsOfType<UIToggle>().Where(t => t != this && t.group == group)) t.value = false;
-            var before = current;
-            current = this;
-            EventDelegate.Execute(onChange);
-            current = before;
+            if (started) EventDelegate.Execute(onChange, ref current, this);
         }
     }
 
@@ -154,7 +148,7 @@ public class UIToggle : MonoBehaviour
         if (state) { state = false; value = true; }
     }
 
-    void OnClick() { if (group == 0 || !value) value = !value; }
+    void OnClick() { value = !value; }
 }
 
 public class UIButton : MonoBehaviour
@@ -191,10 +185,7 @@ public class UIPopupList : MonoBehaviour
         {
             if (selection == value) return;
             selection = value;
-            var before = current;
-            current = this;
-            EventDelegate.Execute(onChange);
-            current = before;
+            EventDelegate.Execute(onChange, ref current, this);
         }
     }
 
@@ -222,20 +213,30 @@ public class UISlider : MonoBehaviour
     }
 }
 
-public class UIGrid : MonoBehaviour
+/// <summary>NGUI's base of UIGrid and UITable: lays out the active children when asked, or on the next frame.</summary>
+public abstract class UIWidgetContainer : MonoBehaviour
+{
+    public bool repositionNow;
+
+    protected IEnumerable<Transform> ActiveChildren { get { return transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).ToList(); } }
+
+    public abstract void Reposition();
+
+    void Update() { if (repositionNow) Reposition(); }
+}
+
+public class UIGrid : UIWidgetContainer
 {
     public float cellWidth = 200, cellHeight = 200;
     public int maxPerLine;
-    public bool repositionNow;
 
     public Transform GetChild(int index) { return transform.GetChild(index); }
-    public List<Transform> GetChildList() { return transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).ToList(); }
 
     /// <summary>Lays the active children out in cells, in order.</summary>
-    public void Reposition()
+    public override void Reposition()
     {
         int i = 0;
-        foreach (var t in GetChildList())
+        foreach (var t in ActiveChildren)
         {
             int x = maxPerLine > 0 ? i % maxPerLine : i, y = maxPerLine > 0 ? i / maxPerLine : 0;
             t.localPosition = new Vector3(x * cellWidth, -y * cellHeight, 0);
@@ -243,22 +244,15 @@ public class UIGrid : MonoBehaviour
         }
         repositionNow = false;
     }
-
-    void Update() { if (repositionNow) Reposition(); }
 }
 
-public class UITable : MonoBehaviour
+public class UITable : UIWidgetContainer
 {
-    public int columns;
-    public bool repositionNow;
-
-    public List<Transform> GetChildList() { return transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).ToList(); }
-
     /// <summary>Stacks the active children one under another, in order.</summary>
-    public void Reposition()
+    public override void Reposition()
     {
         float y = 0;
-        foreach (var t in GetChildList())
+        foreach (var t in ActiveChildren)
         {
             t.localPosition = new Vector3(0, y, 0);
             var w = t.GetComponent<UIWidget>();
@@ -266,8 +260,6 @@ public class UITable : MonoBehaviour
         }
         repositionNow = false;
     }
-
-    void Update() { if (repositionNow) Reposition(); }
 }
 
 public class UIScrollView : MonoBehaviour

@@ -366,7 +366,7 @@ namespace Server
                 case "PrePayCheck": return Text(State.PrePays.ContainsKey(c.Arg(0) ?? "") ? "未支付" : "无此支付");
                 case "PayMoney":
                     {
-                        var order = State.Orders.FirstOrDefault(o => o.OrderGuid == c.Form["orderid"] || o.OrderId == c.Form["orderid"]);
+                        var order = FindOrder(c.Form["orderid"]);
                         if (order == null || order.Partner1 != me.PartnerId || order.Status != "Accepted") return Text("订单状态错误", 400);
                         if (me.Money < order.Price) return Text("余额不足", 400);
                         me.Money -= order.Price;
@@ -376,7 +376,7 @@ namespace Server
                 case "OrderSetService":
                     {
                         var j = c.Json;
-                        var order = State.Orders.FirstOrDefault(o => o.OrderGuid == (string)j["OrderId"] || o.OrderId == (string)j["OrderId"]);
+                        var order = FindOrder((string)j["OrderId"]);
                         if (order == null) return Text("订单不存在", 400);
                         order.ServiceTime = (string)j["ServiceTime"];
                         order.ServiceDayCount = (string)j["ServiceDayCount"];
@@ -386,7 +386,7 @@ namespace Server
                 case "OrderSetProduct":
                     {
                         var j = c.Json;
-                        var order = State.Orders.FirstOrDefault(o => o.OrderGuid == (string)j["OrderId"] || o.OrderId == (string)j["OrderId"]);
+                        var order = FindOrder((string)j["OrderId"]);
                         if (order == null) return Text("订单不存在", 400);
                         order.ExpressCompany = (string)j["ExpressCompany"];
                         order.ExpressNum = (string)j["ExpressNum"];
@@ -395,7 +395,7 @@ namespace Server
                 case "OrderSetContactInfo":
                     {
                         var f = c.Form;
-                        var order = State.Orders.FirstOrDefault(o => o.OrderGuid == f["orderid"] || o.OrderId == f["orderid"]);
+                        var order = FindOrder(f["orderid"]);
                         if (order == null) return Text("订单不存在", 400);
                         order.CustomerCarId = f["carid"];
                         order.CustomerCarNumber = f["carnum"];
@@ -531,6 +531,12 @@ namespace Server
             order.Photos.AddRange((j["Photos"] as JArray)?.Select(t => (string)t) ?? new string[0]);
             State.Orders.Add(order);
             return new OrderResult { Result = true, OrderInfo = order.ToMessage(State, "ST") };
+        }
+
+        /// <summary>An order by its guid or its number.</summary>
+        Order FindOrder(string id)
+        {
+            return State.Orders.FirstOrDefault(o => o.OrderGuid == id || o.OrderId == id);
         }
 
         IEnumerable<Order> OrdersOf(Partner me, string role)
