@@ -216,8 +216,7 @@ public abstract class Window<T> where T : Window<T>, new()
 
     protected C FindComponent<C>(string path) where C : Component
     {
-        var tf = WndObject.transform.Find(path);
-        return tf == null ? null : tf.GetComponent<C>();
+        return Assets.Scripts.Global.FindComponent<C>(WndObject, path);
     }
 
     protected Coroutine StartCoroutine(IEnumerator routine)

@@ -98,7 +98,8 @@ namespace Server
             }
             Console.WriteLine("[server] {0} {1} -> {2}", req.HttpMethod, req.Url.AbsolutePath, reply.Status);
             try { Send(ctx, reply); }
-            catch (Exception e) when (e is ObjectDisposedException || e is HttpListenerException) { }
+            // The server may be closed while a request is answered; the reply then has nowhere to go.
+            catch (Exception e) when (e is ObjectDisposedException || e is HttpListenerException || e is InvalidOperationException) { }
         }
 
         static void Send(HttpListenerContext ctx, Reply reply)
