@@ -67,7 +67,7 @@ public class OrderWindowTests
     }
 
     [Fact]
-    public void ChosenWheelHubReplacesTheWheels()
+    public void ChosenWheelHubReplacesTheWheelsTakesAColourAndResets()
     {
         using (var s = Open3D())
         {
@@ -84,6 +84,16 @@ public class OrderWindowTests
             var car = Car3DManager.Instance.transform;
             Assert.True(s.Until(() => car.Find("Wheel_R_2/HubAndTire_2(Clone)/Hub/Hub_Spoke").gameObject.activeInHierarchy, 5));
             Assert.Contains("WheelHub/pc/BBS_CHR_1.assetbundle", s.Log);
+
+            var colours = W + "WheelMaterailLineGrid/Bg/Panel2/grid/HubMaterailColorItem";
+            s.Run("click " + wheels + "BBS_CHR|1/BtnColor");
+            Assert.Contains(W + "WheelMaterailLineGrid/Bg/Panel1/grid/1 [on]", s.WaitFor(colours, 10));
+            s.Run("click " + colours);
+            var spoke = car.Find("Wheel_R_2/HubAndTire_2(Clone)/Hub/Hub_Spoke").GetComponent<UnityEngine.Renderer>();
+            Assert.True(s.Until(() => spoke.sharedMaterial.GetColor("_Color").ToString() == "RGBA(0.750, 0.750, 0.750, 1.000)", 5));
+
+            s.Run("click " + wheels + "WheelItemDefault");
+            Assert.True(s.Until(() => car.Find("Wheel_R_2/HubAndTire") != null && car.Find("Wheel_R_2/HubAndTire_2(Clone)") == null, 5));
         }
     }
 }

@@ -327,6 +327,7 @@ namespace Assets.Scripts.Windows
        
         private void OnClickSelectHubColor(GameObject go)
         {
+            StartCoroutine(OnHubProductSelected());
             StartCoroutine(ShowHubColorItem());
         }
         IEnumerator ShowHubColorItem()
