@@ -96,4 +96,25 @@ public class OrderWindowTests
             Assert.True(s.Until(() => car.Find("Wheel_R_2/HubAndTire") != null && car.Find("Wheel_R_2/HubAndTire_2(Clone)") == null, 5));
         }
     }
+
+    [Fact]
+    public void ChosenExhaustShowsThePipe()
+    {
+        using (var s = Open3D())
+        {
+            var pipes = W + "Product2LineGrid/Bg/Panel2/grid/";
+            s.Run("add Holder ExhaustPipeHolder");
+            s.WaitFor(Cars + "C-1", 10);
+            s.Run("click " + Cars + "C-1");
+            s.WaitFor(W + "Bottom/Line1/grid/4 ", 10);
+            s.Run("wait 2", "click " + W + "Bottom/Line1/grid/4");
+            s.WaitFor(Cars + "PR-41|Sport exhaust", 10);
+            s.Run("click " + Cars + "PR-41|Sport exhaust");
+            Assert.Contains(pipes + "2/Label1 \"Quad square\"", s.WaitFor(pipes + "2/E-2", 10));
+            s.Run("click " + pipes + "2");
+            var brake = Car3DManager.Instance.transform.Find("Wheel_L_1/Brake");
+            Assert.True(s.Until(() => brake.localScale == UnityEngine.Vector3.zero, 5));
+            Assert.NotNull(UnityEngine.GameObject.Find("Shape(Clone)/Ring"));
+        }
+    }
 }

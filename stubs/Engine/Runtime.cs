@@ -98,7 +98,10 @@ namespace UnityEngine
 
         internal static object Call(MonoBehaviour b, string method)
         {
-            var m = b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+            // A private message in a base class is called too, as Unity does.
+            MethodInfo m = null;
+            for (var t = b.GetType(); m == null && t != null; t = t.BaseType)
+                m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
             if (m == null) return null;
             try { return m.Invoke(b, null); }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return null; }

@@ -108,8 +108,11 @@ namespace Player
                         break;
                     case "add":
                         var type = Runtime.FindType(rest ?? "");
-                        if (type == null) return "no component " + rest + "\n";
-                        new GameObject(arg).AddComponent(type);
+                        // Or a scene object written as prefab text in the player's Scene folder.
+                        var scene = System.IO.Path.Combine(AppContext.BaseDirectory, "Scene", (rest ?? "") + ".prefab.txt");
+                        if (type != null) new GameObject(arg).AddComponent(type);
+                        else if (System.IO.File.Exists(scene)) UnityEngine.Object.Instantiate(AssetBundle.LoadFromMemory(System.IO.File.ReadAllBytes(scene)).mainAsset).name = arg;
+                        else return "no component " + rest + "\n";
                         break;
                     default: return "unknown command " + words[0] + "\n";
                 }

@@ -490,7 +490,7 @@ namespace Assets.Scripts.Windows
         {
             if (CarObj == null)
                 return;
-            CurProductId = go.transform.GetChild(0).name;
+            CurProductId = go.transform.GetChild(go.transform.childCount - 1).name;
             Car3DManager.CheckExhaustPipe();
             CurPipeAudio = go.name;
             if (!LocalSaveData.Instance.IsDemoUser)
