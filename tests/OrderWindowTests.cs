@@ -117,4 +117,23 @@ public class OrderWindowTests
             Assert.NotNull(UnityEngine.GameObject.Find("Shape(Clone)/Ring"));
         }
     }
+
+    [Fact]
+    public void FilmPackagesListPricesAndCoveredParts()
+    {
+        using (var s = Session.AtHome("s2", W + "Product2LineGrid/Bg/Panel2/grid/C-2"))
+        {
+            s.Run("click " + W + "Product2LineGrid/Bg/Panel2/grid/C-2");
+            s.WaitFor(W + "Car2LineGrid/Bg/Panel2/grid/C-2", 10);
+            s.Run("click " + W + "Car2LineGrid/Bg/Panel2/grid/C-2");
+            Assert.Contains(W + "Bottom/TipBtns/grid/PR-101/Label \"CR70\"", s.WaitFor(W + "Bottom/TipBtns/grid/PR-101", 10));
+            s.Run("click " + W + "Bottom/TipBtns/grid/PR-101");
+            var shown = s.WaitFor(W + "Bottom/Line1/grid/PK-101/L2", 10);
+            Assert.Contains(W + "Bottom/Line1/grid/PK-101/L2 \"￥2600\"", shown);
+            Assert.Contains(W + "WhiteLineGrid/Bg/Panel/grid/2/Lb2 \"￥1700\"", shown);
+            Assert.Contains(W + "WhiteLineGrid/Bg/Panel/grid/2/s\n", shown);
+            Assert.Contains(W + "Bottom/BtnOrder\n", shown);
+            Assert.Contains("MobileApi/GetPackages/C-2/PR-101", s.Log);
+        }
+    }
 }

@@ -634,12 +634,13 @@ namespace Assets.Scripts.Windows
                      }
                      var products = o.Deserialize<GetBrandByServiceTypeResult>().Products;
                      WindowHelper.StartCoroutine(this.LoadProduct1(0f, products[0].BrandName, products[0].Name));
-
+                     ProductSelectGrid = NGUITools.AddChild(WndObject, Resources.Load<GameObject>("ListItem2/WhiteLineGrid"));
+                     var grid = ProductSelectGrid.GetComponentInChildren<UITable>();
                      for (int i = 0; i < products.Count; i++)
                      {
                          var p = products[i];
                          var obj = Resources.Load<GameObject>("ListItem2/CarLine");
-                         GameObject o2 = NGUITools.AddChild(ProductSelectGrid, obj);
+                         GameObject o2 = NGUITools.AddChild(grid.gameObject, obj);
                          Global.FindComponent<UILabel>(o2, "LbName").text = p.Name;
                          UIEventListener.Get(o2).onClick = OnProdcut1BrandSelect;
                          var imgLoad = o2.GetComponentInChildren<UITexture>().gameObject.AddComponent<LoadWebImg>();
@@ -647,7 +648,6 @@ namespace Assets.Scripts.Windows
                          o2.name = p.BrandName + "|" + p.Name;
                          NGUITools.AddWidgetCollider(o2);
                      }
-                     var grid = ProductSelectGrid.GetComponentInChildren<UIGrid>();
                      grid.Reposition();
                  },
                  OnErr = delegate(RequestState o)
@@ -695,9 +695,9 @@ namespace Assets.Scripts.Windows
                 GameObject o1 = NGUITools.AddChild(Ui.TipGrid.gameObject, prefab);
                 Global.FindComponent<UILabel>(o1, "Label").text = com.ShortName;
                 o1.name = com.Id;
-                EventDelegate.Add(o1.GetComponent<UIToggle>().onChange, OnClickProduct1SubModel);
+                UIEventListener.Get(o1).onClick = OnClickProduct1Group;
              }
-            Ui.TipGrid.GetComponent<UIGrid>().repositionNow = true;
+            Ui.TipGrid.Reposition();
             yield break;
          }
         string GetCarPartImgByPartId(int partId)
