@@ -12,7 +12,7 @@ public class OrderWindowTests
     {
         var s = Session.AtHome("s1", W + "Bottom");
         Assert.True(s.Until(() => s.Log.Contains("load scene MaseratiGT")));
-        s.Run("add Scene SetGlobalShaderValue");
+        s.Run("add Scene MaseratiGT");
         Assert.True(s.Until(() => Car3DManager.Instance != null && Car3DManager.Instance.isActiveAndEnabled, 8));
         return s;
     }
@@ -46,7 +46,7 @@ public class OrderWindowTests
     }
 
     [Fact]
-    public void ChosenPaintColourIsAppliedToTheBody()
+    public void ChosenPaintColourIsAppliedToTheBodyWithItsPhotosAndMovie()
     {
         using (var s = Open3D())
         {
@@ -63,6 +63,11 @@ public class OrderWindowTests
             Assert.True(s.Until(() => body.GetColor("_Color").ToString() == "RGBA(0.100, 0.200, 0.700, 1.000)", 10));
             Assert.True(body.IsKeywordEnabled("_PearlMap_ON"));
             Assert.Equal("0.85", body.GetFloat("_Glossiness").ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+
+            s.WaitFor(W + "RightTop/BtnShowPhoto", 5);
+            s.Run("click " + W + "RightTop/BtnShowPhoto", "click " + W + "RightTop/BtnPlayMovie");
+            Assert.Contains("[device] ShowWebView http://photos.example/AppWeb/PhotoShow.aspx?pid=M-2", s.Log);
+            Assert.Contains("[device] PlayFullScreenMovie " + s.Server.Url + "/a2/CarAssetBundle/Movie/m2.mp4", s.Log);
         }
     }
 
@@ -103,7 +108,6 @@ public class OrderWindowTests
         using (var s = Open3D())
         {
             var pipes = W + "Product2LineGrid/Bg/Panel2/grid/";
-            s.Run("add Holder ExhaustPipeHolder");
             s.WaitFor(Cars + "C-1", 10);
             s.Run("click " + Cars + "C-1");
             s.WaitFor(W + "Bottom/Line1/grid/4 ", 10);
@@ -134,6 +138,29 @@ public class OrderWindowTests
             Assert.Contains(W + "WhiteLineGrid/Bg/Panel/grid/2/s\n", shown);
             Assert.Contains(W + "Bottom/BtnOrder\n", shown);
             Assert.Contains("MobileApi/GetPackages/C-2/PR-101", s.Log);
+        }
+    }
+
+    [Fact]
+    public void BackdropFullScreenAndHome()
+    {
+        using (var s = Open3D())
+        {
+            var circle = Car3DManager.Instance.transform.parent.Find("LineAndCircle").gameObject;
+            Assert.True(s.Until(() => UnityEngine.Time.time > 6.5f, 8)); // one change each 6 s
+            s.Run("click " + W + "RightTop/BtnScene");
+            Assert.True(s.Until(() => UnityEngine.GameObject.Find("Scene01(Clone)/Ground") != null && !circle.activeSelf, 5));
+            Assert.True(s.Until(() => UnityEngine.GameObject.Find("Portal(Clone)") == null, 8));
+
+            var bottom = UnityEngine.GameObject.Find(W + "Bottom").transform;
+            s.Run("click " + W + "RightTop/BtnFull", "wait 0.5");
+            Assert.Equal(-410f, bottom.localPosition.y);
+            s.Run("click " + W + "RightTop/BtnFull", "wait 0.5");
+            Assert.Equal(0f, bottom.localPosition.y);
+
+            s.Run("click " + W + "RightTop/BtnHome");
+            Assert.Contains("WindowsRoot/ProductListWnd/Bg/s1", s.WaitFor("WindowsRoot/ProductListWnd/Bg/s1", 5));
+            Assert.Contains("load scene EmptyScene", s.Log);
         }
     }
 }
