@@ -58,6 +58,11 @@ public class OrderWindowTests
             Assert.Contains(Cars + "PR-21|3M 1080", s.WaitFor(Cars + "PR-21|3M 1080", 10));
             s.Run("click " + Cars + "PR-21|3M 1080");
             Assert.Contains(colours + "3M 1080|Matte Blue", s.WaitFor(colours + "3M 1080|Matte Blue", 10));
+            var red = UnityEngine.GameObject.Find(colours + "3M 1080|Gloss Red").GetComponent<UITexture>();
+            var blue = UnityEngine.GameObject.Find(colours + "3M 1080|Matte Blue").GetComponent<UITexture>();
+            Assert.Same(red.mainTexture, blue.mainTexture);
+            Assert.Equal(256, red.mainTexture.width);
+            Assert.Equal(new UnityEngine.Rect(0.5f, 0, 0.5f, 0.5f), blue.uvRect);
             s.Run("click " + colours + "3M 1080|Matte Blue");
             var body = Car3DManager.Instance.carBodyColor.colorItems[0].material;
             Assert.True(s.Until(() => body.GetColor("_Color").ToString() == "RGBA(0.100, 0.200, 0.700, 1.000)", 10));
