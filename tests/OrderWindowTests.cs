@@ -8,7 +8,7 @@ public class OrderWindowTests
     const string Cars = W + "WhiteLineGrid/Bg/Panel/grid/";
 
     /// <summary>The order window for service type 2, with the scene's shader holder added once the scene has loaded.</summary>
-    static Session Open3D()
+    internal static Session Open3D()
     {
         var s = Session.AtHome("s1", W + "Bottom");
         Assert.True(s.Until(() => s.Log.Contains("load scene MaseratiGT")));

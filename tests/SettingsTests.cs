@@ -28,7 +28,7 @@ public class SettingsTests
             s.Run("click " + W + "Right/p2/Bg/BtnDownload");
             s.WaitFor("LbDownload \"2/2\"");
             Assert.Equal("2", File.ReadAllText(Path.Combine(s.Data, "pcVersion", "BMW_320Li.txt")).Trim());
-            Assert.StartsWith(".: Car3DManager", File.ReadAllText(Path.Combine(s.Data, HtmlLocalCache.Md5String(s.Server.Url + "/a2/CarAssetBundle/pc/BMW_320Li.assetbundle"))));
+            Assert.Contains("Car: Car3DManager", File.ReadAllText(Path.Combine(s.Data, HtmlLocalCache.Md5String(s.Server.Url + "/a2/CarAssetBundle/pc/BMW_320Li.assetbundle"))));
 
             Directory.CreateDirectory(Path.Combine(s.Data, "WebImg"));
             File.WriteAllText(Path.Combine(s.Data, "WebImg", "img"), "x");

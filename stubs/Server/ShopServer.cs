@@ -522,7 +522,7 @@ namespace Server
                 OrderTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm"),
                 CarInfo = car.BrandCN + " " + car.Model + " " + car.SubModel,
                 ProductInfo = product?.Name ?? (string)j["ProductId"],
-                Price = State.Packages.Where(p => packages.Contains(p.PackageId)).Sum(p => p.Price),
+                Price = packages.Sum(id => State.Packages.Where(p => p.PackageId == id).Sum(p => p.Price)),
                 ServiceTypeId = ((int?)j["ServiceId"] ?? 0).ToString(),
                 CustomerName = (string)j["CustomerName"], CustomerPhone = (string)j["CustomerPhone"],
                 CustomerCarNumber = (string)j["CustomerCarNumber"], CustomerCarId = (string)j["CustomerCarId"],

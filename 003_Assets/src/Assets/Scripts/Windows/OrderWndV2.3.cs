@@ -286,6 +286,7 @@ namespace Assets.Scripts.Windows
                                  Global.FindComponent<UILabel>(productObj, "L2").text = p1.EnglishName;
                                  productObj.name = "5";
                                  productObj.AddComponent<UiData>().StringData = p1.Id;
+                                 productObj.GetComponent<UIToggle>().onChange.Add(new EventDelegate(OnProductToggleChange));
                                  var spr = NGUITools.AddSprite(Ui.RepairTipImgContainer, WebImgFactory.Instance.Get(Global.ImgUrl + p1.TipImg, null, false, false).Component.atlas, "BK");
                                  spr.width = 100;
                                  spr.height = 50;
@@ -391,6 +392,7 @@ namespace Assets.Scripts.Windows
                  ProductSelectGrid = null;
              }
              RepairProductUiCount = 0;
+             RepairPhotos.Clear();
              this.ProductSelectGrid = NGUITools.AddChild(this.WndObject, Resources.Load<GameObject>("ListItem2/RepairPanel"));
              UIEventListener.Get(Global.FindGameObject(ProductSelectGrid, "Bg/BtnAdd")).onClick = OnRepairAdd;
              this.RepairProductUiLbCount = Global.FindComponent<UILabel>(ProductSelectGrid, "Bg/LbCount");
@@ -431,7 +433,6 @@ namespace Assets.Scripts.Windows
          }
         public void OnRepairAdd(GameObject o)
          {
-             RepairPhotos.Clear();
              ScreenShotWidth = 1600;
              ScreenShotHeight = 1000;
 

@@ -46,7 +46,10 @@ namespace Assets.Scripts.Windows {
 
         private IEnumerator ProcessOnOrder()
         {
-            this.OrderPhotos.Clear();
+            if (this.CurProductType != "5")
+            {
+                this.OrderPhotos.Clear(); // the dent shots were uploaded before the form opens
+            }
             this.Ui.OrderInfo.SetActive(true);
             this.Ui.OrderLabels[0].text = LocalSaveData.Instance.LoginInfo.PartnerName;
             this.Ui.OrderLabels[1].text = string.Empty;
@@ -478,7 +481,7 @@ namespace Assets.Scripts.Windows {
                             new RequestState
                                 {
                                     Action =
-                                        string.Format("GetProductPrice/{0}/{1}", this.CurCar, this.CurPackageId), 
+                                        string.Format("GetProductPrice/{0}/{1}", this.CurCar.Id, this.CurPackageId), 
                                     Controller = "MobileApiV2", 
                                     OnFinish = o =>
                                         {
