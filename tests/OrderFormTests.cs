@@ -38,7 +38,11 @@ public class OrderFormTests
             var photo = Path.Combine(s.Data, "photo.png");
             File.WriteAllBytes(photo, new byte[] { 137, 80, 78, 71 });
             s.Run("click " + Form + "Img2", "send Main OnPickUpPhoto " + photo);
-            Assert.True(s.Until(() => s.Server.State.Uploads.ContainsKey("photo.png"), 5));
+            File.Copy(photo, Path.Combine(s.Data, "photo2.png"));
+            s.Run("click " + Form + "Img3", "send Main OnPickUpPhoto " + Path.Combine(s.Data, "photo2.png"));
+            Assert.True(s.Until(() => s.Log.Split("add img ok").Length == 3, 5));
+            Assert.True(s.Server.State.Uploads.ContainsKey("photo.png") && s.Server.State.Uploads.ContainsKey("photo2.png"));
+            s.Run("click " + Form + "Img3/c");
             s.Run("toggle " + Form + "CbProduct", "wait 0.5");
             Assert.Contains("GetProductPrice/C-2/PK-22", s.Log);
 

@@ -36,7 +36,7 @@ namespace UnityEngine
             }
             if (type == typeof(GameObject) || type == typeof(TextAsset)) return null;
             // Art is not shipped: a blank placeholder named after its path.
-            var art = type == typeof(Object) ? new Texture2D(1, 1) : (Object)Activator.CreateInstance(type);
+            var art = type == typeof(Object) || type == typeof(Texture2D) ? new Texture2D(1, 1) : (Object)Activator.CreateInstance(type);
             art.name = path;
             return art;
         }
