@@ -381,7 +381,7 @@ namespace Server
                         if (order == null) return Text("订单不存在", 400);
                         order.ServiceTime = (string)j["ServiceTime"];
                         order.ServiceDayCount = (string)j["ServiceDayCount"];
-                        order.Price += (double?)j["ChangeMoney"] ?? 0;
+                        order.Price -= (double?)j["ChangeMoney"] ?? 0; // the client sends old price less new
                         return Text("ok");
                     }
                 case "OrderSetProduct":
