@@ -518,6 +518,7 @@ public class HttpNetClient : MonoBehaviour
         req.SetRequestHeader("x-platform", Application.platform.ToString());
         StartCoroutine(UpdateReq(req, reqData));
         yield return req.Send();
+        reqData.StatusCode = (HttpStatusCode)req.responseCode;
         if (req.isError)
         {
             Debug.LogFormat("http err :{0}",req.error);
@@ -855,6 +856,7 @@ public class HttpNetClient : MonoBehaviour
             yield return 0;
         }
 
+        reqData.StatusCode = (HttpStatusCode)req.responseCode;
         if (req.isError)
         {
             Debug.LogFormat("http err :{0}",req.error);

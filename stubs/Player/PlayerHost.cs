@@ -110,9 +110,23 @@ namespace Player
                         var type = Runtime.FindType(rest ?? "");
                         // Or a scene object written as prefab text in the player's Scene folder.
                         var scene = System.IO.Path.Combine(AppContext.BaseDirectory, "Scene", (rest ?? "") + ".prefab.txt");
-                        if (type != null) new GameObject(arg).AddComponent(type);
-                        else if (System.IO.File.Exists(scene)) UnityEngine.Object.Instantiate(AssetBundle.LoadFromMemory(System.IO.File.ReadAllBytes(scene)).mainAsset).name = arg;
+                        GameObject added;
+                        if (type != null) { added = new GameObject(arg); added.SetActive(false); added.AddComponent(type); }
+                        else if (System.IO.File.Exists(scene))
+                        {
+                            var asset = (GameObject)AssetBundle.LoadFromMemory(System.IO.File.ReadAllBytes(scene)).mainAsset;
+                            asset.SetActive(false);
+                            added = UnityEngine.Object.Instantiate(asset);
+                            added.name = arg;
+                        }
                         else return "no component " + rest + "\n";
+                        // Inspector URLs point at the same server as MainScript's, before the object wakes.
+                        foreach (var c in added.GetComponentsInChildren<MonoBehaviour>(true))
+                        {
+                            c.GetType().GetField("ApiUrl")?.SetValue(c, RequestState.BaseUrl);
+                            c.GetType().GetField("ModelUrlBase")?.SetValue(c, MainScript.Instance.ModelUrlBase);
+                        }
+                        added.SetActive(true);
                         break;
                     default: return "unknown command " + words[0] + "\n";
                 }
