@@ -17,6 +17,17 @@ public class OrderWindowTests
         return s;
     }
 
+    /// <summary>Chooses the car, then the product type, then the product.</summary>
+    static void Choose(Session s, string car, string type, string product)
+    {
+        s.WaitFor(Cars + car, 10);
+        s.Run("click " + Cars + car);
+        s.WaitFor(W + "Bottom/Line1/grid/" + type + " ", 10);
+        s.Run("wait 2", "click " + W + "Bottom/Line1/grid/" + type);
+        Assert.Contains(Cars + product, s.WaitFor(Cars + product, 10));
+        s.Run("click " + Cars + product);
+    }
+
     [Fact]
     public void OpeningFetchesConfigsChecksTheVersionAndPlacesTheCar()
     {
@@ -82,12 +93,7 @@ public class OrderWindowTests
         using (var s = Open3D())
         {
             var wheels = W + "Product2LineGrid/Bg/Panel2/grid/";
-            s.WaitFor(Cars + "C-1", 10);
-            s.Run("click " + Cars + "C-1");
-            s.WaitFor(W + "Bottom/Line1/grid/3 ", 10);
-            s.Run("wait 2", "click " + W + "Bottom/Line1/grid/3");
-            Assert.Contains(Cars + "PR-31|Forged hubs", s.WaitFor(Cars + "PR-31|Forged hubs", 10));
-            s.Run("click " + Cars + "PR-31|Forged hubs");
+            Choose(s, "C-1", "3", "PR-31|Forged hubs");
             Assert.Contains(wheels + "BBS_CHR|1/Label1 \"BBS CH-R\"", s.WaitFor(wheels + "BBS_CHR|1", 10));
             s.Run("click " + wheels + "BBS_CHR|1");
             Assert.True(s.Until(() => Car3DManager.Instance != null && Car3DManager.Instance.transform.Find("Wheel_L_1/HubAndTire_1(Clone)") != null, 10));
@@ -113,12 +119,7 @@ public class OrderWindowTests
         using (var s = Open3D())
         {
             var pipes = W + "Product2LineGrid/Bg/Panel2/grid/";
-            s.WaitFor(Cars + "C-1", 10);
-            s.Run("click " + Cars + "C-1");
-            s.WaitFor(W + "Bottom/Line1/grid/4 ", 10);
-            s.Run("wait 2", "click " + W + "Bottom/Line1/grid/4");
-            s.WaitFor(Cars + "PR-41|Sport exhaust", 10);
-            s.Run("click " + Cars + "PR-41|Sport exhaust");
+            Choose(s, "C-1", "4", "PR-41|Sport exhaust");
             Assert.Contains(pipes + "2/Label1 \"Quad square\"", s.WaitFor(pipes + "2/E-2", 10));
             s.Run("click " + pipes + "2");
             var brake = Car3DManager.Instance.transform.Find("Wheel_L_1/Brake");
