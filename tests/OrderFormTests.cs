@@ -62,7 +62,7 @@ public class OrderFormTests
     {
         using (var s = Session.AtHome("s3", Cars + "C-1"))
         {
-            s.Run("add Scene MaseratiGT", "click " + Cars + "C-1");
+            s.Run("click " + Cars + "C-1");
             s.WaitFor(W + "Bottom/Line1/grid/5", 10);
             var shot = W + "PanelRepairShot/";
             s.Run("click " + W + "Bottom/Line1/grid/5", "click " + W + "RepairPanel/Bg/BtnAdd", "wait 1.5");

@@ -25,6 +25,12 @@ public class OrderListTests
             s.Run("click " + T + "OrderListItemLast");
             Assert.Contains(T + "G-1/status \"已接单\"", s.WaitFor(T + "G-1/", 5));
 
+            // The tabs are one group: after L2, a tap on L1 lists every service type again.
+            s.Run("click " + W + "Bg/Tabs/L2");
+            Assert.DoesNotContain(T + "G-11/", s.WaitFor(T + "G-10/", 5));
+            s.Run("click " + W + "Bg/Tabs/L1");
+            Assert.Contains(W + "Bg/Tabs/L2 \"\" [off]", s.WaitFor(T + "G-11/", 5));
+
             s.Run("type " + W + "Bg/Search A00003", "submit " + W + "Bg/Search");
             var found = s.WaitFor(T + "G-3/", 5);
             Assert.DoesNotContain(T + "G-11/", found);
@@ -34,6 +40,29 @@ public class OrderListTests
             Assert.Contains(T + "G-11/BtnBuy/Label \"接单\"", asProvider);
             Assert.Contains(T + "G-11/BtnCancel \"拒绝\"", asProvider);
             Assert.Contains("QueryOrder2/SP/0/0/10", s.Log);
+        }
+    }
+
+    [Fact]
+    public void OrderDetailWindowListsTheOrderAndItsNotesAndTakesNotes()
+    {
+        using (var s = Session.AtHome("s5", T + "G-11"))
+        {
+            const string O = "WindowsRoot/OrderDetailWnd/";
+            s.Run("open OrderDetailWnd {\"OrderId\":\"20261200003\",\"OrderGuid\":\"G-3\",\"OrderStatus\":\"hp\",\"CarInfo\":\"Q5\",\"ProductInfo\":\"3M 1080\",\"PriceShow\":1300}");
+            Assert.Contains(O + "OrderList/Table/OrderItem/l4 \"已支付\"", s.WaitFor(O + "OrderList/Table/OrderItem/l4", 5));
+            Assert.Contains("QueryOrderNote/G-3", s.Log);
+            s.Run("click " + O + "Bg/BtnSend", "type " + O + "Bg/InputMsg hello", "click " + O + "Bg/BtnSend");
+            Assert.Contains(O + "OrderList/Table/OrderItemRemarkNoImg/l2 \"备注：hello\"", s.WaitFor("备注：hello", 5));
+            Assert.Single(s.Server.State.Notes, n => n.OrderId == "G-3");
+
+            System.IO.File.WriteAllText(System.IO.Path.Combine(s.Data, "note.png"), "png");
+            s.Run("click " + O + "Bg/BtnSelectPhoto", "send Main OnPickUpPhoto " + System.IO.Path.Combine(s.Data, "note.png"));
+            Assert.Contains(O + "OrderList/Table/OrderItemRemark/", s.WaitFor(O + "OrderList/Table/OrderItemRemark/", 5));
+            s.Run("click " + O + "Bg/BtnReturn");
+            Assert.DoesNotContain(O, s.WaitFor(T + "G-11/", 5));
+            s.Run("open OrderDetailWnd {\"OrderGuid\":\"G-3\",\"OrderStatus\":\"en\"}", "click " + O + "Bg/BtnMain");
+            Assert.Contains("WindowsRoot/ProductListWnd/Bg", s.WaitFor("WindowsRoot/ProductListWnd/Bg", 5));
         }
     }
 

@@ -7,12 +7,11 @@ public class OrderWindowTests
     const string W = "WindowsRoot/OrderWndV2/";
     const string Cars = W + "WhiteLineGrid/Bg/Panel/grid/";
 
-    /// <summary>The order window for service type 2, with the scene's shader holder added once the scene has loaded.</summary>
+    /// <summary>The order window for service type 2; its level brings the scene's objects.</summary>
     internal static Session Open3D()
     {
         var s = Session.AtHome("s1", W + "Bottom");
         Assert.True(s.Until(() => s.Log.Contains("load scene MaseratiGT")));
-        s.Run("add Scene MaseratiGT");
         Assert.True(s.Until(() => Car3DManager.Instance != null && Car3DManager.Instance.isActiveAndEnabled, 8));
         return s;
     }
@@ -107,6 +106,10 @@ public class OrderWindowTests
             s.Run("click " + colours);
             var spoke = car.Find("Wheel_R_2/HubAndTire_2(Clone)/Hub/Hub_Spoke").GetComponent<UnityEngine.Renderer>();
             Assert.True(s.Until(() => spoke.sharedMaterial.GetColor("_Color").ToString() == "RGBA(0.750, 0.750, 0.750, 1.000)", 5));
+            s.Run("click " + colours + "#2");
+            Assert.Contains(colours + "#2/Label2 \"Gold\"", s.Show());
+            Assert.True(s.Until(() => spoke.sharedMaterial.GetColor("_Color").ToString() != "RGBA(0.750, 0.750, 0.750, 1.000)", 5));
+            Assert.Contains(colours + " [off]", s.Show());
 
             s.Run("click " + wheels + "WheelItemDefault");
             Assert.True(s.Until(() => car.Find("Wheel_R_2/HubAndTire") != null && car.Find("Wheel_R_2/HubAndTire_2(Clone)") == null, 5));
@@ -167,6 +170,32 @@ public class OrderWindowTests
             s.Run("click " + W + "RightTop/BtnHome");
             Assert.Contains("WindowsRoot/ProductListWnd/Bg/s1", s.WaitFor("WindowsRoot/ProductListWnd/Bg/s1", 5));
             Assert.Contains("load scene EmptyScene", s.Log);
+        }
+    }
+
+    [Fact]
+    public void TmWindowListsTheBrandsAndReturnsHome()
+    {
+        using (var s = Session.AtHome("s5", "WindowsRoot/OrderListWndV2"))
+        {
+            s.Run("open OrderTmWnd");
+            var brands = s.WaitFor("Grid/0|BMW", 5);
+            Assert.Contains("WindowsRoot/OrderTmWnd/Bg/BrandPanel/Grid/0|Audi", brands);
+            Assert.Contains("MobileApiV2/GetBrandList/1", s.Log);
+            s.Run("click WindowsRoot/OrderTmWnd/Bg/BtnRtn");
+            Assert.DoesNotContain("WindowsRoot/OrderTmWnd", s.WaitFor("WindowsRoot/ProductListWnd/Bg", 5));
+        }
+    }
+
+    [Fact]
+    public void WebWindowLoadsTheLevelThenPlacesTheWebCar()
+    {
+        using (var s = Session.AtHome("s5", "WindowsRoot/OrderListWndV2"))
+        {
+            s.Run("open WebMainWindow");
+            Assert.True(s.Until(() => Car3DManager.Instance != null, 8));
+            Assert.Contains("MaseratiGT/Portal", s.Show());
+            Assert.Contains("CarAssetBundle/web/Audi_2001_S5_3.0T_Sportback.assetbundle", s.Log);
         }
     }
 }

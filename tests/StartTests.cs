@@ -14,4 +14,17 @@ public class StartTests
             Assert.Contains("WindowsRoot/LoginWnd/Bg/p2/InputMobile", s.Show());
         }
     }
+
+    [Fact]
+    public void DemoWindowReturnsToTheLoginWindow()
+    {
+        using (var s = Session.AtHome("s7", "WindowsRoot/OptionWnd2"))
+        {
+            Assert.DoesNotContain("WindowsRoot/LoginWnd", s.Show());
+            s.Run("open DemoWnd", "click WindowsRoot/DemoWnd/BtnReturn");
+            var screen = s.WaitFor("WindowsRoot/LoginWnd/Bg");
+            Assert.DoesNotContain("WindowsRoot/DemoWnd", screen);
+            Assert.Contains("load scene EmptyScene", s.Log);
+        }
+    }
 }

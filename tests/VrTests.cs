@@ -7,8 +7,7 @@ public class VrTests
     {
         using (var s = Session.AtHome("s6", "WindowsRoot"))
         {
-            s.Run("wait 0.5", "add Mojing Mojing", "wait 0.5");
-            Assert.True(s.Until(() => s.Log.Contains("login ok"), 5));
+                        Assert.True(s.Until(() => s.Log.Contains("login ok"), 5));
             Assert.Contains("Login/MojingLogin/", s.Log);
 
             s.Run("key MENU", "key UP");

@@ -48,6 +48,9 @@ namespace UnityEngine
         static readonly List<Invocation> invokes = new List<Invocation>();
         internal static bool loadingAsset;
 
+        /// <summary>Set by the host: places a loaded level's objects, as its Unity scene holds them.</summary>
+        public static Action<string> LevelLoaded;
+
         class Invocation { public MonoBehaviour owner; public string method; public float at; }
 
         /// <summary>The frames the host has run.</summary>
@@ -228,6 +231,7 @@ namespace UnityEngine
         {
             Debug.Log("load scene " + name);
             foreach (var r in roots.ToList().Where(r => !r.keep)) DestroyNow(r);
+            LevelLoaded?.Invoke(name);
         }
 
         // Instantiate: copies the tree, its components' public and [SerializeField] fields, and
@@ -341,7 +345,8 @@ namespace UnityEngine
                             node = next;
                         }
                     if (colon < 0) continue;
-                    // A component may name the nodes its inspector fields point at: Type(field=path; list=path|path).
+                    // A component may name the nodes its inspector fields point at, Type(field=path; list=path|path),
+                    // or give a plain value, Type(field=value).
                     foreach (Match m in Regex.Matches(line.Substring(colon + 1), @"([\w.]+)\s*(?:\(([^)]*)\))?"))
                     {
                         var type = FindType(m.Groups[1].Value);
@@ -353,7 +358,18 @@ namespace UnityEngine
                 foreach (var r in references)
                     foreach (var assignment in r.Item2.Split(';').Where(a => a.Contains('=')))
                     {
-                        var field = r.Item1.GetType().GetField(assignment.Split('=')[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                        var key = assignment.Split('=')[0].Trim();
+                        var field = r.Item1.GetType().GetField(key, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                        // A field or property of a plain type takes its value from the text: UIToggle(group=1).
+                        var property = field == null ? r.Item1.GetType().GetProperty(key) : null;
+                        var plain = field?.FieldType ?? property?.PropertyType;
+                        if (plain == typeof(string) || plain.IsPrimitive || plain.IsEnum)
+                        {
+                            var given = assignment.Substring(assignment.IndexOf('=') + 1).Trim();
+                            var v = plain.IsEnum ? Enum.Parse(plain, given) : Convert.ChangeType(given, plain, System.Globalization.CultureInfo.InvariantCulture);
+                            if (field != null) field.SetValue(r.Item1, v); else property.SetValue(r.Item1, v);
+                            continue;
+                        }
                         var targets = assignment.Split('=')[1].Split('|').Select(p => p.Trim() == "." ? root.transform : root.transform.Find(p.Trim())).ToArray();
                         if (!field.FieldType.IsArray) { field.SetValue(r.Item1, Reference(targets[0], field.FieldType)); continue; }
                         var array = Array.CreateInstance(field.FieldType.GetElementType(), targets.Length);

@@ -59,7 +59,8 @@ public class UIWidget : MonoBehaviour
 public class UILabel : UIWidget
 {
     public Color effectColor = Color.black;
-    public string text { get; set; } = "";
+    [SerializeField] string mText = "";
+    public string text { get { return mText; } set { mText = value; } }
 }
 
 public class UIAtlas : MonoBehaviour { }
@@ -127,25 +128,36 @@ public class UIInput : MonoBehaviour
 public class UIToggle : MonoBehaviour
 {
     public static UIToggle current;
+    static readonly List<UIToggle> list = new List<UIToggle>();
     public List<EventDelegate> onChange = new List<EventDelegate>();
+    /// <summary>Toggles of one group other than 0 are one-of-many, as in NGUI.</summary>
+    public int group;
     bool state, started;
 
-    /// <summary>As in NGUI, a value set before Start is kept and announced when the toggle starts.</summary>
+    /// <summary>As in NGUI, a value set before Start is kept and announced when the toggle starts;
+    /// a toggle of a group is turned off only by another of its group turning on.</summary>
     public bool value
     {
         get { return state; }
-        set
-        {
-            if (state == value) return;
-            state = value;
-            if (started) EventDelegate.Execute(onChange, ref current, this);
-        }
+        set { if (group == 0 || value || !started) Set(value); }
     }
+
+    void Set(bool on)
+    {
+        if (state == on) return;
+        if (on && started && group != 0)
+            foreach (var other in list.ToList()) if (other != this && other.group == group) other.Set(false);
+        state = on;
+        if (started) EventDelegate.Execute(onChange, ref current, this);
+    }
+
+    void OnEnable() { list.Add(this); }
+    void OnDisable() { list.Remove(this); }
 
     void Start()
     {
         started = true;
-        if (state) { state = false; value = true; }
+        if (state) { state = false; Set(true); }
     }
 
     void OnClick() { value = !value; }

@@ -1,8 +1,10 @@
 // Stand-in for the Unity player: the first scene, the frame loop and the player's commands.
 // Tests drive it in-process the same way as the console does.
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using UnityEngine;
@@ -20,8 +22,10 @@ namespace Player
         {
             this.server = server.TrimEnd('/');
             Runtime.Reset();
-            System.Reflection.Assembly.Load("Assembly-CSharp");
+            Assembly.Load("Assembly-CSharp");
             if (!string.IsNullOrEmpty(dataFolder)) Application.persistentDataPath = dataFolder;
+            // A level's objects come with the level, as its Unity scene holds them.
+            Runtime.LevelLoaded = level => Place(level, level);
         }
 
         public bool Quit { get; private set; }
@@ -108,25 +112,21 @@ namespace Player
                         break;
                     case "add":
                         var type = Runtime.FindType(rest ?? "");
-                        // Or a scene object written as prefab text in the player's Scene folder.
-                        var scene = System.IO.Path.Combine(AppContext.BaseDirectory, "Scene", (rest ?? "") + ".prefab.txt");
-                        GameObject added;
-                        if (type != null) { added = new GameObject(arg); added.SetActive(false); added.AddComponent(type); }
-                        else if (System.IO.File.Exists(scene))
+                        if (type != null) { var added = new GameObject(arg); added.SetActive(false); added.AddComponent(type); Wake(added); }
+                        else if (!Place(arg, rest ?? "")) return "no component " + rest + "\n";
+                        break;
+                    case "open":
+                        // A window that nothing in the program opens: the host's part, as with add.
+                        var window = typeof(MainScript).Assembly.GetTypes().FirstOrDefault(t => t.Name == arg && t.BaseType != null
+                            && t.BaseType.IsGenericType && t.BaseType.GetGenericTypeDefinition() == typeof(Window<>));
+                        if (window == null) return "no window " + arg + "\n";
+                        var instance = window.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).GetValue(null);
+                        if (rest == null) window.GetMethod("Open", new[] { typeof(Action) }).Invoke(instance, new object[] { null });
+                        else
                         {
-                            var asset = (GameObject)AssetBundle.LoadFromMemory(System.IO.File.ReadAllBytes(scene)).mainAsset;
-                            asset.SetActive(false);
-                            added = UnityEngine.Object.Instantiate(asset);
-                            added.name = arg;
+                            var open = window.GetMethods().First(m => m.Name == "Open" && m.DeclaringType == window && m.GetParameters().Length == 1);
+                            open.Invoke(instance, new[] { Newtonsoft.Json.JsonConvert.DeserializeObject(rest, open.GetParameters()[0].ParameterType) });
                         }
-                        else return "no component " + rest + "\n";
-                        // Inspector URLs point at the same server as MainScript's, before the object wakes.
-                        foreach (var c in added.GetComponentsInChildren<MonoBehaviour>(true))
-                        {
-                            c.GetType().GetField("ApiUrl")?.SetValue(c, RequestState.BaseUrl);
-                            c.GetType().GetField("ModelUrlBase")?.SetValue(c, MainScript.Instance.ModelUrlBase);
-                        }
-                        added.SetActive(true);
                         break;
                     default: return "unknown command " + words[0] + "\n";
                 }
@@ -141,37 +141,77 @@ namespace Player
             return "";
         }
 
+        /// <summary>Places a scene object written as prefab text in the player's Scene folder, if there is one.</summary>
+        static bool Place(string name, string file)
+        {
+            var scene = System.IO.Path.Combine(AppContext.BaseDirectory, "Scene", file + ".prefab.txt");
+            if (!System.IO.File.Exists(scene)) return false;
+            var asset = (GameObject)AssetBundle.LoadFromMemory(System.IO.File.ReadAllBytes(scene)).mainAsset;
+            asset.SetActive(false);
+            var added = UnityEngine.Object.Instantiate(asset);
+            added.name = name;
+            Wake(added);
+            return true;
+        }
+
+        /// <summary>Inspector URLs point at the same server as MainScript's, before the object wakes.</summary>
+        static void Wake(GameObject added)
+        {
+            foreach (var c in added.GetComponentsInChildren<MonoBehaviour>(true))
+            {
+                c.GetType().GetField("ApiUrl")?.SetValue(c, RequestState.BaseUrl);
+                c.GetType().GetField("ModelUrlBase")?.SetValue(c, MainScript.Instance.ModelUrlBase);
+            }
+            added.SetActive(true);
+        }
+
+        /// <summary>The active object at a path as show prints it: a step Name#2 is the second of same-named siblings.</summary>
         static GameObject Node(string path)
         {
-            var go = GameObject.Find(path ?? "");
-            if (go == null) throw new ArgumentException("no active object " + path);
-            return go;
+            var level = Runtime.Roots.Where(r => r.activeInHierarchy).Select(r => r.transform);
+            Transform found = null;
+            foreach (var step in (path ?? "").Split('/'))
+            {
+                var hash = step.LastIndexOf('#');
+                var nth = 0;
+                var indexed = hash > 0 && int.TryParse(step.Substring(hash + 1), out nth);
+                var name = indexed ? step.Substring(0, hash) : step;
+                found = level.Where(t => t.name == name).Skip(indexed ? nth - 1 : 0).FirstOrDefault();
+                if (found == null) throw new ArgumentException("no active object " + path);
+                level = found.Cast<Transform>().Where(c => c.gameObject.activeSelf);
+            }
+            return found.gameObject;
         }
 
         /// <summary>The active scene: each node's path, with label text, input value, toggle state and popup value.</summary>
         public string Show()
         {
             var sb = new StringBuilder();
-            foreach (var root in Runtime.Roots.Where(r => r.activeInHierarchy))
-                Walk(root.transform, root.name, sb);
+            Walk(Runtime.Roots.Where(r => r.activeInHierarchy).Select(r => r.transform), "", sb);
             return sb.ToString();
         }
 
-        void Walk(Transform t, string path, StringBuilder sb)
+        /// <summary>Each node, the second and later of same-named siblings with their index (Name#2).</summary>
+        void Walk(IEnumerable<Transform> nodes, string parent, StringBuilder sb)
         {
-            sb.Append(path);
-            var go = t.gameObject;
-            var label = go.GetComponent<UILabel>();
-            var input = go.GetComponent<UIInput>();
-            var toggle = go.GetComponent<UIToggle>();
-            var popup = go.GetComponent<UIPopupList>();
-            if (input != null) sb.Append(" [input: ").Append(input.value).Append(']');
-            else if (label != null) sb.Append(" \"").Append(label.text).Append('"');
-            if (toggle != null) sb.Append(toggle.value ? " [on]" : " [off]");
-            if (popup != null) sb.Append(" [popup: ").Append(popup.value).Append(" of ").Append(string.Join("|", popup.items)).Append(']');
-            sb.Append('\n');
-            foreach (Transform c in t)
-                if (c.gameObject.activeSelf) Walk(c, path + "/" + c.name, sb);
+            var seen = new Dictionary<string, int>();
+            foreach (var t in nodes)
+            {
+                seen[t.name] = seen.TryGetValue(t.name, out var count) ? count + 1 : 1;
+                var path = parent + t.name + (seen[t.name] > 1 ? "#" + seen[t.name] : "");
+                sb.Append(path);
+                var go = t.gameObject;
+                var label = go.GetComponent<UILabel>();
+                var input = go.GetComponent<UIInput>();
+                var toggle = go.GetComponent<UIToggle>();
+                var popup = go.GetComponent<UIPopupList>();
+                if (input != null) sb.Append(" [input: ").Append(input.value).Append(']');
+                else if (label != null) sb.Append(" \"").Append(label.text).Append('"');
+                if (toggle != null) sb.Append(toggle.value ? " [on]" : " [off]");
+                if (popup != null) sb.Append(" [popup: ").Append(popup.value).Append(" of ").Append(string.Join("|", popup.items)).Append(']');
+                sb.Append('\n');
+                Walk(t.Cast<Transform>().Where(c => c.gameObject.activeSelf), path + "/", sb);
+            }
         }
     }
 }

@@ -273,6 +273,9 @@ namespace Server
                     State.Uploads[c.Arg(0) ?? Guid.NewGuid().ToString()] = c.Body.Length;
                     if (c.Action == "AddOrderImg" && c.Arg(1) != null)
                         State.Orders.FirstOrDefault(o => o.OrderGuid == c.Arg(1))?.Photos.Add(c.Arg(0));
+                    // A photo sent under an order's id alone is a photo note of that order (OrderDetailWnd).
+                    else if (c.Action == "AddOrderImg" && State.Orders.Any(o => o.OrderGuid == c.Arg(0)))
+                        State.Notes.Add(new OrderNote { OrderId = c.Arg(0), Note = "", Img = Guid.NewGuid().ToString("N"), SendName = me.PartnerName, CreateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm") });
                     return Text("ok");
                 case "AddPartnerContract":
                     me.Contract = c.Text;
