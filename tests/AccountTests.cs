@@ -64,6 +64,22 @@ public class AccountTests
     }
 
     [Fact]
+    public void RefusedRegistrationShowsTheServerTextAndSavesNothing()
+    {
+        using (var s = new Session())
+        {
+            s.WaitFor("LoginWnd");
+            s.Run("click " + Login + "p1/BtnSignIn");
+            var code = SmsCode(s, "13900000008");
+            s.Run("type " + Login + "p2/InputCode x" + code, "click " + Login + "p2/BtnNext",
+                "type " + Login + "p3/InputP1 secret8", "type " + Login + "p3/InputP2 secret8", "click " + Login + "p3/BtnNext");
+            Assert.True(s.Until(() => s.Log.Contains("[device] MakeToast 验证码错误")));
+            Assert.DoesNotContain(Login + "p4", s.Show());
+            Assert.DoesNotContain("addAlias", s.Log);
+        }
+    }
+
+    [Fact]
     public void ResetForgottenPasswordThenLogIn()
     {
         using (var s = new Session())
@@ -95,6 +111,7 @@ public class AccountTests
                 Assert.DoesNotContain(Home, s.Show());
                 s.Run("send Main OnWxLoginWithCode wx-42");
                 s.WaitFor(Home);
+                Assert.Contains("UserPass=123456", File.ReadAllText(Path.Combine(s.Data, "PlayerPrefs.txt")));
             }
         }
         finally { UnityEngine.AndroidJavaObject.TrueAnswers.Remove("IsWxInstall"); }

@@ -16,6 +16,15 @@ public class SettingsTests
             var screen = s.Show();
             Assert.Contains(W + "Right/p1/Bg/lAccountMONEY \"￥5000\"", screen);
             Assert.Contains(W + "Right/p1/Bg2/LbShopName \"Xingyao Car Care\"", screen);
+            Assert.Contains(W + "Right/p1/Bg/lAccountType \"终端店 服务店 \"", screen);
+            Assert.Contains(W + "Right/p1/Bg2/LbAddress \"12 Harbour Road\"", screen);
+            Assert.DoesNotContain(W + "Right/p1/Bg/LbContract", screen);
+        }
+        using (var s = new Session(Session.SavedAccount("13800000009", "demo99")))
+        {
+            s.WaitFor("WindowsRoot/ProductListWnd/Bg");
+            s.Run("click WindowsRoot/ProductListWnd/Bg/s7");
+            Assert.Contains(W + "Right/p1/Bg/LbContract", s.WaitFor(W + "Right/p1/Bg/lAccountMONEY \"￥"));
         }
     }
 
@@ -66,6 +75,8 @@ public class SettingsTests
             Assert.True(s.Until(() => s.Log.Contains("UpdatePass")));
             s.Run("wait 0.3");
             Assert.Equal("123456", s.Server.State.Accounts[0].Pass);
+            Assert.Contains("[device] MakeToast 原密码错误", s.Log);
+            Assert.DoesNotContain("密码修改成功", s.Log);
             s.Run("type " + p + "TxtP1 123456", "click " + p + "BtnChangePass");
             Assert.True(s.Until(() => s.Server.State.Accounts[0].Pass == "abc111"));
         }
@@ -148,7 +159,7 @@ public class SettingsTests
             s.Run("wait 34");
             var plays = s.Log.Split("开始播放").Length;
             Assert.True(plays > 1);
-            Assert.Contains("video : " + s.Data, s.Log);
+            Assert.Contains("[device] PlayVideo " + s.Data, s.Log);
             s.Run("send Main OnMovieFinish", "wait 1.5");
             Assert.True(s.Log.Split("开始播放").Length > plays);
             s.Run("send Main OnMovieUserExit");

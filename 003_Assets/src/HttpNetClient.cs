@@ -857,10 +857,10 @@ public class HttpNetClient : MonoBehaviour
         }
 
         reqData.StatusCode = (HttpStatusCode)req.responseCode;
-        if (req.isError)
+        if (req.isError || req.responseCode >= 400)
         {
             Debug.LogFormat("http err :{0}",req.error);
-            reqData.ResponseData = req.error;
+            reqData.ResponseData = req.isError ? req.error : req.downloadHandler.text;
             if (reqData.OnErr != null)
             {
                 reqData.OnErr(reqData);

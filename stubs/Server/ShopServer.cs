@@ -279,6 +279,7 @@ namespace Server
                     return Text("ok");
                 case "AddPartnerContract":
                     me.Contract = c.Text;
+                    me.ContractStatus = "submit";
                     return Text("ok");
                 case "SendCheckMobileCode":
                     NewCode(c.Form["mobile"]);

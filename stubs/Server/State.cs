@@ -39,6 +39,8 @@ namespace Server
     public class Partner
     {
         public string Account, Pass, Mobile, PartnerId, PartnerName, LoginId, WxCode, Contract, Address = "", Province = "", City = "", County = "";
+        /// <summary>The store contract's state (submit, process, reject, re-submit, ok); null: none sent.</summary>
+        public string ContractStatus, ContactName;
         public double Money;
         public List<string> RoleCodes = new List<string>();
 
@@ -46,9 +48,9 @@ namespace Server
         {
             var r = new LoginResult
             {
-                PartnerId = PartnerId, PartnerName = PartnerName, LoginId = LoginId, LoginAccount = Account, Contact = Mobile,
+                PartnerId = PartnerId, PartnerName = PartnerName, LoginId = LoginId, LoginAccount = Account, Contact = Mobile, Pass = Pass,
                 Address = Address, Province = Province, City = City, County = County,
-                ContractInfo = new ContractInfo { PartnerName = PartnerName, ContractStatus = Contract == null ? "0" : "1" },
+                ContractInfo = ContractStatus == null ? null : new ContractInfo { PartnerName = PartnerName, ContractStatus = ContractStatus, Address = Address, ContactName = ContactName, ContactNumber = Mobile },
             };
             r.RoleCodes.AddRange(RoleCodes);
             if (WxCode != null) r.ThirdPartyInfo.Add(new ThirdPartyLoginInfo { LoginType = "wx", OpenId = WxCode });

@@ -69,6 +69,7 @@ namespace Assets.Scripts
         public static void PluginPlayVideo(string url)
         {
             Debug.LogFormat("video : {0}", url);
+            pluginObj.Call("PlayVideo", url);
         }
 
         public static void PluginAlert(string title, string msg)
