@@ -34,6 +34,9 @@ public class OrderFormTests
             s.Run("click " + day);
             var next = DateTime.Now.AddMonths(1);
             Assert.Contains(Form + "timetable \"" + next.Year + "-" + next.Month + "-15\"", s.Run("show"));
+            s.Run("click " + Form + "timetable", "click WindowsRoot/CalendarWnd/Bg/BtnRight");
+            Assert.Contains("WindowsRoot/CalendarWnd/Bg/LbMonth \"" + next.Year + "年" + next.Month + "月\"", s.Run("show"));
+            s.Run("click " + day);
 
             var photo = Path.Combine(s.Data, "photo.png");
             File.WriteAllBytes(photo, new byte[] { 137, 80, 78, 71 });
@@ -42,7 +45,8 @@ public class OrderFormTests
             s.Run("click " + Form + "Img3", "send Main OnPickUpPhoto " + Path.Combine(s.Data, "photo2.png"));
             Assert.True(s.Until(() => s.Log.Split("add img ok").Length == 3, 5));
             Assert.True(s.Server.State.Uploads.ContainsKey("photo.png") && s.Server.State.Uploads.ContainsKey("photo2.png"));
-            s.Run("click " + Form + "Img3/c");
+            s.Run("click " + Form + "Img3/c", "click " + Form + "Img4/c");
+            Assert.DoesNotContain("[exception]", s.Log);
             s.Run("toggle " + Form + "CbProduct", "wait 0.5");
             Assert.Contains("GetProductPrice/C-2/PK-22", s.Log);
 
@@ -53,6 +57,7 @@ public class OrderFormTests
             var order = s.Server.State.Orders.Last();
             Assert.Equal(new[] { "13911112222", "Wang", next.Year + "-" + next.Month + "-15" }, new[] { order.CustomerPhone, order.CustomerName, order.ClientReqTime });
             Assert.Equal(new[] { "photo.png" }, order.Photos);
+            Assert.Equal("3M 1080 Matte Blue", order.ProductInfo);
             Assert.Equal(4200, order.Price);
         }
     }

@@ -113,6 +113,13 @@ public class OrderWindowTests
 
             s.Run("click " + wheels + "WheelItemDefault");
             Assert.True(s.Until(() => car.Find("Wheel_R_2/HubAndTire") != null && car.Find("Wheel_R_2/HubAndTire_2(Clone)") == null, 5));
+
+            // One size up, then one down, gives the first size back.
+            s.Run("click " + wheels + "BBS_CHR|1", "click " + wheels + "BBS_CHR|1/b1");
+            Assert.Contains(wheels + "BBS_CHR|1/LbSize \"19\"", s.Show());
+            s.Run("click " + wheels + "BBS_CHR|1/b2");
+            Assert.Contains(wheels + "BBS_CHR|1/LbSize \"18\"", s.Show());
+            Assert.Contains(wheels + "BBS_CHR|1/Label2 \"9800\"", s.Show());
         }
     }
 

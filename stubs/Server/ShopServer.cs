@@ -517,6 +517,8 @@ namespace Server
             if (car == null) return new OrderResult { Result = false, Err = "车型不存在" };
             if (string.IsNullOrWhiteSpace((string)j["CustomerPhone"])) return new OrderResult { Result = false, Err = "请填写客户电话" };
             var product = State.Products.Values.SelectMany(p => p).Concat(State.ProductLines.SelectMany(p => p.Products)).FirstOrDefault(p => p.Id == (string)j["ProductId"]);
+            // For paint the client sends the colour's id: the order is named by its material and colour.
+            var colour = State.Product1Imgs.SelectMany(p => p.Imgs.Configs.Where(x => x.Id == (string)j["ProductId"]).Select(x => p.Imgs.Material + " " + x.Name)).FirstOrDefault();
             var packages = (j["PackageIds"] as JArray)?.Select(t => (string)t).ToList() ?? new List<string>();
             var provider = State.Accounts.FirstOrDefault(a => a.RoleCodes.Contains("SP")) ?? me;
             var order = new Order
@@ -525,7 +527,7 @@ namespace Server
                 OrderId = DateTime.Now.ToString("yyyyMMdd") + (State.Orders.Count + 1).ToString("0000"),
                 OrderTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm"),
                 CarInfo = car.BrandCN + " " + car.Model + " " + car.SubModel,
-                ProductInfo = product?.Name ?? (string)j["ProductId"],
+                ProductInfo = product?.Name ?? colour ?? (string)j["ProductId"],
                 Price = packages.Sum(id => State.Packages.Where(p => p.PackageId == id).Sum(p => p.Price)),
                 ServiceTypeId = ((int?)j["ServiceId"] ?? 0).ToString(),
                 CustomerName = (string)j["CustomerName"], CustomerPhone = (string)j["CustomerPhone"],

@@ -84,6 +84,8 @@ namespace Assets.Scripts.Windows
         {
             Ui.SelectImg.SetActive(false);
             iMonth = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+            monthCounter = DateTime.Now.Month - 1;
+            yearCounter = 0;
             ClearLabels();
             CreateMonths(DateTime.Now.Year);
             CreateCalendar(iMonth); 

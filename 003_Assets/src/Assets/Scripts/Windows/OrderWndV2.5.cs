@@ -454,7 +454,7 @@ namespace Assets.Scripts.Windows
             var decObj = go.transform.parent.Find("b2").gameObject;
             decObj.SetActive(true);
             var newUD = decObj.GetComponent<UiData>();
-            newUD.StringData = (curIndex).ToString();
+            newUD.StringData = (curIndex - 1).ToString();
 
             Global.FindComponent<UILabel>(go.transform.parent.gameObject, "Label2").text = wheelInfo.Configs[curIndex].Price;
 
