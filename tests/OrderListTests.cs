@@ -93,6 +93,7 @@ public class OrderListTests
             var shown = s.WaitFor(T + "G-9/status \"已拒绝\"", 5);
             Assert.Contains(T + "G-9/status \"已拒绝\"", shown);
             Assert.Contains(T + "G-10/status \"已接单\"", s.WaitFor(T + "G-10/status \"已接单\"", 5));
+            Assert.DoesNotContain("[device] MakeToast", s.Log);
         }
     }
 
@@ -132,7 +133,8 @@ public class OrderListTests
         {
             s.Run("click " + W + "Bg/h", "click " + W + "Bg/h/Panel/SP");
             s.WaitFor(T + "G-1/BtnBuy", 5);
-            s.Run("click " + T + "G-1/BtnBuy", "type " + W + "PanelSetService/bg/LbDayCount 2", "click " + W + "PanelSetService/bg/LbDayCount/B2",
+            Assert.Contains(W + "PanelSetService/bg/LbRange \"1-1100\"", s.Run("click " + T + "G-1/BtnBuy", "show"));
+            s.Run("type " + W + "PanelSetService/bg/LbDayCount 2", "click " + W + "PanelSetService/bg/LbDayCount/B2",
                 "type " + W + "PanelSetService/bg/LbPrice 900", "click " + W + "PanelSetService/bg/BtnOk");
             Assert.Contains(T + "G-1/LbPrice \"￥     900\"", s.WaitFor(T + "G-1/LbPrice \"￥     900\"", 5));
             Assert.Equal("3", s.Server.State.Orders.First(o => o.OrderGuid == "G-1").ServiceDayCount);

@@ -148,7 +148,8 @@ public class OrderWindowTests
             s.Run("click " + W + "Car2LineGrid/Bg/Panel2/grid/C-2");
             Assert.Contains(W + "Bottom/TipBtns/grid/PR-101/Label \"CR70\"", s.WaitFor(W + "Bottom/TipBtns/grid/PR-101", 10));
             s.Run("click " + W + "Bottom/TipBtns/grid/PR-101");
-            var shown = s.WaitFor(W + "Bottom/Line1/grid/PK-101/L2", 10);
+            s.WaitFor(W + "Bottom/Line1/grid/PK-101/L2", 10);
+            var shown = s.WaitFor(W + "WhiteLineGrid/Bg/Panel/grid/2/s", 10);
             Assert.Contains(W + "Bottom/Line1/grid/PK-101/L2 \"￥2600\"", shown);
             Assert.Contains(W + "WhiteLineGrid/Bg/Panel/grid/2/Lb2 \"￥1700\"", shown);
             Assert.Contains(W + "WhiteLineGrid/Bg/Panel/grid/2/s\n", shown);

@@ -63,7 +63,9 @@ public sealed class Session : IDisposable
     /// <summary>Runs frames until the condition holds, or the seconds run out; returns the condition.</summary>
     public bool Until(Func<bool> condition, float seconds = 5)
     {
-        for (float t = 0; t < seconds && !condition(); t += 0.1f) Host.RunFrames(0.1f);
+        // The server's threads may be changing the state being read: a failed read is tried again.
+        bool Holds() { try { return condition(); } catch (Exception) { return false; } }
+        for (float t = 0; t < seconds && !Holds(); t += 0.1f) Host.RunFrames(0.1f);
         return condition();
     }
 

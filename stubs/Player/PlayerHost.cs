@@ -100,7 +100,11 @@ namespace Player
                         if (collider != null && !collider.enabled) return "not clickable: " + path + "\n";
                         clicked.SendMessage("OnClick");
                         break;
-                    case "type": Node(arg).GetComponent<UIInput>().value = rest ?? ""; break;
+                    case "type":
+                        var input = Node(arg).GetComponent<UIInput>();
+                        if (!input.enabled) return "not editable: " + arg + "\n";
+                        input.value = rest ?? "";
+                        break;
                     case "submit": Node(path).GetComponent<UIInput>().Submit(); break;
                     case "toggle": var toggle = Node(path).GetComponent<UIToggle>(); toggle.value = !toggle.value; break;
                     case "select": Node(arg).GetComponent<UIPopupList>().value = rest; break;

@@ -385,7 +385,7 @@ namespace Server
                         if (order == null) return Text("订单不存在", 400);
                         order.ServiceTime = (string)j["ServiceTime"];
                         order.ServiceDayCount = (string)j["ServiceDayCount"];
-                        order.Price -= (double?)j["ChangeMoney"] ?? 0; // the client sends old price less new
+                        if (order.Status == "Accepted") order.Price -= (double?)j["ChangeMoney"] ?? 0; // the client sends old price less new
                         return Text("ok");
                     }
                 case "OrderSetProduct":
@@ -566,7 +566,8 @@ namespace Server
             var open = from == null ? order.Status == "Submitted" || order.Status == "Accepted" : order.Status == from;
             if (!mine || !open) return Text("订单状态错误", 400);
             order.Status = to;
-            return Text("\"ok\"");
+            // Each answer as its caller reads it: accepting compares with ok, rejecting and cancelling with "ok".
+            return Text(to == "Accepted" ? "ok" : "\"ok\"");
         }
     }
 }

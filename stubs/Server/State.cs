@@ -138,7 +138,8 @@ namespace Server
             else if (role == "SP")
             {
                 if (Status == "Submitted") { Op(EnumOrderOperation.Accept, "接单"); Op(EnumOrderOperation.Decline, "拒绝"); }
-                if (Status == "Accepted" || Status == "Paid") Op(EnumOrderOperation.SetServiceTime, "设置服务");
+                // The provider may set the price of an accepted order that is not paid yet.
+                if (Status == "Accepted" || Status == "Paid") { Op(EnumOrderOperation.SetServiceTime, "设置服务"); m.Operations.Last().ChangePrice = Status == "Accepted"; }
             }
             else if (role == "PP" && (Status == "Accepted" || Status == "Paid")) Op(EnumOrderOperation.SetProductTime, "发货");
             return m;
