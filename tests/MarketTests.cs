@@ -55,11 +55,16 @@ public class MarketTests
             Assert.DoesNotContain("Table/1/", s.Show());
 
             s.Run("click " + M + "OpSelect/b1", "click " + Add + "bottom/BtnAccept");
-            Assert.Contains("[device] MakeToast 价格不能为空", s.Log);
+            Assert.Contains("[device] MakeToast 至少选择两个类别", s.Log);
             s.Run("type " + Add + "i1 2500", "select " + Add + "P0 改装类");
             s.WaitFor(Add + "P1 [popup:  of Film|Wheels]");
-            s.Run("select " + Add + "P1 Wheels");
-            s.WaitFor(Add + "P2 [popup:  of BBS|OZ]");
+            // A shorter category path after a longer one sends none of the old deeper ones.
+            s.Run("select " + Add + "P1 Film");
+            s.WaitFor(Add + "P2 [popup:  of 3M|Avery]");
+            s.Run("select " + Add + "P2 3M");
+            s.WaitFor(Add + "P3 [popup:  of 1080|2080]");
+            s.Run("select " + Add + "P3 2080", "select " + Add + "P1 Wheels");
+            s.WaitFor(" of BBS|OZ]");
             s.Run("select " + Add + "P2 OZ", "type " + Add + "i2 Four rims", "click " + Add + "bottom/BtnAccept");
             Assert.Contains("[device] MakeToast 必须上传图片", s.Log);
 
@@ -71,16 +76,22 @@ public class MarketTests
             s.Run("click " + Add + "bottom/BtnAccept");
             Assert.True(s.Until(() => s.Server.State.MarketItems.Any(i => i.P0 == "Wheels" && i.P1 == "OZ")));
             var item = s.Server.State.MarketItems.Single(i => i.P1 == "OZ");
+            Assert.True(string.IsNullOrEmpty(item.P2));
             Assert.Equal(2500, item.Price);
             Assert.True(item.IsSale);
             Assert.Equal("rims.png", item.ImgJson);
 
+            // Edited after reopening the market, the item keeps its module, categories and type.
+            s.Run("click " + M + "Bg/BtnReturn", "click WindowsRoot/ProductListWnd/Bg/s4");
+            s.WaitFor(M + "List/Panel/Table/1/");
             s.Run("click " + M + "ProductTypePanel/Menu/Panel/List/T-2", "click " + M + "OpSelect/b2");
             s.WaitFor("Table/" + item.Id + "/");
             s.Run("click " + M + "List/Panel/Table/" + item.Id);
             s.WaitFor(Add + "i1 [input: 2500]");
             s.Run("wait 3.2", "type " + Add + "i1 2300", "click " + Add + "bottom/BtnAccept");
             Assert.True(s.Until(() => s.Server.State.MarketItems.Any(i => i.Id == item.Id && i.Price == 2300)));
+            var edited = s.Server.State.MarketItems.Single(i => i.Id == item.Id);
+            Assert.Equal(new object[] { 1, "Wheels", "OZ", "T-2" }, new object[] { edited.Module, edited.P0, edited.P1, edited.TypeId });
             Assert.True(s.Until(() => s.Log.Contains("QueryMarketItemV2/" + item.Id)));
 
             s.Run("click " + M + "List/Panel/Table/" + item.Id);

@@ -277,6 +277,7 @@ namespace Assets.Scripts.Windows
                     {
                         Ui.ProductTypePop[i].gameObject.SetActive(false);
                         Ui.NewProductType[i].text = "请选择";
+                        Ui.ProductTypePop[i].value = "请选择";
                     }
                     if (!string.IsNullOrEmpty(selectedValue))
                     {
@@ -458,6 +459,7 @@ namespace Assets.Scripts.Windows
                     Ui.NewProductType[0].text = "维修类";
                     break;
             }
+            Ui.ProductTypePop[0].value = Ui.NewProductType[0].text;
             ProductTypeSelected[0] = item.Module.ToString();
             ProductTypeSelected[1] = item.P0;
             ProductTypeSelected[2] = item.P1;
@@ -547,6 +549,7 @@ namespace Assets.Scripts.Windows
                 ContactNumber = Ui.NewProductInfos[2].value.Trim(),
                 Price = Convert.ToInt32(Ui.NewProductInfos[0].value.Trim()),
                 Id = EditProductId,
+                TypeId = NewProductSelectedId,
             };
             HttpNetClient.Instance.HttpPost(new RequestState
             {
