@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 public class VrTests
@@ -28,6 +29,18 @@ public class VrTests
             s.Run("key RIGHT", "wait 2");
             var body = Car3DManager.Instance.carBodyColor.colorItems[0].material;
             Assert.Equal("RGBA(0.100, 0.200, 0.700, 1.000)", body.GetColor("_Color").ToString());
+
+            // The colour window holds the keys until its C; each way of closing the menu gives the car its keys back.
+            s.Run("key MENU", "wait 0.2");
+            Assert.DoesNotContain("WindowsRoot/MainMenuWnd", s.Show());
+            foreach (var close in new[] { "C", "MENU MENU", "MENU DOWN", "MENU RIGHT" })
+            {
+                s.Run(close.Split(' ').Select(k => "key " + k).ToArray());
+                Assert.DoesNotContain("WindowsRoot/MainMenuWnd", s.Show());
+                var before = car.eulerAngles.y;
+                s.Run("key LEFT", "wait 0.2");
+                Assert.NotEqual(before, car.eulerAngles.y);
+            }
         }
     }
 }

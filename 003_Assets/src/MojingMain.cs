@@ -135,12 +135,14 @@ public class MojingMain : MonoBehaviour
         {
             case ControlStatus.Menu:
                 Window<MainMenuWnd>.Instance.Close(0f);
+                SwitchControlStatus(ControlStatus.Scene);
                 break;
             case ControlStatus.Ui:
                 break;
             case ControlStatus.Scene:
                 Window<MainMenuWnd>.Instance.Open();
                 vrSceneControl.enabled = false;
+                CurrentControlStatus = ControlStatus.Menu;
                 break;
         }
     }

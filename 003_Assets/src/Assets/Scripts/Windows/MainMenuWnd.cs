@@ -29,17 +29,19 @@ namespace Assets.Scripts.Windows
         private void InstanceOnBtnDownDown()
         {
             Close();
+            MojingMain.Instance.SwitchControlStatus(MojingMain.ControlStatus.Scene);
         }
 
         private void InstanceOnBtnRightDown()
         {
             Close();
+            MojingMain.Instance.SwitchControlStatus(MojingMain.ControlStatus.Scene);
         }
 
         private void InstanceOnBtnLeftDown()
         {
-            Window<SelectColorWnd>.Instance.Open();
             Close();
+            Window<SelectColorWnd>.Instance.Open();
         }
 
         private void Instance_BtnUpDown()
