@@ -172,7 +172,7 @@ namespace Player
         /// <summary>The active object at a path as show prints it: a step Name#2 is the second of same-named siblings.</summary>
         static GameObject Node(string path)
         {
-            var level = Runtime.Roots.Where(r => r.activeInHierarchy).Select(r => r.transform);
+            var level = Listed(null);
             Transform found = null;
             foreach (var step in (path ?? "").Split('/'))
             {
@@ -182,16 +182,23 @@ namespace Player
                 var name = indexed ? step.Substring(0, hash) : step;
                 found = level.Where(t => t.name == name).Skip(indexed ? nth - 1 : 0).FirstOrDefault();
                 if (found == null) throw new ArgumentException("no active object " + path);
-                level = found.Cast<Transform>().Where(c => c.gameObject.activeSelf);
+                level = Listed(found);
             }
             return found.gameObject;
+        }
+
+        /// <summary>What show lists under a node (the active roots under null): its active children.</summary>
+        static IEnumerable<Transform> Listed(Transform parent)
+        {
+            return parent == null ? Runtime.Roots.Where(r => r.activeInHierarchy).Select(r => r.transform)
+                : parent.Cast<Transform>().Where(c => c.gameObject.activeSelf);
         }
 
         /// <summary>The active scene: each node's path, with label text, input value, toggle state and popup value.</summary>
         public string Show()
         {
             var sb = new StringBuilder();
-            Walk(Runtime.Roots.Where(r => r.activeInHierarchy).Select(r => r.transform), "", sb);
+            Walk(Listed(null), "", sb);
             return sb.ToString();
         }
 
@@ -214,7 +221,7 @@ namespace Player
                 if (toggle != null) sb.Append(toggle.value ? " [on]" : " [off]");
                 if (popup != null) sb.Append(" [popup: ").Append(popup.value).Append(" of ").Append(string.Join("|", popup.items)).Append(']');
                 sb.Append('\n');
-                Walk(t.Cast<Transform>().Where(c => c.gameObject.activeSelf), path + "/", sb);
+                Walk(Listed(t), path + "/", sb);
             }
         }
     }

@@ -275,7 +275,7 @@ namespace Server
                         State.Orders.FirstOrDefault(o => o.OrderGuid == c.Arg(1))?.Photos.Add(c.Arg(0));
                     // A photo sent under an order's id alone is a photo note of that order (OrderDetailWnd).
                     else if (c.Action == "AddOrderImg" && State.Orders.Any(o => o.OrderGuid == c.Arg(0)))
-                        State.Notes.Add(new OrderNote { OrderId = c.Arg(0), Note = "", Img = Guid.NewGuid().ToString("N"), SendName = me.PartnerName, CreateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm") });
+                        AddNote(me, c.Arg(0), "", Guid.NewGuid().ToString("N"));
                     return Text("ok");
                 case "AddPartnerContract":
                     me.Contract = c.Text;
@@ -385,7 +385,7 @@ namespace Server
                         if (order == null) return Text("订单不存在", 400);
                         order.ServiceTime = (string)j["ServiceTime"];
                         order.ServiceDayCount = (string)j["ServiceDayCount"];
-                        if (order.Status == "Accepted") order.Price -= (double?)j["ChangeMoney"] ?? 0; // the client sends old price less new
+                        if (order.PriceOpen) order.Price -= (double?)j["ChangeMoney"] ?? 0; // the client sends old price less new
                         return Text("ok");
                     }
                 case "OrderSetProduct":
@@ -422,7 +422,7 @@ namespace Server
                 case "AddOrderNote":
                     {
                         var j = c.Json;
-                        State.Notes.Add(new OrderNote { OrderId = (string)j["OrderId"], Note = (string)j["Note"], Img = (string)j["Img"], SendName = me.PartnerName, CreateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm") });
+                        AddNote(me, (string)j["OrderId"], (string)j["Note"], (string)j["Img"]);
                         return Text("ok");
                     }
                 case "QueryMarketType":
@@ -538,6 +538,11 @@ namespace Server
             order.Photos.AddRange((j["Photos"] as JArray)?.Select(t => (string)t) ?? new string[0]);
             State.Orders.Add(order);
             return new OrderResult { Result = true, OrderInfo = order.ToMessage(State, "ST") };
+        }
+
+        void AddNote(Partner me, string orderId, string note, string img)
+        {
+            State.Notes.Add(new OrderNote { OrderId = orderId, Note = note, Img = img, SendName = me.PartnerName, CreateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm") });
         }
 
         /// <summary>An order by its guid or its number.</summary>

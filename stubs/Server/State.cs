@@ -107,6 +107,9 @@ namespace Server
         public double Price;
         public List<string> Photos = new List<string>();
 
+        /// <summary>The provider may set the price of an accepted order that is not paid yet.</summary>
+        public bool PriceOpen { get { return Status == "Accepted"; } }
+
         static readonly Dictionary<string, string> Shown = new Dictionary<string, string>
         {
             { "Submitted", "待接单" }, { "Accepted", "已接单" }, { "Declined", "已拒绝" }, { "Cancelled", "已取消" }, { "Paid", "已支付" },
@@ -138,8 +141,7 @@ namespace Server
             else if (role == "SP")
             {
                 if (Status == "Submitted") { Op(EnumOrderOperation.Accept, "接单"); Op(EnumOrderOperation.Decline, "拒绝"); }
-                // The provider may set the price of an accepted order that is not paid yet.
-                if (Status == "Accepted" || Status == "Paid") { Op(EnumOrderOperation.SetServiceTime, "设置服务"); m.Operations.Last().ChangePrice = Status == "Accepted"; }
+                if (Status == "Accepted" || Status == "Paid") { Op(EnumOrderOperation.SetServiceTime, "设置服务"); m.Operations.Last().ChangePrice = PriceOpen; }
             }
             else if (role == "PP" && (Status == "Accepted" || Status == "Paid")) Op(EnumOrderOperation.SetProductTime, "发货");
             return m;
