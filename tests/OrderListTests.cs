@@ -94,6 +94,14 @@ public class OrderListTests
             Assert.Contains(T + "G-9/status \"已拒绝\"", shown);
             Assert.Contains(T + "G-10/status \"已接单\"", s.WaitFor(T + "G-10/status \"已接单\"", 5));
             Assert.DoesNotContain("[device] MakeToast", s.Log);
+
+            // Cancelled from another phone while this list still shows them waiting: the server's reason, then the new state.
+            foreach (var o in s.Server.State.Orders.Where(o => o.OrderGuid == "G-8" || o.OrderGuid == "G-7")) o.Status = "Cancelled";
+            s.Run("click " + T + "G-8/BtnBuy", "send Main OnPluginConfirmYes", "click " + T + "G-7/BtnCancel", "send Main OnPluginConfirmYes");
+            Assert.Contains(T + "G-7/status \"已取消\"", s.WaitFor(T + "G-7/status \"已取消\"", 5));
+            Assert.Contains(T + "G-8/status \"已取消\"", s.WaitFor(T + "G-8/status \"已取消\"", 5));
+            Assert.Equal(2, s.Log.Split("[device] MakeToast 订单状态错误").Length - 1);
+            Assert.DoesNotContain("网络错误", s.Log);
         }
     }
 

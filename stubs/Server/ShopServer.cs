@@ -566,12 +566,13 @@ namespace Server
         Reply Step(Partner me, string guid, string role, string from, string to)
         {
             var order = State.Orders.FirstOrDefault(o => o.OrderGuid == guid);
-            if (order == null) return Text("订单不存在", 400);
+            // Each answer as its caller reads it: accepting compares with ok, rejecting and cancelling with "ok";
+            // any other text is the refusal's reason, so a refusal is a normal answer too.
+            if (order == null) return Text("订单不存在");
             var mine = role == "ST" ? order.Partner1 == me.PartnerId : order.Partner2 == me.PartnerId;
             var open = from == null ? order.Status == "Submitted" || order.Status == "Accepted" : order.Status == from;
-            if (!mine || !open) return Text("订单状态错误", 400);
+            if (!mine || !open) return Text("订单状态错误");
             order.Status = to;
-            // Each answer as its caller reads it: accepting compares with ok, rejecting and cancelling with "ok".
             return Text(to == "Accepted" ? "ok" : "\"ok\"");
         }
     }
