@@ -37,6 +37,10 @@ public class SettingsTests
             s.Run("click " + W + "Right/p2/Bg/BtnDownload");
             s.WaitFor("LbDownload \"2/2\"");
             Assert.Equal("2", File.ReadAllText(Path.Combine(s.Data, "pcVersion", "BMW_320Li.txt")).Trim());
+            // Once all are downloaded, the list holds nothing to fetch again.
+            Assert.True(s.Until(() => s.Log.Split("GetModelListV2").Length > 2));
+            s.Run("wait 0.5", "click " + W + "Right/p2/Bg/BtnDownload", "wait 1");
+            Assert.Equal(2, s.Log.Split("w " + s.Server.Url + "/a2/CarAssetBundle/pc/BMW_320Li.assetbundle").Length);
             Assert.Contains("Car: Car3DManager", File.ReadAllText(Path.Combine(s.Data, HtmlLocalCache.Md5String(s.Server.Url + "/a2/CarAssetBundle/pc/BMW_320Li.assetbundle"))));
 
             Directory.CreateDirectory(Path.Combine(s.Data, "WebImg"));
@@ -154,8 +158,12 @@ public class SettingsTests
     {
         var prefs = Session.SavedAccount("13800000001", "123456");
         prefs["ShowAd"] = "1";
-        using (var s = new Session(prefs))
+        using (var s = new Session(prefs, false))
         {
+            // A longer file left from an earlier movie of the same name is replaced whole.
+            var movie = Path.Combine(s.Data, HtmlLocalCache.Md5String(s.Server.Url + "/a2/CarAssetBundle/Movie/m1.mp4") + ".mp4");
+            File.WriteAllText(movie, "an older and longer movie");
+            s.Host.Start();
             s.Run("wait 34");
             var plays = s.Log.Split("开始播放").Length;
             Assert.True(plays > 1);
@@ -163,6 +171,18 @@ public class SettingsTests
             s.Run("send Main OnMovieFinish", "wait 1.5");
             Assert.True(s.Log.Split("开始播放").Length > plays);
             s.Run("send Main OnMovieUserExit");
+            plays = s.Log.Split("开始播放").Length;
+            s.Run("send Main OnMovieFinish", "wait 1.5");
+            Assert.Equal(plays, s.Log.Split("开始播放").Length);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(System.AppContext.BaseDirectory, "www", "a2", "CarAssetBundle", "Movie", "m1.mp4")), File.ReadAllBytes(movie));
+
+            // Switching ads off in the settings stops them.
+            s.Run("wait 34");
+            Assert.True(s.Log.Split("开始播放").Length > plays);
+            s.Run("click WindowsRoot/ProductListWnd/Bg/s7");
+            s.WaitFor(W + "Right/p3/Bg/CbAd");
+            s.Run("toggle " + W + "Right/p3/Bg/CbAd");
+            Assert.False(Assets.Scripts.Models.LocalSaveData.Instance.ShowAd);
             plays = s.Log.Split("开始播放").Length;
             s.Run("send Main OnMovieFinish", "wait 1.5");
             Assert.Equal(plays, s.Log.Split("开始播放").Length);

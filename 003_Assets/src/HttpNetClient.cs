@@ -63,6 +63,10 @@ public class HttpNetClient : MonoBehaviour
 
             if (rs.Code == RequestState.ErrorCode.Forbidden)
             {
+                if (rs.OnErr != null)
+                {
+                    rs.OnErr(rs);
+                }
                 break;
             }
 
@@ -254,13 +258,26 @@ public class HttpNetClient : MonoBehaviour
 
         if (count > 0)
         {
-            if (rs.FileStream == null)
+            try
             {
-                rs.FileStream = new FileStream(rs.FilePath, FileMode.OpenOrCreate);
-            }
+                if (rs.FileStream == null)
+                {
+                    rs.FileStream = new FileStream(rs.FilePath, FileMode.Create);
+                }
 
-            rs.FileStream.Write(rs.Buff, 0, count);
-            rs.FileStream.Flush();
+                rs.FileStream.Write(rs.Buff, 0, count);
+                rs.FileStream.Flush();
+            }
+            catch (Exception e)
+            {
+                rs.Code = RequestState.ErrorCode.NetErr;
+                if (rs.FileStream != null)
+                {
+                    rs.FileStream.Close();
+                }
+
+                return;
+            }
 
             rs.ReadedCount += count;
             rs.ResponseStream.BeginRead(rs.Buff, 0, 1024,
@@ -269,6 +286,7 @@ public class HttpNetClient : MonoBehaviour
         else
         {
             rs.StatusCode = rs.WebResponse.StatusCode;
+            rs.WebResponse.Close();
             if (rs.StatusCode != HttpStatusCode.OK)
             {
                 rs.Code = RequestState.ErrorCode.NetErr;
@@ -382,7 +400,15 @@ public class HttpNetClient : MonoBehaviour
         r.enableCookies = true;
         r.timeout = reqData.TimeOut;
         yield return r.Send();
-        reqData.BodyLength = Int64.Parse(r.response.headers.Get("Content-Length"));
+        if (r.exception != null)
+        {
+            if (reqData.OnErr != null)
+            {
+                reqData.OnErr(reqData);
+            }
+            yield break;
+        }
+        reqData.BodyLength = Int64.Parse(r.response.headers.Get("Content-Length") ?? "-1");
         if (reqData.OnFinish != null)
         {
             reqData.OnFinish(reqData);
@@ -420,12 +446,9 @@ public class HttpNetClient : MonoBehaviour
         }
         else
         {
-            if (r.exception is TimeoutException)
+            if (reqData.OnErr != null)
             {
-                if (reqData.OnErr != null)
-                {
-                    reqData.OnErr(reqData);
-                }
+                reqData.OnErr(reqData);
             }
 
             Debug.Log(r.exception);
@@ -706,7 +729,7 @@ public class HttpNetClient : MonoBehaviour
     {
         reqData.Req = (HttpWebRequest) WebRequest.Create(reqData.Url);
         reqData.Req.Method = "POST";
-        reqData.Req.ContentType = "application/json;charset=UTF-8";
+        reqData.Req.ContentType = "multipart/form-data;charset=utf-8;boundary=" + DateTime.Now.Ticks.ToString("X");
         reqData.Req.CookieContainer = cookieContainer;
         reqData.Req.Headers.Add("x-device", SystemInfo.deviceUniqueIdentifier);
         reqData.Ar = reqData.Req.BeginGetRequestStream(HttpPostFileGetReqStream, reqData);
@@ -774,11 +797,8 @@ public class HttpNetClient : MonoBehaviour
             var stream = reqData.Req.EndGetRequestStream(ar);
 
             var boundary =
-                DateTime.Now
-                    .Ticks.ToString("X");
-            reqData.Req.ContentType =
-                "multipart/form-data;charset=utf-8;boundary=" +
-                boundary;
+                reqData.Req.ContentType
+                    .Substring(reqData.Req.ContentType.LastIndexOf('=') + 1);
 
             var beginbodyData =
                 Encoding.UTF8.GetBytes(
@@ -879,7 +899,7 @@ public class HttpNetClient : MonoBehaviour
             reqData.ResponseDataRaw = req.downloadHandler.data;
             if (contentEncoding == "gzip")
             {
-                reqData.ResponseDataRaw = CompressionHelper.DeflateByte(req.downloadHandler.data);
+                reqData.ResponseDataRaw = CompressionHelper.DeflateByte(req.downloadHandler.data) ?? req.downloadHandler.data;
                 reqData.ResponseData = Encoding.UTF8.GetString(reqData.ResponseDataRaw);
             }
             if (contentEncoding == "protobuf")
@@ -1148,7 +1168,7 @@ public class HttpNetClient : MonoBehaviour
             }
 
             rs.BodyLength = rs.WebResponse.ContentLength;
-            rs.ResponseDataRaw = new byte[rs.WebResponse.ContentLength];
+            rs.ResponseDataRaw = new byte[Math.Max(rs.WebResponse.ContentLength, 0)];
             rs.ResponseStream.BeginRead(rs.Buff, 0, 1024,
                 ReadCallBack, rs);
         }
@@ -1183,6 +1203,12 @@ public class HttpNetClient : MonoBehaviour
 
         if (count > 0)
         {
+            if (ret.ReadedCount + count > ret.ResponseDataRaw.Length)
+            {
+                var raw = ret.ResponseDataRaw;
+                Array.Resize(ref raw, ret.ReadedCount + count);
+                ret.ResponseDataRaw = raw;
+            }
             Array.Copy(ret.Buff, 0, ret.ResponseDataRaw, ret.ReadedCount, count);
             ret.ReadedCount += count;
             ret.ResponseStream.BeginRead(ret.Buff, 0, 1024,
@@ -1192,7 +1218,7 @@ public class HttpNetClient : MonoBehaviour
         {
             if (ret.WebResponse.ContentEncoding == "gzip")
             {
-                ret.ResponseDataRaw = CompressionHelper.DeflateByte(ret.ResponseDataRaw);
+                ret.ResponseDataRaw = CompressionHelper.DeflateByte(ret.ResponseDataRaw) ?? ret.ResponseDataRaw;
                 ret.ResponseData = Encoding.UTF8.GetString(ret.ResponseDataRaw);
             }
             if (ret.WebResponse.ContentEncoding == "protobuf")
@@ -1204,6 +1230,7 @@ public class HttpNetClient : MonoBehaviour
             }
             
             ret.StatusCode = ret.WebResponse.StatusCode;
+            ret.WebResponse.Close();
             if (ret.StatusCode != HttpStatusCode.OK)
             {
                 ret.Code = RequestState.ErrorCode.NetErr;

@@ -54,7 +54,7 @@ namespace HTTP
             if (acceptGzip) handler.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
             try
             {
-                using (var client = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(timeout > 0 ? timeout : 100) })
+                using (var client = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(timeout > 0 ? Math.Min(timeout, int.MaxValue / 1000) : 100) })
                 {
                     var req = new HttpRequestMessage(new HttpMethod(method), uri);
                     string type = null;

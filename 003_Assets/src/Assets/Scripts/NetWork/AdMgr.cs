@@ -17,6 +17,7 @@ namespace Assets.Scripts.NetWork
         private Dictionary<string, bool> PlayFileIsReady = new Dictionary<string, bool>();
 
         private List<string> DownloadingList = new List<string>();
+        private Coroutine checkDownload, download;
 
         public IEnumerator AtPlayTime()
         {
@@ -36,16 +37,19 @@ namespace Assets.Scripts.NetWork
                         using (StringReader sr = new StringReader(o.ResponseData))
                         {
                             string line = sr.ReadLine();
-                            while (!string.IsNullOrEmpty(line))
+                            while (line != null)
                             {
                                 var item = $"{MainScript.Instance.ModelUrlBase}/Movie/{line}";
-                                this.playList.Add(item);
-                                PlayFileIsReady.Add(item, false);
+                                if (line.Length > 0)
+                                {
+                                    this.playList.Add(item);
+                                    PlayFileIsReady[item] = false;
+                                }
                                 line = sr.ReadLine();
                             }
                         }
                         UnityEngine.Debug.LogFormat("下载列表完成 , 找到播放列表 {0}", playList.Count);
-                        MainScript.Instance.StartCoroutine(StartCheckDownload());
+                        checkDownload = MainScript.Instance.StartCoroutine(StartCheckDownload());
                         MainScript.Instance.StartCoroutine(PlayNext());
                     }
                 }
@@ -98,7 +102,7 @@ namespace Assets.Scripts.NetWork
                 yield return new WaitForSeconds(1);
             }
 
-            MainScript.Instance.StartCoroutine(StartDownload());
+            download = MainScript.Instance.StartCoroutine(StartDownload());
         }
 
         public IEnumerator StartDownload()
@@ -135,9 +139,9 @@ namespace Assets.Scripts.NetWork
 
         public void Stop()
         {
-            MainScript.Instance.StopCoroutine(PlayNext());
-            MainScript.Instance.StopCoroutine(StartDownload());
-            MainScript.Instance.StopCoroutine(StartCheckDownload());
+            isPlayad = false;
+            MainScript.Instance.StopCoroutine(download);
+            MainScript.Instance.StopCoroutine(checkDownload);
         }
 
         public IEnumerator PlayNext()

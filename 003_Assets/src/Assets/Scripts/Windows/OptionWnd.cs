@@ -237,6 +237,11 @@ namespace Assets.Scripts.Windows
 
                     this.waitDownload = 0;
                     this.totleFile = arr.Count;
+                    waitDownloadListurlVersion.Clear();
+                    waitDownloadListVersionFile.Clear();
+                    waitDownloadPathList.Clear();
+                    waitDownloadList.Clear();
+                    waitDownloadFileNameList.Clear();
 
                     foreach (var item in arr)
                     {
@@ -436,7 +441,7 @@ namespace Assets.Scripts.Windows
             request.Controller = "MobileApiV2";
             request.PostData = JsonWriter.Serialize(new Models.UpdatePassReq()
             {
-                NewPass = Ui.UpdatePassInputs[1].value,
+                NewPass = Ui.UpdatePassInputs[1].value.Trim(),
                 OldPass = Ui.UpdatePassInputs[0].value
             });
             request.ResponseType = RequestState.EnumResponseType.String;
@@ -664,6 +669,7 @@ namespace Assets.Scripts.Windows
                     if (!o.CheckRawResult())
                     {
                         Debug.Log("login err");
+                        return;
                     }
                     var ret = o.Deserialize<LoginResult>();
                     Debug.LogFormat("Wx login finish : {0} ", ret.LoginAccount);
