@@ -136,7 +136,7 @@ public class MainScript : MonoBehaviour
             SystemInfo.supportsSparseTextures, SystemInfo.supportedRenderTargetCount, SystemInfo.supportsStencil, SystemInfo.deviceUniqueIdentifier, SystemInfo.deviceName,
             SystemInfo.deviceModel, SystemInfo.supportsAccelerometer, SystemInfo.supportsGyroscope, SystemInfo.supportsLocationService, SystemInfo.supportsVibration,
             SystemInfo.maxTextureSize, Global.PluginGetBundleVersion);
-        Debug.LogFormat(info);
+        Debug.Log(info);
         try
         {
             HttpNetClient.Instance.HttpPost(new RequestState()
@@ -150,7 +150,7 @@ public class MainScript : MonoBehaviour
                     SystemInfo = info
                 }),
                 OnFinish = o => { },
-                OnErr = o => { Debug.LogFormat(o.ResponseData); }
+                OnErr = o => { Debug.Log(o.ResponseData); }
             });
         }
         catch (Exception ex)
@@ -185,7 +185,7 @@ public class MainScript : MonoBehaviour
 
     private IEnumerator SendLoginReq(float delay)
     {
-        yield return delay;
+        yield return new WaitForSeconds(delay);
         HttpNetClient.Instance.HttpPost(new RequestState()
         {
             PostData = JsonWriter.Serialize(new LoginReq()

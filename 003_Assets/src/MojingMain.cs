@@ -260,6 +260,10 @@ public class MojingMain : MonoBehaviour
         {
             MojingKeyHolding[MoJingInputKey.Cancel] = false;
             MojingKeyHoldingTime[MoJingInputKey.Cancel] = 0;
+            if (BtnCancelUp != null)
+            {
+                BtnCancelUp();
+            }
         }
 
         //MENU事件

@@ -13,6 +13,6 @@ namespace Command
          /// <summary>
         /// //兑换码
         /// </summary>
-        public const uint ExchangeCode = 100001;//req:AccountExchangeCodeReq res:None
+        public const uint ExchangeCode = 100002;//req:AccountExchangeCodeReq res:None
     }
 }

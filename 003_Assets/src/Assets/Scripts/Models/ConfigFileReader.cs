@@ -16,15 +16,15 @@ namespace Assets.Scripts.Models
             using (TextReader reader = new StringReader(fileContent))
             {
                 var loopLine = reader.ReadLine();
-                while (!string.IsNullOrEmpty(loopLine))
+                while (loopLine != null)
                 {
-                    if (loopLine.StartsWith("#"))
+                    if (loopLine.Trim().Length == 0 || loopLine.StartsWith("#"))
                     {
                         loopLine = reader.ReadLine();
                         continue;
                     }
 
-                    var keyval = loopLine.Split('=');
+                    var keyval = loopLine.Split(new[] { '=' }, 2);
                     if (keyval.Length != 2)
                     {
                         Debug.LogFormat("ConfigFileReader format err : {0} ", loopLine);

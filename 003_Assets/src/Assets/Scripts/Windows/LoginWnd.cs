@@ -402,6 +402,7 @@ namespace Assets.Scripts.Windows
                     },
                     OnErr = o =>
                     {
+                        Ui.BtnSendMsg.GetComponent<BoxCollider>().enabled = true;
                         if (string.IsNullOrEmpty(o.ResponseData))
                         {
                             Global.PluginMakeToast("网络错误");
@@ -427,6 +428,7 @@ namespace Assets.Scripts.Windows
                     },
                     OnErr = o =>
                     {
+                        Ui.BtnSendMsg.GetComponent<BoxCollider>().enabled = true;
                         if (string.IsNullOrEmpty(o.ResponseData))
                         {
                             Global.PluginMakeToast("网络错误");
@@ -441,9 +443,15 @@ namespace Assets.Scripts.Windows
 
         }
 
+        private Coroutine sendLabelCoroutine;
         private void MsgSendSuccess()
         {
-            WindowHelper.StartCoroutine(UpdateSendLabel());
+            if (sendLabelCoroutine != null)
+            {
+                WindowHelper.StopCoroutine(sendLabelCoroutine);
+                SendLabelNum = 60;
+            }
+            sendLabelCoroutine = WindowHelper.StartCoroutine(UpdateSendLabel());
 
         }
         private IEnumerator UpdateSendLabel()
