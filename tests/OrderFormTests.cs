@@ -73,6 +73,7 @@ public class OrderFormTests
             s.Run("click " + W + "Bottom/Line1/grid/5", "click " + W + "RepairPanel/Bg/BtnAdd", "wait 1.5");
             s.Run("click " + shot + "Img", "click " + shot + "Img", "click " + shot + "b3", "click " + shot + "Img", "click " + shot + "b1", "wait 0.5");
             s.Run("click " + W + "RepairPanel/Bg/BtnAdd", "wait 1.5", "click " + shot + "Img", "click " + shot + "b1", "wait 0.5");
+            var first = UnityEngine.GameObject.Find(W + "RepairPanel/Bg/ImgPanel/Table").transform.GetChild(0).name;
             var second = UnityEngine.GameObject.Find(W + "RepairPanel/Bg/ImgPanel/Table").transform.GetChild(1).name;
             s.Run("click " + W + "RepairPanel/Bg/ImgPanel/Table/" + second + "/BtnClose", "wait 0.5");
             Assert.Contains(W + "Bottom/BtnOrder\n", s.Run("show"));
@@ -84,7 +85,7 @@ public class OrderFormTests
             var order = s.Server.State.Orders.Last();
             Assert.Equal(1000, order.Price);
             Assert.Equal("3", order.ServiceTypeId);
-            Assert.NotEmpty(order.Photos);
+            Assert.Equal(new[] { first }, order.Photos);
         }
     }
 }

@@ -169,6 +169,12 @@ public class OrderListTests
             Assert.Contains("l2 \"备注：hello there\"", s.WaitFor("备注：hello there", 5));
             s.Run("click " + W + "NoteList/BtnAdd", "click WindowsRoot/SelectImgWnd/Bg/BtnPhoto", "send Main OnPickUpPhoto " + photo);
             Assert.Contains(W + "NoteList/Panel/Table/OrderItemRemark/PanelImgs/Tables/note", s.WaitFor("Tables/note", 5));
+
+            // A note that cannot be sent is told, and the send button takes the next try.
+            s.Server.Dispose();
+            s.Run("type " + W + "NoteList/Input offline", "click " + W + "NoteList/BtnSend");
+            var send = UnityEngine.GameObject.Find(W + "NoteList/BtnSend").GetComponent<UnityEngine.Collider>();
+            Assert.True(s.Until(() => send.enabled && s.Log.Contains("[device] MakeToast 网络错误")));
         }
     }
 }

@@ -73,6 +73,7 @@ public class Car3DManager : MonoBehaviour {
         if (sharedMat == null)
         {
             Debug.LogError("轮毂上找不到序号:" + index + " 的物体");
+            return;
         }
         Material mat = new Material(sharedMat);
 

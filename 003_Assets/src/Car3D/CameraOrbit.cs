@@ -71,25 +71,25 @@ namespace Car3D
             bottomUVY = 0;
             bottomTopUVY = bottomUVY + borderBottom * vSize;
 
-            uvCoords [0] = new Vector2 (leftUVX, topUVY);
-            uvCoords [1] = new Vector2 (leftTopUVX, topUVY);
-            uvCoords [2] = new Vector2 (rightTopUVX, topUVY);
-            uvCoords [3] = new Vector2 (rightUVX, topUVY);
+            uvCoords [0] = new Vector2 (leftUVX, bottomUVY);
+            uvCoords [1] = new Vector2 (leftTopUVX, bottomUVY);
+            uvCoords [2] = new Vector2 (rightTopUVX, bottomUVY);
+            uvCoords [3] = new Vector2 (rightUVX, bottomUVY);
 
-            uvCoords[4] = new Vector2(leftUVX, topTopUVY);
-            uvCoords[5] = new Vector2(leftTopUVX, topTopUVY);
-            uvCoords[6] = new Vector2(rightTopUVX, topTopUVY);
-            uvCoords[7] = new Vector2(rightUVX, topTopUVY);
+            uvCoords[4] = new Vector2(leftUVX, bottomTopUVY);
+            uvCoords[5] = new Vector2(leftTopUVX, bottomTopUVY);
+            uvCoords[6] = new Vector2(rightTopUVX, bottomTopUVY);
+            uvCoords[7] = new Vector2(rightUVX, bottomTopUVY);
 
-            uvCoords[8] = new Vector2(leftUVX, bottomTopUVY);
-            uvCoords[9] = new Vector2(leftTopUVX, bottomTopUVY);
-            uvCoords[10] = new Vector2(rightTopUVX, bottomTopUVY);
-            uvCoords[11] = new Vector2(rightUVX, bottomTopUVY);
+            uvCoords[8] = new Vector2(leftUVX, topTopUVY);
+            uvCoords[9] = new Vector2(leftTopUVX, topTopUVY);
+            uvCoords[10] = new Vector2(rightTopUVX, topTopUVY);
+            uvCoords[11] = new Vector2(rightUVX, topTopUVY);
 
-            uvCoords[12] = new Vector2(leftUVX, bottomUVY);
-            uvCoords[13] = new Vector2(leftTopUVX, bottomUVY);
-            uvCoords[14] = new Vector2(rightTopUVX, bottomUVY);
-            uvCoords[15] = new Vector2(rightUVX, bottomUVY);
+            uvCoords[12] = new Vector2(leftUVX, topUVY);
+            uvCoords[13] = new Vector2(leftTopUVX, topUVY);
+            uvCoords[14] = new Vector2(rightTopUVX, topUVY);
+            uvCoords[15] = new Vector2(rightUVX, topUVY);
 
             int vertexCount = mf.sharedMesh.vertexCount;
             Vector3[] normals = new Vector3[vertexCount];

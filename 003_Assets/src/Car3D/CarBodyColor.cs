@@ -42,8 +42,8 @@ namespace Car3D
         /// <summary>
         /// Setting this lerps every recorded property on every item's instance material by the
         /// given fraction. At 0.5, an original of (1,0,0,1) and a target of (0,0,1,1) give
-        /// (0.5,0,0.5,1). The DOTween callbacks in both change methods drive it from 0 to 1, and it
-        /// needs the lists built by one of them first.
+        /// (0.5,0,0.5,1). ChangeMaterial's DOTween callback drives it from 0 to 1 and
+        /// ChangeMaterialWithOutAnim sets it to 1; it needs the lists built by one of them first.
         /// </summary>
         float propertyTweenValue
         {
@@ -149,8 +149,7 @@ namespace Car3D
         }
 
         /// <summary>
-        /// Builds the same lists and runs the same 0-to-1 tween over duration, with DOTween's
-        /// default ease instead of InOutSine.
+        /// Builds the same lists, then sets every recorded property to its target value at once.
         /// </summary>
         public void ChangeMaterialWithOutAnim(Material targetMaterial, List<string> vectorList, List<string> texScaleOffsetList, List<string> colorList, List<string> floatList)
         {
@@ -196,11 +195,7 @@ namespace Car3D
                 ColorItem colorItem = colorItems[i];
                 colorItem.CopyMaterial(targetMaterial);
             }
-            propertyTweenValue = 0;
-            tweener = DOTween.To(() => { return propertyTweenValue; }, x => { propertyTweenValue = x; }, 1, duration).OnComplete(() =>
-            {
-                tweener = null;
-            });
+            propertyTweenValue = 1;
         }
     }
 }

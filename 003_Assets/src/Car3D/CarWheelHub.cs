@@ -145,6 +145,7 @@ namespace Car3D {
 
 				leftWheelTfs [i] = newLeftHubTf;
 			}
+			FindMaterialTarget ();
 		}
 
 		void BeginChangeHub (Action completeCallback) {

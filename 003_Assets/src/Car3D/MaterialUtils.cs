@@ -39,6 +39,8 @@ namespace Car3D {
 			SetGlobalShaderValue setGlobalShader = SetGlobalShaderValue.Instance;
 			if (mat == null) {
 				Debug.LogError ("材质不能为空！");
+				vectorList = texScaleOffsetList = colorList = floatList = null;
+				return null;
 			} else {
 				if (mat.shader.name != shaderName) {
 					mat.shader = setGlobalShader.GetShader (shaderName);

@@ -118,6 +118,9 @@ namespace Car3D
                 return;
             }
             isTweening = true;
+            UICamera.onDrag -= OnDrag;
+            UICamera.onDragEnd -= OnDragEnd;
+            UICamera.onDragStart -= OnDragBegin;
 
             //1. scale up to origin car
             int otherTfsCount = otherTfs.Length;

@@ -121,6 +121,8 @@ namespace Car3D
 
         public void Reset(GameObject currentScene)
         {
+            m_IsTweening = true;
+
             frontMaskID = 0;
             backMaskID = 1;
 
@@ -130,6 +132,8 @@ namespace Car3D
             Show(currentScene.GetComponentsInChildren<MeshRenderer>(), null, () =>
             {
                 DestroyImmediate(currentScene);
+
+                m_IsTweening = false;
             });
         }
 

@@ -525,6 +525,12 @@ namespace Assets.Scripts.Windows
                 Global.PluginMakeToast("产品名字不能为空");
                 return;
             }
+            var price = 0f;
+            if (!float.TryParse(Ui.NewProductInfos[0].value.Trim(), out price))
+            {
+                Global.PluginMakeToast("价格不能为空");
+                return;
+            }
             if (NewProductSelectedId.Length == 0)
             {
                 Global.PluginMakeToast("类别不能为空");
@@ -547,7 +553,7 @@ namespace Assets.Scripts.Windows
                 P5 = Ui.ProductTypePop[6].value == "请选择" ? string.Empty : Ui.ProductTypePop[6].value,
                 ImgJson = string.Join("|", NewProdcutImgs.ToArray()),
                 ContactNumber = Ui.NewProductInfos[2].value.Trim(),
-                Price = Convert.ToInt32(Ui.NewProductInfos[0].value.Trim()),
+                Price = Convert.ToInt32(price),
                 Id = EditProductId,
                 TypeId = NewProductSelectedId,
             };

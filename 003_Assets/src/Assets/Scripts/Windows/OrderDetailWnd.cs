@@ -245,6 +245,11 @@ namespace Assets.Scripts.Windows
                     Debug.Log("add note ok");
                     if(WndObject != null && WindowHelper != null)
                         WindowHelper.StartCoroutine(QueryMark(0));
+                },
+                OnErr = o =>
+                {
+                    Ui.BtnSend.GetComponent<Collider>().enabled = true;
+                    Global.PluginMakeToast("网络错误");
                 }
             });
 		}

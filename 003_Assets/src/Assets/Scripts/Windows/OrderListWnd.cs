@@ -102,6 +102,7 @@ namespace Assets.Scripts.Windows
         {
             if (Ui.InputSearch.value.Trim().Length == 0)
             {
+                OrderListInfo.Clear();
                 PageIndex = 0;
                 NeedResetListPos = true;
                 WindowHelper.StartCoroutine(GetList(0, CurRoleCode));
@@ -502,6 +503,7 @@ namespace Assets.Scripts.Windows
                 UiDetail.CarInfos[4].text = s;
                 ii.value = s;
 
+            UIEventListener.Get(UiDetail.CarInfosInput[1].gameObject).onClick = null;
             if (!string.IsNullOrEmpty(o.CustomerPhone))
             {
                 UIEventListener.Get( UiDetail.CarInfosInput[1].gameObject).onClick = go =>
@@ -521,6 +523,7 @@ namespace Assets.Scripts.Windows
             UiDetail.ShopInfo[3].text = o.PartnerName2;
             UiDetail.ShopInfo[4].text = o.PartnerPhone2;
 
+            UIEventListener.Get(UiDetail.ShopInfo[2].gameObject).onClick = null;
             if (!string.IsNullOrEmpty(o.PartnerPhone1))
             {
                 UIEventListener.Get(UiDetail.ShopInfo[2].gameObject).onClick = go =>
@@ -529,6 +532,7 @@ namespace Assets.Scripts.Windows
                 };
             }
 
+            UIEventListener.Get(UiDetail.ShopInfo[4].gameObject).onClick = null;
             if (!string.IsNullOrEmpty(o.PartnerPhone2))
             {
                 UIEventListener.Get(UiDetail.ShopInfo[4].gameObject).onClick = go =>
@@ -787,6 +791,7 @@ namespace Assets.Scripts.Windows
             }
 
             OrderListInfo.Clear();
+            PageIndex = 0;
             WindowHelper.StartCoroutine(GetList(0, CurRoleCode));
         }
 
@@ -934,6 +939,7 @@ namespace Assets.Scripts.Windows
                     CurServiceType = 3;
                     break;
             }
+            OrderListInfo.Clear();
             NeedResetListPos = true;
             PageIndex = 0;
             WindowHelper.StartCoroutine(GetList(0, CurRoleCode));
@@ -1334,6 +1340,11 @@ namespace Assets.Scripts.Windows
                     {
                         QueryOrderNote();
                     }
+                },
+                OnErr = (o) =>
+                {
+                    Ui.BtnSend.GetComponent<Collider>().enabled = true;
+                    Global.PluginMakeToast("网络错误");
                 },
             });
         }

@@ -317,10 +317,17 @@ namespace Assets.Scripts.Windows
                 Destroy(CarObj);
             }
             yield return Resources.UnloadUnusedAssets();
-            CarPrefab = www.assetBundle.mainAsset as GameObject;
+            CarPrefab = www.assetBundle != null ? www.assetBundle.mainAsset as GameObject : null;
             if (CarPrefab == null)
             {
                 Debug.LogFormat(" carprefab is null");
+                if (www.assetBundle != null)
+                {
+                    www.assetBundle.Unload(false);
+                }
+                Window<LoadingWnd>.Instance.Close(0);
+                Window<LoadingWnd2>.Instance.Close(0);
+                yield break;
             }
             CarObj = Instantiate(CarPrefab) as GameObject;
             CarObjInitPos.Clear();
@@ -752,7 +759,7 @@ namespace Assets.Scripts.Windows
                     t.onChange.Add(new EventDelegate(OnClickProduct1SubModel));
                     submodel = c.SubModel;
                 }
-                else
+                if (c.SubModel == cars[0].SubModel)
                 {
                     var o = NGUITools.AddChild(grid2.gameObject, carPrefab);
                     o.name = c.Id.ToString();

@@ -248,7 +248,10 @@ namespace Assets.Scripts.Windows
                            toggles[i].gameObject.SetActive(false);
                        }
                    }
-                   toggles[firstToggle].value = true;
+                   if (firstToggle != -1)
+                   {
+                       toggles[firstToggle].value = true;
+                   }
                    this.Ui.Grid1.Reposition();
                      break;
                  case 3:
@@ -304,7 +307,10 @@ namespace Assets.Scripts.Windows
                             Ui.RepairTipImgContainer.GetComponent<UIWidget>().depth = 300;
                              this.Ui.Grid1.Reposition();
 
-                             this.CurProductId = CarProducts[0].Id;
+                             if (CarProducts.Count > 0)
+                             {
+                                 this.CurProductId = CarProducts[0].Id;
+                             }
                          },
                          OnErr = delegate(RequestState o)
                          {
@@ -393,6 +399,7 @@ namespace Assets.Scripts.Windows
              }
              RepairProductUiCount = 0;
              RepairPhotos.Clear();
+             OrderPhotos.Clear();
              this.ProductSelectGrid = NGUITools.AddChild(this.WndObject, Resources.Load<GameObject>("ListItem2/RepairPanel"));
              UIEventListener.Get(Global.FindGameObject(ProductSelectGrid, "Bg/BtnAdd")).onClick = OnRepairAdd;
              this.RepairProductUiLbCount = Global.FindComponent<UILabel>(ProductSelectGrid, "Bg/LbCount");
@@ -571,7 +578,7 @@ namespace Assets.Scripts.Windows
              s1Table.Reposition();
              s1Panel.ResetPosition();
 
-            string imgName = Guid.NewGuid().ToString();
+            string imgName = newGuid;
               
               
              HttpNetClient.Instance.HttpPostFile(new RequestState()
@@ -591,6 +598,7 @@ namespace Assets.Scripts.Windows
                  OnErr = delegate(RequestState r)
                  {
                      Debug.Log("add img err");
+                     Global.PluginMakeToast("网络错误");
 
                  },
              });
@@ -610,6 +618,7 @@ namespace Assets.Scripts.Windows
              {
                  RepairPhotos.Remove(shotName);
              }
+             OrderPhotos.Remove(shotName);
 
              if (RepairPhotos.Count == 0)
              {
@@ -632,6 +641,7 @@ namespace Assets.Scripts.Windows
                      if (!o.CheckRawResult())
                      {
                          Debug.Log("GetProductList err");
+                         return;
                      }
                      var products = o.Deserialize<GetBrandByServiceTypeResult>().Products;
                      WindowHelper.StartCoroutine(this.LoadProduct1(0f, products[0].BrandName, products[0].Name));

@@ -302,7 +302,7 @@ namespace Assets.Scripts.Windows
             UICenterOnChild uiCenterOnChild = Ui.CarImgTable.GetComponent<UICenterOnChild>();
             if (Ui.CarImgTable.transform.childCount > 0)
             {
-                uiCenterOnChild.CenterOn(Ui.CarImgTable.transform.GetChild(0));
+                uiCenterOnChild.CenterOn(t != null ? t : Ui.CarImgTable.transform.GetChild(0));
             }
 
 
@@ -450,7 +450,7 @@ namespace Assets.Scripts.Windows
                         GameObject oid = new GameObject();
                         oid.transform.parent = cobj.transform;
                         oid.name = string.Format("{0}|{1}", c.Id, c.PackageId);
-                        cobj.name = c.Name;
+                        cobj.name = string.Format("{0}|{1}", m.Material, c.Name);
                         Global.FindComponent<UILabel>(cobj, "Label1").text = c.Name;
                         Global.FindComponent<UILabel>(cobj, "Label2").text = string.Format("￥{0}", c.Price.ToString());
                         UIEventListener.Get(cobj).onClick = OnClickColorImg;

@@ -229,6 +229,8 @@ namespace Assets.Scripts.Windows
             if (hub1 == null||hub2 == null)
             {
                 Global.PluginMakeToast("模型下载错误");
+                www.assetBundle.Unload(false);
+                Object.Destroy(wheel);
                 yield break;
             }
             Car3DManager.ChangeWheelHub(new GameObject[]{hub1.gameObject,hub2.gameObject});
@@ -628,6 +630,7 @@ namespace Assets.Scripts.Windows
                         if (index2 == 0)
                         {
                             CurProductId = c.Id;
+                            CurPipeAudio = c.Audio;
                         }
                         var cobj = NGUITools.AddChild(grid2.gameObject, prefab2);
 
@@ -638,8 +641,6 @@ namespace Assets.Scripts.Windows
                         cobj.name = c.Audio;
                         cobj.AddComponent<LoadWebImg>().Url = Global.ImgUrl + c.Img + "/4";
                         UIEventListener.Get(cobj).onClick = OnClickPipeItem;
-                        CurProductId = c.Id;
-                        CurPipeAudio = c.Audio;
                     }
                     grid2.Reposition();
 

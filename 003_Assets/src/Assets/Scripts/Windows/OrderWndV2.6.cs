@@ -392,7 +392,11 @@ namespace Assets.Scripts.Windows {
                                     this.OrderPhotos.Add(fileName);
                                 }
                             }, 
-                        OnErr = r => Debug.Log("add img err")
+                        OnErr = r =>
+                            {
+                                Debug.Log("add img err");
+                                Global.PluginMakeToast("网络错误");
+                            }
                     });
         }
 

@@ -285,7 +285,7 @@ namespace Assets.Scripts.Windows
                 GameObject materialItem = NGUITools.AddChild(material2Grid.gameObject, materialColorItemPrefab);
 
                 //构造材质
-                if(configDict != null)
+                if(configDict != null && sh != null)
                 {
                     Material material = new Material(sh);
                     material = MaterialUtils.SetMaterialByDictionary(configDict, material);

@@ -101,7 +101,7 @@ namespace Assets.Scripts.Windows
             {"Collider_Sideskirt_L", "body"},
             {"Collider_SideSkirt_R", "body"},
             {"Collider_Tire", "hub"},
-            {"Collider_Trunk", "hub"}
+            {"Collider_Trunk", "body"}
         };
 
         private int RepairProductUiCount;
@@ -272,9 +272,8 @@ namespace Assets.Scripts.Windows
                                             }
                                             break;
                                     }
+                                    break;
                                 }
-    
-                                break;
                             }
                         }
                     }
@@ -592,6 +591,7 @@ namespace Assets.Scripts.Windows
                     catch (Exception ex)
                     {
                         Debug.LogFormat("DownloadRemoteMaterialConfig {0}", ex.ToString());
+                        WindowHelper.StartCoroutine(LoadDefaultLocalMaterailConfig(name));
                     }
                 },
                 OnErr = o =>
@@ -607,13 +607,16 @@ namespace Assets.Scripts.Windows
             string buff = File.ReadAllText(path, System.Text.Encoding.Default);
             System.Threading.ThreadPool.QueueUserWorkItem(o =>
             {
-                if (matConfigDics.ContainsKey(name))
+                lock (matConfigDics)
                 {
-                    matConfigDics[name] = MaterialUtils.GetMatConfigDicFromString(buff);
-                }
-                else
-                {
-                    matConfigDics.Add(name, MaterialUtils.GetMatConfigDicFromString(buff));
+                    if (matConfigDics.ContainsKey(name))
+                    {
+                        matConfigDics[name] = MaterialUtils.GetMatConfigDicFromString(buff);
+                    }
+                    else
+                    {
+                        matConfigDics.Add(name, MaterialUtils.GetMatConfigDicFromString(buff));
+                    }
                 }
             });
             yield break;
@@ -625,13 +628,16 @@ namespace Assets.Scripts.Windows
             Debug.LogFormat("LoadDefaultLocalMaterailConfig : {0}", asset);
             TextAsset textAsset = Resources.Load<TextAsset>(asset);
             string matConfig = textAsset.text;
-            if (matConfigDics.ContainsKey(name))
+            lock (matConfigDics)
             {
-                matConfigDics[name] = MaterialUtils.GetMatConfigDicFromString(matConfig);
-            }
-            else
-            {
-                matConfigDics.Add(name, MaterialUtils.GetMatConfigDicFromString(matConfig));
+                if (matConfigDics.ContainsKey(name))
+                {
+                    matConfigDics[name] = MaterialUtils.GetMatConfigDicFromString(matConfig);
+                }
+                else
+                {
+                    matConfigDics.Add(name, MaterialUtils.GetMatConfigDicFromString(matConfig));
+                }
             }
             yield break;
         }

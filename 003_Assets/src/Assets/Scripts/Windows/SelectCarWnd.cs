@@ -58,6 +58,8 @@ namespace Assets.Scripts.Windows
                 case UiStatus.SelectBrand:
                     if (CurBrandGameObj == null)
                     {
+                        if (BrandGameObjs.Count == 0)
+                            return;
                         CurBrandGameObj = BrandGameObjs.First.Value;
                         CurBrandName = CurBrandGameObj.name;
                         CurBrandGameObj.GetComponent<UIToggle>().value = true;
@@ -99,6 +101,8 @@ namespace Assets.Scripts.Windows
                 case UiStatus.SelectBrand:
                     if (CurBrandGameObj == null)
                     {
+                        if (BrandGameObjs.Count == 0)
+                            return;
                         CurBrandGameObj = BrandGameObjs.First.Value;
                         CurBrandName = CurBrandGameObj.name;
                         CurBrandGameObj.GetComponent<UIToggle>().value = true;
@@ -364,10 +368,15 @@ namespace Assets.Scripts.Windows
                 Destroy(CarObj);
             }
             yield return Resources.UnloadUnusedAssets();
-            CarPrefab = www.assetBundle.mainAsset as GameObject;
+            CarPrefab = www.assetBundle != null ? www.assetBundle.mainAsset as GameObject : null;
             if (CarPrefab == null)
             {
                 Debug.LogFormat(" carprefab is null");
+                if (www.assetBundle != null)
+                {
+                    www.assetBundle.Unload(false);
+                }
+                yield break;
             }
             CarObj = Instantiate(CarPrefab);
             for (var i = 0; i < Car3DManager.Instance.transform.childCount;i++)

@@ -138,6 +138,10 @@ namespace Assets.Scripts.Windows
                 txts[i1].uvRect = size.uvAreas[i1];
             }
             GameObject.DestroyImmediate(material_camera.gameObject);
+            foreach (var mat in mats)
+            {
+                GameObject.Destroy(mat);
+            }
 
 
             Ui.ColorGrid.Reposition();

@@ -49,6 +49,11 @@ namespace Assets.Scripts.Windows
                 yield return 0;
             }
 
+            if (www.assetBundle == null)
+            {
+                www.Dispose();
+                yield break;
+            }
             Object CarPrefab = www.assetBundle.mainAsset;
             GameObject CarObj = Object.Instantiate(CarPrefab) as GameObject;
             Global.MoveToLayer(CarObj.transform, LayerMask.NameToLayer("Default"));
