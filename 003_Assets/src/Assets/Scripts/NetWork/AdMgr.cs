@@ -140,8 +140,10 @@ namespace Assets.Scripts.NetWork
         public void Stop()
         {
             isPlayad = false;
-            MainScript.Instance.StopCoroutine(download);
-            MainScript.Instance.StopCoroutine(checkDownload);
+            if (download != null)
+                MainScript.Instance.StopCoroutine(download);
+            if (checkDownload != null)
+                MainScript.Instance.StopCoroutine(checkDownload);
         }
 
         public IEnumerator PlayNext()
