@@ -74,8 +74,9 @@ public class OrderWindowTests
             Assert.Equal(256, red.mainTexture.width);
             Assert.Equal(new UnityEngine.Rect(0.5f, 0, 0.5f, 0.5f), blue.uvRect);
             s.Run("click " + colours + "3M 1080|Matte Blue");
+            // The colour is applied at once, with no blend.
             var body = Car3DManager.Instance.carBodyColor.colorItems[0].material;
-            Assert.True(s.Until(() => body.GetColor("_Color").ToString() == "RGBA(0.100, 0.200, 0.700, 1.000)", 10));
+            Assert.Equal("RGBA(0.100, 0.200, 0.700, 1.000)", body.GetColor("_Color").ToString());
             Assert.True(body.IsKeywordEnabled("_PearlMap_ON"));
             Assert.Equal("0.85", body.GetFloat("_Glossiness").ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
 
