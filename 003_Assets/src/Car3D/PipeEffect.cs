@@ -168,10 +168,6 @@ namespace Car3D
             {
                 return;
             }
-                
-            UICamera.onDrag -= OnDrag;
-            UICamera.onDragEnd -= OnDragEnd;
-            UICamera.onDragStart -= OnDragBegin;
 
             this.Hide();
         }

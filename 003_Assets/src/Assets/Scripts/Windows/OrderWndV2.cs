@@ -607,15 +607,16 @@ namespace Assets.Scripts.Windows
             string buff = File.ReadAllText(path, System.Text.Encoding.Default);
             System.Threading.ThreadPool.QueueUserWorkItem(o =>
             {
+                var config = MaterialUtils.GetMatConfigDicFromString(buff);
                 lock (matConfigDics)
                 {
                     if (matConfigDics.ContainsKey(name))
                     {
-                        matConfigDics[name] = MaterialUtils.GetMatConfigDicFromString(buff);
+                        matConfigDics[name] = config;
                     }
                     else
                     {
-                        matConfigDics.Add(name, MaterialUtils.GetMatConfigDicFromString(buff));
+                        matConfigDics.Add(name, config);
                     }
                 }
             });
@@ -628,15 +629,16 @@ namespace Assets.Scripts.Windows
             Debug.LogFormat("LoadDefaultLocalMaterailConfig : {0}", asset);
             TextAsset textAsset = Resources.Load<TextAsset>(asset);
             string matConfig = textAsset.text;
+            var config = MaterialUtils.GetMatConfigDicFromString(matConfig);
             lock (matConfigDics)
             {
                 if (matConfigDics.ContainsKey(name))
                 {
-                    matConfigDics[name] = MaterialUtils.GetMatConfigDicFromString(matConfig);
+                    matConfigDics[name] = config;
                 }
                 else
                 {
-                    matConfigDics.Add(name, MaterialUtils.GetMatConfigDicFromString(matConfig));
+                    matConfigDics.Add(name, config);
                 }
             }
             yield break;
