@@ -607,18 +607,7 @@ namespace Assets.Scripts.Windows
             string buff = File.ReadAllText(path, System.Text.Encoding.Default);
             System.Threading.ThreadPool.QueueUserWorkItem(o =>
             {
-                var config = MaterialUtils.GetMatConfigDicFromString(buff);
-                lock (matConfigDics)
-                {
-                    if (matConfigDics.ContainsKey(name))
-                    {
-                        matConfigDics[name] = config;
-                    }
-                    else
-                    {
-                        matConfigDics.Add(name, config);
-                    }
-                }
+                SetMatConfig(name, MaterialUtils.GetMatConfigDicFromString(buff));
             });
             yield break;
         }
@@ -629,7 +618,13 @@ namespace Assets.Scripts.Windows
             Debug.LogFormat("LoadDefaultLocalMaterailConfig : {0}", asset);
             TextAsset textAsset = Resources.Load<TextAsset>(asset);
             string matConfig = textAsset.text;
-            var config = MaterialUtils.GetMatConfigDicFromString(matConfig);
+            SetMatConfig(name, MaterialUtils.GetMatConfigDicFromString(matConfig));
+            yield break;
+        }
+
+        /// <summary>Called from the main thread and from the pool thread that parses a downloaded config.</summary>
+        private void SetMatConfig(string name, Dictionary<string, object> config)
+        {
             lock (matConfigDics)
             {
                 if (matConfigDics.ContainsKey(name))
@@ -641,7 +636,6 @@ namespace Assets.Scripts.Windows
                     matConfigDics.Add(name, config);
                 }
             }
-            yield break;
         }
 
         #endregion
