@@ -67,7 +67,8 @@ public class OrderWindowTests
             Assert.True(s.Until(() => Car3DManager.Instance != first && Car3DManager.Instance != null, 8));
             Assert.Contains(Cars + "PR-21|3M 1080", s.WaitFor(Cars + "PR-21|3M 1080", 10));
             s.Run("click " + Cars + "PR-21|3M 1080");
-            Assert.Contains(colours + "3M 1080|Matte Blue", s.WaitFor(colours + "3M 1080|Matte Blue", 10));
+            // The list is first shown untextured, then rebuilt with the rendered swatches.
+            Assert.True(s.Until(() => UnityEngine.GameObject.Find(colours + "3M 1080|Matte Blue").GetComponent<UITexture>().mainTexture != null, 10));
             var red = UnityEngine.GameObject.Find(colours + "3M 1080|Gloss Red").GetComponent<UITexture>();
             var blue = UnityEngine.GameObject.Find(colours + "3M 1080|Matte Blue").GetComponent<UITexture>();
             Assert.Same(red.mainTexture, blue.mainTexture);
