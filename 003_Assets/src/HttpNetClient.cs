@@ -244,6 +244,16 @@ public class HttpNetClient : MonoBehaviour
         try
         {
             count = inStream.EndRead(asyncResult);
+            if (count > 0)
+            {
+                if (rs.FileStream == null)
+                {
+                    rs.FileStream = new FileStream(rs.FilePath, FileMode.Create);
+                }
+
+                rs.FileStream.Write(rs.Buff, 0, count);
+                rs.FileStream.Flush();
+            }
         }
         catch (Exception e)
         {
@@ -258,27 +268,6 @@ public class HttpNetClient : MonoBehaviour
 
         if (count > 0)
         {
-            try
-            {
-                if (rs.FileStream == null)
-                {
-                    rs.FileStream = new FileStream(rs.FilePath, FileMode.Create);
-                }
-
-                rs.FileStream.Write(rs.Buff, 0, count);
-                rs.FileStream.Flush();
-            }
-            catch (Exception e)
-            {
-                rs.Code = RequestState.ErrorCode.NetErr;
-                if (rs.FileStream != null)
-                {
-                    rs.FileStream.Close();
-                }
-
-                return;
-            }
-
             rs.ReadedCount += count;
             rs.ResponseStream.BeginRead(rs.Buff, 0, 1024,
                 DownloadFileReadCallBack, rs);
