@@ -627,14 +627,7 @@ namespace Assets.Scripts.Windows
         {
             lock (matConfigDics)
             {
-                if (matConfigDics.ContainsKey(name))
-                {
-                    matConfigDics[name] = config;
-                }
-                else
-                {
-                    matConfigDics.Add(name, config);
-                }
+                matConfigDics[name] = config;
             }
         }
 
