@@ -498,12 +498,14 @@ namespace Assets.Scripts.Windows
             {
                 return null;
             }
-            if (!matConfigDics.ContainsKey(CurProductBrand))
+            Dictionary<string, object> dic;
+            lock (matConfigDics)
             {
-                return null;
+                if (!matConfigDics.TryGetValue(CurProductBrand, out dic))
+                {
+                    return null;
+                }
             }
-
-            var dic = matConfigDics[CurProductBrand];
             if (dic.ContainsKey(keyPart))
             {
                 return (Dictionary<string, object>)dic[keyPart];

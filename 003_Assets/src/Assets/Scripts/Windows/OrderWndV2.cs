@@ -622,7 +622,7 @@ namespace Assets.Scripts.Windows
             yield break;
         }
 
-        /// <summary>Called from the main thread and from the pool thread that parses a downloaded config.</summary>
+        /// <summary>Called from the main thread and from the pool thread that parses a downloaded config; IsConfigExist reads under the same lock.</summary>
         private void SetMatConfig(string name, Dictionary<string, object> config)
         {
             lock (matConfigDics)
