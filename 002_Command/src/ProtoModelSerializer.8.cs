@@ -216,7 +216,7 @@ public sealed partial class ProtoModelSerializer : TypeModel
     {
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         int number = (int)operation;
-        if (number >= (int)Command.EnumOrderOperation.Confirmed && number <= (int)Command.EnumOrderOperation.Payment)
+        if (number >= (int)Command.EnumOrderOperation.WaitPay && number <= (int)Command.EnumOrderOperation.SetProductTime)
         {
             ProtoWriter.WriteInt32(number, writer);
         }
@@ -229,7 +229,7 @@ public sealed partial class ProtoModelSerializer : TypeModel
     private static Command.EnumOrderOperation Read(Command.EnumOrderOperation operation, ProtoReader reader)
     {
         int number = reader.ReadInt32();
-        if (number >= (int)Command.EnumOrderOperation.Confirmed && number <= (int)Command.EnumOrderOperation.Payment)
+        if (number >= (int)Command.EnumOrderOperation.WaitPay && number <= (int)Command.EnumOrderOperation.SetProductTime)
         {
             return (Command.EnumOrderOperation)number;
         }

@@ -1,5 +1,5 @@
 /*
- * Defines wire messages for protobuf-net: one enum of order steps and six message classes, each a
+ * Defines wire messages for protobuf-net: one enum of order steps and seven message classes, each a
  * flat set of private fields behind plain get/set properties with no checks of their own. The
  * attributes alone drive serialization: the ProtoMember tag number and data format decide the
  * bytes on the wire, and the Name values only label the schema. Every field is marked required, so
@@ -30,17 +30,7 @@ namespace Command
         [ProtoEnum(Name = @"SetServiceTime", Value = 5)]
         SetServiceTime = 5,
         [ProtoEnum(Name = @"SetProductTime", Value = 6)]
-        SetProductTime = 6,
-        [ProtoEnum(Name = @"(pb0) Confirmed", Value = 1)]
-        Confirmed = 1,
-        [ProtoEnum(Name = @"(pb1) Confirming", Value = 2)]
-        Confirming = 2,
-        [ProtoEnum(Name = @"(pb2) CannotPayment", Value = 3)]
-        CannotPayment = 3,
-        [ProtoEnum(Name = @"(pb4) NotPay", Value = 5)]
-        NotPay = 5,
-        [ProtoEnum(Name = @"(pb5) Payment", Value = 6)]
-        Payment = 6
+        SetProductTime = 6
     }
 
     /// <summary>
