@@ -366,7 +366,7 @@ namespace Command
 			set { _Price = value; }
 		}
 
-		private double _PriceShow = default(double);
+		private double _PriceShow;
 		[ProtoMember(6, IsRequired = true, Name = @"PriceShow", DataFormat = DataFormat.TwosComplement)]
 		public double PriceShow
 		{
