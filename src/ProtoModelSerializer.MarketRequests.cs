@@ -5,14 +5,14 @@ using ProtoBuf.Meta;
 public sealed partial class ProtoModelSerializer : TypeModel {
 	private static Command.MarketItemV2 Read(Command.MarketItemV2 value, ProtoReader source) {
 		while (source.ReadFieldHeader() > 0) {
-			switch ((int) source.FieldNumber) {
+			switch (source.FieldNumber) {
 				default: {
 					if (value == null) {
 						Command.MarketItemV2 result = new Command.MarketItemV2();
 						ProtoReader.NoteObject(result, source);
 						value = result;
 					}
-					source.AppendExtensionData((IExtensible) value);
+					source.AppendExtensionData(value);
 					continue;
 				}
 				case 1: {
@@ -220,8 +220,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 	}
 
 	private static void Write(Command.AddMarketItemReq value, ProtoWriter dest) {
-		if (((object) value).GetType() != typeof(Command.AddMarketItemReq)) {
-			TypeModel.ThrowUnexpectedSubtype(typeof(Command.AddMarketItemReq), ((object) value).GetType());
+		if (value.GetType() != typeof(Command.AddMarketItemReq)) {
+			TypeModel.ThrowUnexpectedSubtype(typeof(Command.AddMarketItemReq), value.GetType());
 		}
 		string brand = value.Brand;
 		if (brand != null) {
@@ -266,19 +266,19 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 		int price = value.Price;
 		ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(price, dest);
-		ProtoWriter.AppendExtensionData((IExtensible) value, dest);
+		ProtoWriter.AppendExtensionData(value, dest);
 	}
 
 	private static Command.AddMarketItemReq Read(Command.AddMarketItemReq value, ProtoReader source) {
 		while (source.ReadFieldHeader() > 0) {
-			switch ((int) source.FieldNumber) {
+			switch (source.FieldNumber) {
 				default: {
 					if (value == null) {
 						Command.AddMarketItemReq result = new Command.AddMarketItemReq();
 						ProtoReader.NoteObject(result, source);
 						value = result;
 					}
-					source.AppendExtensionData((IExtensible) value);
+					source.AppendExtensionData(value);
 					continue;
 				}
 				case 3: {
@@ -398,8 +398,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 	}
 
 	private static void Write(Command.AddMarketItemReqV2 value, ProtoWriter dest) {
-		if (((object) value).GetType() != typeof(Command.AddMarketItemReqV2)) {
-			TypeModel.ThrowUnexpectedSubtype(typeof(Command.AddMarketItemReqV2), ((object) value).GetType());
+		if (value.GetType() != typeof(Command.AddMarketItemReqV2)) {
+			TypeModel.ThrowUnexpectedSubtype(typeof(Command.AddMarketItemReqV2), value.GetType());
 		}
 		int module = value.Module;
 		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
@@ -460,19 +460,19 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 		bool isSale = value.IsSale;
 		ProtoWriter.WriteFieldHeader(15, WireType.Variant, dest);
 		ProtoWriter.WriteBoolean(isSale, dest);
-		ProtoWriter.AppendExtensionData((IExtensible) value, dest);
+		ProtoWriter.AppendExtensionData(value, dest);
 	}
 
 	private static Command.AddMarketItemReqV2 Read(Command.AddMarketItemReqV2 value, ProtoReader source) {
 		while (source.ReadFieldHeader() > 0) {
-			switch ((int) source.FieldNumber) {
+			switch (source.FieldNumber) {
 				default: {
 					if (value == null) {
 						Command.AddMarketItemReqV2 result = new Command.AddMarketItemReqV2();
 						ProtoReader.NoteObject(result, source);
 						value = result;
 					}
-					source.AppendExtensionData((IExtensible) value);
+					source.AppendExtensionData(value);
 					continue;
 				}
 				case 3: {
@@ -636,8 +636,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 	}
 
 	private static void Write(Command.EditMarketItemReq value, ProtoWriter dest) {
-		if (((object) value).GetType() != typeof(Command.EditMarketItemReq)) {
-			TypeModel.ThrowUnexpectedSubtype(typeof(Command.EditMarketItemReq), ((object) value).GetType());
+		if (value.GetType() != typeof(Command.EditMarketItemReq)) {
+			TypeModel.ThrowUnexpectedSubtype(typeof(Command.EditMarketItemReq), value.GetType());
 		}
 		string brand = value.Brand;
 		if (brand != null) {
@@ -687,19 +687,19 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 			ProtoWriter.WriteFieldHeader(12, WireType.String, dest);
 			ProtoWriter.WriteString(id, dest);
 		}
-		ProtoWriter.AppendExtensionData((IExtensible) value, dest);
+		ProtoWriter.AppendExtensionData(value, dest);
 	}
 
 	private static Command.EditMarketItemReq Read(Command.EditMarketItemReq value, ProtoReader source) {
 		while (source.ReadFieldHeader() > 0) {
-			switch ((int) source.FieldNumber) {
+			switch (source.FieldNumber) {
 				default: {
 					if (value == null) {
 						Command.EditMarketItemReq result = new Command.EditMarketItemReq();
 						ProtoReader.NoteObject(result, source);
 						value = result;
 					}
-					source.AppendExtensionData((IExtensible) value);
+					source.AppendExtensionData(value);
 					continue;
 				}
 				case 3: {
@@ -831,8 +831,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 	}
 
 	private static void Write(Command.EditMarketItemReqV2 value, ProtoWriter dest) {
-		if (((object) value).GetType() != typeof(Command.EditMarketItemReqV2)) {
-			TypeModel.ThrowUnexpectedSubtype(typeof(Command.EditMarketItemReqV2), ((object) value).GetType());
+		if (value.GetType() != typeof(Command.EditMarketItemReqV2)) {
+			TypeModel.ThrowUnexpectedSubtype(typeof(Command.EditMarketItemReqV2), value.GetType());
 		}
 		int module = value.Module;
 		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
@@ -893,6 +893,6 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 		int id = value.Id;
 		ProtoWriter.WriteFieldHeader(15, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(id, dest);
-		ProtoWriter.AppendExtensionData((IExtensible) value, dest);
+		ProtoWriter.AppendExtensionData(value, dest);
 	}
 }

@@ -22,7 +22,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     static void Write(Command.ClientOrderOperation obj, global::ProtoBuf.ProtoWriter dest) {
         // Only the exact class is accepted: this writer knows only that class's fields, so a
         // subclass instance would lose its extra data, and it throws instead.
-        if ((object)obj.GetType() != (object)typeof(Command.ClientOrderOperation)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.ClientOrderOperation), obj.GetType());
+        if (obj.GetType() != typeof(Command.ClientOrderOperation)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.ClientOrderOperation), obj.GetType());
         Command.EnumOrderOperation value0 = obj.Oper;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         // Each enum member is mapped to a fixed wire number instead of being cast, so the bytes
@@ -30,22 +30,22 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
         // SetProductTime is always sent as 6.
         switch (value0) {
             case Command.EnumOrderOperation.WaitPay:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)1,dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
             case Command.EnumOrderOperation.Accept:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)2,dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
             case Command.EnumOrderOperation.Decline:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)3,dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 break;
             case Command.EnumOrderOperation.Cancel:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)4,dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                 break;
             case Command.EnumOrderOperation.SetServiceTime:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)5,dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                 break;
             case Command.EnumOrderOperation.SetProductTime:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)6,dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(6, dest);
                 break;
             // Any value that is not one of the six listed members, such as an arbitrary int cast
             // to the enum, throws here. The field-1 header has already been written to dest by
@@ -100,27 +100,27 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
                     // The instance is created only when the first field arrives, and NoteObject
                     // registers it with the reader. Every case repeats this guard because any
                     // field may come first.
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderOperation(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderOperation(), source);
                     int rawValue = source.ReadInt32();
                     // This reverses the write table, so raw values 1 to 6 map back to the enum
                     // members. For example, raw 3 becomes Decline.
                     switch (rawValue) {
-                        case (int)1:
+                        case 1:
                             value0 = Command.EnumOrderOperation.WaitPay;
                             break;
-                        case (int)2:
+                        case 2:
                             value0 = Command.EnumOrderOperation.Accept;
                             break;
-                        case (int)3:
+                        case 3:
                             value0 = Command.EnumOrderOperation.Decline;
                             break;
-                        case (int)4:
+                        case 4:
                             value0 = Command.EnumOrderOperation.Cancel;
                             break;
-                        case (int)5:
+                        case 5:
                             value0 = Command.EnumOrderOperation.SetServiceTime;
                             break;
-                        case (int)6:
+                        case 6:
                             value0 = Command.EnumOrderOperation.SetProductTime;
                             break;
                         // Raw values outside 1 to 6, such as 0 or 7, throw here instead of being
@@ -132,39 +132,39 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
                     obj.Oper = value0;
                     break;
                 case 2:
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderOperation(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderOperation(), source);
                     float value1 = source.ReadSingle();
                     obj.Money = value1;
                     break;
                 case 3: {
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderOperation(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderOperation(), source);
                     string val = source.ReadString();
                     // Only a non-null result from ReadString replaces the current OperName.
                     if (val != null) obj.OperName = val;
                     break;
                 }
                 case 4: {
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderOperation(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderOperation(), source);
                     string val = source.ReadString();
                     if (val != null) obj.WorkFlowId = val;
                     break;
                 }
                 case 5:
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderOperation(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderOperation(), source);
                     bool value4 = source.ReadBoolean();
                     obj.ChangePrice = value4;
                     break;
                 // Field numbers not listed above are stored on obj as extension data instead of
                 // being dropped, and the matching Write sends them out again.
                 default:
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderOperation(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderOperation(), source);
                     source.AppendExtensionData(obj);
                     break;
             }
         }
         // An empty payload runs no case at all, so this line is what makes the method return a
         // fresh instance instead of null.
-        if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderOperation(), source);
+        if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderOperation(), source);
         return obj;
     }
     /// <summary>
@@ -173,7 +173,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     /// separate headers. A null list and an empty list both write nothing for field 2.
     /// </summary>
     static void Write(Command.OrderNoteInfo obj, global::ProtoBuf.ProtoWriter dest) {
-        if ((object)obj.GetType() != (object)typeof(Command.OrderNoteInfo)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.OrderNoteInfo), obj.GetType());
+        if (obj.GetType() != typeof(Command.OrderNoteInfo)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.OrderNoteInfo), obj.GetType());
         string value0 = obj.SendName;
         if (value0 != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
@@ -207,7 +207,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
         while ((fieldNumber = source.ReadFieldHeader()) > 0) {
             switch (fieldNumber) {
                 case 1: {
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.OrderNoteInfo(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.OrderNoteInfo(), source);
                     string val = source.ReadString();
                     if (val != null) obj.SendName = val;
                     break;
@@ -215,7 +215,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
                 // Entries are added to obj.Imgs when that list is already set, so reading into an
                 // instance that already has images appends to them rather than replacing them.
                 case 2: {
-                if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.OrderNoteInfo(), source);
+                if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.OrderNoteInfo(), source);
                 var list = obj.Imgs ?? new List<string>();
                 // num holds the current field number. After each string, TryReadFieldHeader
                 // consumes the next header only if it carries that same number. For a run of
@@ -227,24 +227,24 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
                 break;
             }
                 case 3: {
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.OrderNoteInfo(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.OrderNoteInfo(), source);
                     string val = source.ReadString();
                     if (val != null) obj.CreateTime = val;
                     break;
                 }
                 case 4: {
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.OrderNoteInfo(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.OrderNoteInfo(), source);
                     string val = source.ReadString();
                     if (val != null) obj.Msg = val;
                     break;
                 }
                 default:
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.OrderNoteInfo(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.OrderNoteInfo(), source);
                     source.AppendExtensionData(obj);
                     break;
             }
         }
-        if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.OrderNoteInfo(), source);
+        if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.OrderNoteInfo(), source);
         return obj;
     }
     /// <summary>
@@ -252,7 +252,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     /// 3. Null values are left out, and the order of the fields is fixed.
     /// </summary>
     static void Write(Command.ClientOrderNoteReq obj, global::ProtoBuf.ProtoWriter dest) {
-        if ((object)obj.GetType() != (object)typeof(Command.ClientOrderNoteReq)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.ClientOrderNoteReq), obj.GetType());
+        if (obj.GetType() != typeof(Command.ClientOrderNoteReq)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.ClientOrderNoteReq), obj.GetType());
         string value0 = obj.OrderId;
         if (value0 != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
@@ -279,30 +279,30 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
         while ((fieldNumber = source.ReadFieldHeader()) > 0) {
             switch (fieldNumber) {
                 case 1: {
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderNoteReq(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderNoteReq(), source);
                     string val = source.ReadString();
                     if (val != null) obj.OrderId = val;
                     break;
                 }
                 case 2: {
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderNoteReq(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderNoteReq(), source);
                     string val = source.ReadString();
                     if (val != null) obj.Note = val;
                     break;
                 }
                 case 3: {
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderNoteReq(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderNoteReq(), source);
                     string val = source.ReadString();
                     if (val != null) obj.Img = val;
                     break;
                 }
                 default:
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderNoteReq(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderNoteReq(), source);
                     source.AppendExtensionData(obj);
                     break;
             }
         }
-        if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderNoteReq(), source);
+        if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderNoteReq(), source);
         return obj;
     }
     /// <summary>
@@ -311,7 +311,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     /// field-2 records carrying length prefixes 100 and 250.
     /// </summary>
     static void Write(Command.ClientOrderPhotoReq obj, global::ProtoBuf.ProtoWriter dest) {
-        if ((object)obj.GetType() != (object)typeof(Command.ClientOrderPhotoReq)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.ClientOrderPhotoReq), obj.GetType());
+        if (obj.GetType() != typeof(Command.ClientOrderPhotoReq)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.ClientOrderPhotoReq), obj.GetType());
         string value0 = obj.Id;
         if (value0 != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
@@ -333,13 +333,13 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
         while ((fieldNumber = source.ReadFieldHeader()) > 0) {
             switch (fieldNumber) {
                 case 1: {
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderPhotoReq(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderPhotoReq(), source);
                     string val = source.ReadString();
                     if (val != null) obj.Id = val;
                     break;
                 }
                 case 2: {
-                if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderPhotoReq(), source);
+                if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderPhotoReq(), source);
                 // Entries are added to obj.ImgBytes when that list is already set, so a passed-in
                 // instance keeps the images it already holds.
                 var list = obj.ImgBytes ?? new List<byte[]>();
@@ -351,12 +351,12 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
                 break;
             }
                 default:
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderPhotoReq(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderPhotoReq(), source);
                     source.AppendExtensionData(obj);
                     break;
             }
         }
-        if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderPhotoReq(), source);
+        if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderPhotoReq(), source);
         return obj;
     }
     /// <summary>
@@ -365,7 +365,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     /// optional strings 2 to 5.
     /// </summary>
     static void Write(Command.ClientUpdateInfo obj, global::ProtoBuf.ProtoWriter dest) {
-        if ((object)obj.GetType() != (object)typeof(Command.ClientUpdateInfo)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.ClientUpdateInfo), obj.GetType());
+        if (obj.GetType() != typeof(Command.ClientUpdateInfo)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.ClientUpdateInfo), obj.GetType());
         int value0 = obj.VersionCode;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(value0, dest);
@@ -400,41 +400,41 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
         while ((fieldNumber = source.ReadFieldHeader()) > 0) {
             switch (fieldNumber) {
                 case 1:
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientUpdateInfo(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientUpdateInfo(), source);
                     int value0 = source.ReadInt32();
                     obj.VersionCode = value0;
                     break;
                 case 2: {
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientUpdateInfo(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientUpdateInfo(), source);
                     string val = source.ReadString();
                     if (val != null) obj.VersionId = val;
                     break;
                 }
                 case 3: {
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientUpdateInfo(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientUpdateInfo(), source);
                     string val = source.ReadString();
                     if (val != null) obj.Title = val;
                     break;
                 }
                 case 4: {
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientUpdateInfo(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientUpdateInfo(), source);
                     string val = source.ReadString();
                     if (val != null) obj.Desc = val;
                     break;
                 }
                 case 5: {
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientUpdateInfo(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientUpdateInfo(), source);
                     string val = source.ReadString();
                     if (val != null) obj.DownloadUrl = val;
                     break;
                 }
                 default:
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientUpdateInfo(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientUpdateInfo(), source);
                     source.AppendExtensionData(obj);
                     break;
             }
         }
-        if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientUpdateInfo(), source);
+        if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientUpdateInfo(), source);
         return obj;
     }
     /// <summary>
@@ -442,7 +442,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     /// produce two header-and-varint pairs instead of one packed block.
     /// </summary>
     static void Write(Command.GetYearListResult obj, global::ProtoBuf.ProtoWriter dest) {
-        if ((object)obj.GetType() != (object)typeof(Command.GetYearListResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetYearListResult), obj.GetType());
+        if (obj.GetType() != typeof(Command.GetYearListResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetYearListResult), obj.GetType());
         var value0 = obj.Years;
         if (value0 != null) {
             using (var iterator = value0.GetEnumerator()) {
@@ -459,7 +459,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
         while ((fieldNumber = source.ReadFieldHeader()) > 0) {
             switch (fieldNumber) {
                 case 1: {
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetYearListResult(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetYearListResult(), source);
                     // Years are added to obj.Years when that list is already set, so reading into
                     // an instance that has years extends the list.
                     var list = obj.Years ?? new List<int>();
@@ -486,12 +486,12 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
                     break;
                 }
                 default:
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetYearListResult(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetYearListResult(), source);
                     source.AppendExtensionData(obj);
                     break;
             }
         }
-        if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetYearListResult(), source);
+        if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetYearListResult(), source);
         return obj;
     }
     /// <summary>
@@ -499,7 +499,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     /// uses wire type String because the nested bytes are length-prefixed.
     /// </summary>
     static void Write(Command.GetBrandListResult obj, global::ProtoBuf.ProtoWriter dest) {
-        if ((object)obj.GetType() != (object)typeof(Command.GetBrandListResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetBrandListResult), obj.GetType());
+        if (obj.GetType() != typeof(Command.GetBrandListResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetBrandListResult), obj.GetType());
         var value0 = obj.Brands;
         if (value0 != null) {
             using (var iterator = value0.GetEnumerator()) {
@@ -524,7 +524,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
         while ((fieldNumber = source.ReadFieldHeader()) > 0) {
             switch (fieldNumber) {
                 case 1: {
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetBrandListResult(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetBrandListResult(), source);
                     // Brands are added to obj.Brands when that list is already set, so an instance
                     // passed in keeps its earlier entries.
                     var list = obj.Brands ?? new List<Command.CarBrand>();
@@ -541,12 +541,12 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
                     break;
                 }
                 default:
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetBrandListResult(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetBrandListResult(), source);
                     source.AppendExtensionData(obj);
                     break;
             }
         }
-        if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetBrandListResult(), source);
+        if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetBrandListResult(), source);
         return obj;
     }
     /// <summary>
@@ -554,7 +554,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     /// sub-item pattern as the brand list.
     /// </summary>
     static void Write(Command.GetCarByYearBrandResult obj, global::ProtoBuf.ProtoWriter dest) {
-        if ((object)obj.GetType() != (object)typeof(Command.GetCarByYearBrandResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetCarByYearBrandResult), obj.GetType());
+        if (obj.GetType() != typeof(Command.GetCarByYearBrandResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetCarByYearBrandResult), obj.GetType());
         var value0 = obj.Cars;
         if (value0 != null) {
             using (var iterator = value0.GetEnumerator()) {
@@ -574,7 +574,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
         while ((fieldNumber = source.ReadFieldHeader()) > 0) {
             switch (fieldNumber) {
                 case 1: {
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetCarByYearBrandResult(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetCarByYearBrandResult(), source);
                     // Cars are added to obj.Cars when that list is already set, so a passed-in
                     // instance keeps its earlier cars.
                     var list = obj.Cars ?? new List<Command.Car>();
@@ -591,12 +591,12 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
                     break;
                 }
                 default:
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetCarByYearBrandResult(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetCarByYearBrandResult(), source);
                     source.AppendExtensionData(obj);
                     break;
             }
         }
-        if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetCarByYearBrandResult(), source);
+        if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetCarByYearBrandResult(), source);
         return obj;
     }
     /// <summary>
@@ -604,7 +604,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     /// 1. Bytes written by one of these types can therefore be read as the other.
     /// </summary>
     static void Write(Command.GetYearList2Result obj, global::ProtoBuf.ProtoWriter dest) {
-        if ((object)obj.GetType() != (object)typeof(Command.GetYearList2Result)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetYearList2Result), obj.GetType());
+        if (obj.GetType() != typeof(Command.GetYearList2Result)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetYearList2Result), obj.GetType());
         var value0 = obj.Years;
         if (value0 != null) {
             using (var iterator = value0.GetEnumerator()) {
@@ -621,7 +621,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
         while ((fieldNumber = source.ReadFieldHeader()) > 0) {
             switch (fieldNumber) {
                 case 1: {
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetYearList2Result(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetYearList2Result(), source);
                     var list = obj.Years ?? new List<int>();
                     // As with the other year list, a packed length-delimited block and repeated
                     // single varints are both accepted for field 1.
@@ -639,12 +639,12 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
                     break;
                 }
                 default:
-                    if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetYearList2Result(), source);
+                    if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetYearList2Result(), source);
                     source.AppendExtensionData(obj);
                     break;
             }
         }
-        if ((object)obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetYearList2Result(), source);
+        if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.GetYearList2Result(), source);
         return obj;
     }
     /// <summary>
@@ -652,7 +652,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     /// element type. This gives the same framing as GetBrandListResult.
     /// </summary>
     static void Write(Command.GetCarBrandListResult obj, global::ProtoBuf.ProtoWriter dest) {
-        if ((object)obj.GetType() != (object)typeof(Command.GetCarBrandListResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetCarBrandListResult), obj.GetType());
+        if (obj.GetType() != typeof(Command.GetCarBrandListResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetCarBrandListResult), obj.GetType());
         var value0 = obj.Brands;
         if (value0 != null) {
             using (var iterator = value0.GetEnumerator()) {

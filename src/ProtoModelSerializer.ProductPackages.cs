@@ -53,7 +53,7 @@ public sealed partial class ProtoModelSerializer : TypeModel
     }
     private static void Write(global::Command.MaterailsConfig instance, ProtoWriter dest)
     {
-        if (((object) instance).GetType() != typeof(global::Command.MaterailsConfig)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Command.MaterailsConfig), ((object) instance).GetType());
+        if (instance.GetType() != typeof(global::Command.MaterailsConfig)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Command.MaterailsConfig), instance.GetType());
         if(instance.Img != null)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
@@ -146,7 +146,7 @@ public sealed partial class ProtoModelSerializer : TypeModel
     }
     private static void Write(global::Command.PackageInfo instance, ProtoWriter dest)
     {
-        if (((object) instance).GetType() != typeof(global::Command.PackageInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Command.PackageInfo), ((object) instance).GetType());
+        if (instance.GetType() != typeof(global::Command.PackageInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Command.PackageInfo), instance.GetType());
         if(instance.Imgs != null)
         {
             List<global::Command.CarPartImg> imgs = instance.Imgs;
@@ -223,7 +223,7 @@ public sealed partial class ProtoModelSerializer : TypeModel
     }
     private static void Write(global::Command.CarProductInfo instance, ProtoWriter dest)
     {
-        if (((object) instance).GetType() != typeof(global::Command.CarProductInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Command.CarProductInfo), ((object) instance).GetType());
+        if (instance.GetType() != typeof(global::Command.CarProductInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Command.CarProductInfo), instance.GetType());
         if(instance.Id != null)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
@@ -307,7 +307,7 @@ public sealed partial class ProtoModelSerializer : TypeModel
     }
     private static void Write(global::Command.ProductPackage instance, ProtoWriter dest)
     {
-        if (((object) instance).GetType() != typeof(global::Command.ProductPackage)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Command.ProductPackage), ((object) instance).GetType());
+        if (instance.GetType() != typeof(global::Command.ProductPackage)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Command.ProductPackage), instance.GetType());
         if(instance.PackageId != null)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
@@ -395,7 +395,7 @@ public sealed partial class ProtoModelSerializer : TypeModel
     }
     private static void Write(global::Command.CarPartImg instance, ProtoWriter dest)
     {
-        if (((object) instance).GetType() != typeof(global::Command.CarPartImg)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Command.CarPartImg), ((object) instance).GetType());
+        if (instance.GetType() != typeof(global::Command.CarPartImg)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Command.CarPartImg), instance.GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(instance.Part, dest);
         if(instance.Img != null)
@@ -431,7 +431,7 @@ public sealed partial class ProtoModelSerializer : TypeModel
     }
     private static void Write(global::Command.CarPartPrice instance, ProtoWriter dest)
     {
-        if (((object) instance).GetType() != typeof(global::Command.CarPartPrice)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Command.CarPartPrice), ((object) instance).GetType());
+        if (instance.GetType() != typeof(global::Command.CarPartPrice)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Command.CarPartPrice), instance.GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(instance.Part, dest);
         ProtoWriter.WriteFieldHeader(2, WireType.Fixed64, dest);
@@ -464,7 +464,7 @@ public sealed partial class ProtoModelSerializer : TypeModel
     }
     private static void Write(global::Command.LoginReq instance, ProtoWriter dest)
     {
-        if (((object) instance).GetType() != typeof(global::Command.LoginReq)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Command.LoginReq), ((object) instance).GetType());
+        if (instance.GetType() != typeof(global::Command.LoginReq)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Command.LoginReq), instance.GetType());
         if(instance.Account != null)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);

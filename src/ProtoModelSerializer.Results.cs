@@ -29,7 +29,7 @@ using System;
             // The instance is built only when the first field arrives, so a caller-supplied a is
             // filled in place; NoteObject registers the new instance with the reader before any
             // nested data is read.
-            if(((object)a) == null) {
+            if(a == null) {
               Command.GetCarBrandListResult obj = new Command.GetCarBrandListResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -59,7 +59,7 @@ using System;
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.GetCarBrandListResult obj = new Command.GetCarBrandListResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -71,7 +71,7 @@ using System;
         }
       }
       // An empty payload has no fields, so the object is made here; the method never returns null.
-      if(((object)a) == null) {
+      if(a == null) {
         Command.GetCarBrandListResult empty = new Command.GetCarBrandListResult();
         global::ProtoBuf.ProtoReader.NoteObject(empty, b);
         a = empty;
@@ -88,8 +88,8 @@ using System;
     {
       // Only the exact type is accepted. A subclass could carry fields this writer does not emit,
       // so ThrowUnexpectedSubtype rejects it instead of silently dropping data.
-      if (((object)a).GetType() != typeof(Command.GetCarByBrandResult)) {
-        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetCarByBrandResult), ((object)a).GetType());
+      if (a.GetType() != typeof(Command.GetCarByBrandResult)) {
+        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetCarByBrandResult), a.GetType());
       }
       global::System.Collections.Generic.List<Command.Car> __typed_Cars = a.Cars;
       // A null list and an empty list both produce no field-1 entries, so a reader cannot tell
@@ -121,7 +121,7 @@ using System;
         switch (num)
         {
           case 1:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.GetCarByBrandResult obj = new Command.GetCarByBrandResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -141,7 +141,7 @@ using System;
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.GetCarByBrandResult obj = new Command.GetCarByBrandResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -153,7 +153,7 @@ using System;
       }
       // Same end-of-input rule as the other readers: a message with no fields yields a new, empty
       // GetCarByBrandResult.
-      if(((object)a) == null) {
+      if(a == null) {
         Command.GetCarByBrandResult empty = new Command.GetCarByBrandResult();
         global::ProtoBuf.ProtoReader.NoteObject(empty, b);
         a = empty;
@@ -171,8 +171,8 @@ using System;
     /// </summary>
     private static void Write(Command.GetCarProductBrandResult a, global::ProtoBuf.ProtoWriter b)
     {
-      if (((object)a).GetType() != typeof(Command.GetCarProductBrandResult)) {
-        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetCarProductBrandResult), ((object)a).GetType());
+      if (a.GetType() != typeof(Command.GetCarProductBrandResult)) {
+        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetCarProductBrandResult), a.GetType());
       }
       global::System.Collections.Generic.List<string> __typed_Brands = a.Brands;
       if(__typed_Brands != null) {
@@ -200,7 +200,7 @@ using System;
         switch (num)
         {
           case 1:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.GetCarProductBrandResult obj = new Command.GetCarProductBrandResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -217,7 +217,7 @@ using System;
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.GetCarProductBrandResult obj = new Command.GetCarProductBrandResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -228,7 +228,7 @@ using System;
         }
       }
       // A message with no fields still returns a new instance rather than null.
-      if(((object)a) == null) {
+      if(a == null) {
         Command.GetCarProductBrandResult empty = new Command.GetCarProductBrandResult();
         global::ProtoBuf.ProtoReader.NoteObject(empty, b);
         a = empty;
@@ -246,8 +246,8 @@ using System;
     /// </summary>
     private static void Write(Command.GetCarProductListResult a, global::ProtoBuf.ProtoWriter b)
     {
-      if (((object)a).GetType() != typeof(Command.GetCarProductListResult)) {
-        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetCarProductListResult), ((object)a).GetType());
+      if (a.GetType() != typeof(Command.GetCarProductListResult)) {
+        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetCarProductListResult), a.GetType());
       }
       global::System.Collections.Generic.List<Command.CarProductInfo> __typed_Products = a.Products;
       if(__typed_Products != null) {
@@ -277,7 +277,7 @@ using System;
         switch (num)
         {
           case 1:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.GetCarProductListResult obj = new Command.GetCarProductListResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -299,7 +299,7 @@ using System;
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.GetCarProductListResult obj = new Command.GetCarProductListResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -310,7 +310,7 @@ using System;
         }
       }
       // An empty product message yields an empty result object, never null.
-      if(((object)a) == null) {
+      if(a == null) {
         Command.GetCarProductListResult empty = new Command.GetCarProductListResult();
         global::ProtoBuf.ProtoReader.NoteObject(empty, b);
         a = empty;
@@ -324,8 +324,8 @@ using System;
     /// </summary>
     private static void Write(Command.GetCarProduct1ListResult a, global::ProtoBuf.ProtoWriter b)
     {
-      if (((object)a).GetType() != typeof(Command.GetCarProduct1ListResult)) {
-        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetCarProduct1ListResult), ((object)a).GetType());
+      if (a.GetType() != typeof(Command.GetCarProduct1ListResult)) {
+        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetCarProduct1ListResult), a.GetType());
       }
       global::System.Collections.Generic.List<Command.CarProductInfo> __typed_Products = a.Products;
       if(__typed_Products != null) {
@@ -354,7 +354,7 @@ using System;
         switch (num)
         {
           case 1:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.GetCarProduct1ListResult obj = new Command.GetCarProduct1ListResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -373,7 +373,7 @@ using System;
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.GetCarProduct1ListResult obj = new Command.GetCarProduct1ListResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -384,7 +384,7 @@ using System;
         }
       }
       // Guarantees a non-null result when the input held no fields.
-      if(((object)a) == null) {
+      if(a == null) {
         Command.GetCarProduct1ListResult empty = new Command.GetCarProduct1ListResult();
         global::ProtoBuf.ProtoReader.NoteObject(empty, b);
         a = empty;
@@ -401,8 +401,8 @@ using System;
     /// </summary>
     private static void Write(Command.GetProduct1ImgsResult a, global::ProtoBuf.ProtoWriter b)
     {
-      if (((object)a).GetType() != typeof(Command.GetProduct1ImgsResult)) {
-        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetProduct1ImgsResult), ((object)a).GetType());
+      if (a.GetType() != typeof(Command.GetProduct1ImgsResult)) {
+        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetProduct1ImgsResult), a.GetType());
       }
       global::System.Collections.Generic.List<Command.Product1Imgs> __typed_Imgs = a.Imgs;
       if(__typed_Imgs != null) {
@@ -432,7 +432,7 @@ using System;
         switch (num)
         {
           case 1:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.GetProduct1ImgsResult obj = new Command.GetProduct1ImgsResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -452,7 +452,7 @@ using System;
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.GetProduct1ImgsResult obj = new Command.GetProduct1ImgsResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -463,7 +463,7 @@ using System;
         }
       }
       // Returns a fresh empty result when the input had no fields.
-      if(((object)a) == null) {
+      if(a == null) {
         Command.GetProduct1ImgsResult empty = new Command.GetProduct1ImgsResult();
         global::ProtoBuf.ProtoReader.NoteObject(empty, b);
         a = empty;
@@ -477,8 +477,8 @@ using System;
     /// </summary>
     private static void Write(Command.GetProduct2ImgsResult a, global::ProtoBuf.ProtoWriter b)
     {
-      if (((object)a).GetType() != typeof(Command.GetProduct2ImgsResult)) {
-        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetProduct2ImgsResult), ((object)a).GetType());
+      if (a.GetType() != typeof(Command.GetProduct2ImgsResult)) {
+        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetProduct2ImgsResult), a.GetType());
       }
       global::System.Collections.Generic.List<Command.Product2Imgs> __typed_Imgs = a.Imgs;
       if(__typed_Imgs != null) {
@@ -508,7 +508,7 @@ using System;
         switch (num)
         {
           case 1:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.GetProduct2ImgsResult obj = new Command.GetProduct2ImgsResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -527,7 +527,7 @@ using System;
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.GetProduct2ImgsResult obj = new Command.GetProduct2ImgsResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -538,7 +538,7 @@ using System;
         }
       }
       // No fields at all still produces a non-null GetProduct2ImgsResult.
-      if(((object)a) == null) {
+      if(a == null) {
         Command.GetProduct2ImgsResult empty = new Command.GetProduct2ImgsResult();
         global::ProtoBuf.ProtoReader.NoteObject(empty, b);
         a = empty;
@@ -554,8 +554,8 @@ using System;
     {
       // An exact-type check, the same as in every writer here; a derived instance throws before
       // any bytes are written.
-      if (((object)a).GetType() != typeof(Command.GetProduct3ImgsResult)) {
-        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetProduct3ImgsResult), ((object)a).GetType());
+      if (a.GetType() != typeof(Command.GetProduct3ImgsResult)) {
+        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetProduct3ImgsResult), a.GetType());
       }
       global::System.Collections.Generic.List<Command.Product3Imgs> __typed_Imgs = a.Imgs;
       if(__typed_Imgs != null) {
@@ -582,7 +582,7 @@ using System;
         switch (num)
         {
           case 1:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.GetProduct3ImgsResult obj = new Command.GetProduct3ImgsResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -601,7 +601,7 @@ using System;
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.GetProduct3ImgsResult obj = new Command.GetProduct3ImgsResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -612,7 +612,7 @@ using System;
         }
       }
       // An empty message still yields an object.
-      if(((object)a) == null) {
+      if(a == null) {
         Command.GetProduct3ImgsResult empty = new Command.GetProduct3ImgsResult();
         global::ProtoBuf.ProtoReader.NoteObject(empty, b);
         a = empty;
@@ -626,8 +626,8 @@ using System;
     /// </summary>
     private static void Write(Command.QueryOrderResult a, global::ProtoBuf.ProtoWriter b)
     {
-      if (((object)a).GetType() != typeof(Command.QueryOrderResult)) {
-        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.QueryOrderResult), ((object)a).GetType());
+      if (a.GetType() != typeof(Command.QueryOrderResult)) {
+        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.QueryOrderResult), a.GetType());
       }
       global::System.Collections.Generic.List<Command.ClientOrderInfo> __typed_Orders = a.Orders;
       if(__typed_Orders != null) {
@@ -657,7 +657,7 @@ using System;
         switch (num)
         {
           case 1:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.QueryOrderResult obj = new Command.QueryOrderResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -677,7 +677,7 @@ using System;
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.QueryOrderResult obj = new Command.QueryOrderResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -688,7 +688,7 @@ using System;
         }
       }
       // Returns an empty QueryOrderResult when there were no fields.
-      if(((object)a) == null) {
+      if(a == null) {
         Command.QueryOrderResult empty = new Command.QueryOrderResult();
         global::ProtoBuf.ProtoReader.NoteObject(empty, b);
         a = empty;
@@ -702,8 +702,8 @@ using System;
     /// </summary>
     private static void Write(Command.QueryOrderNoteResult a, global::ProtoBuf.ProtoWriter b)
     {
-      if (((object)a).GetType() != typeof(Command.QueryOrderNoteResult)) {
-        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.QueryOrderNoteResult), ((object)a).GetType());
+      if (a.GetType() != typeof(Command.QueryOrderNoteResult)) {
+        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.QueryOrderNoteResult), a.GetType());
       }
       global::System.Collections.Generic.List<Command.OrderNoteInfo> __typed_Orders = a.Orders;
       if(__typed_Orders != null) {
@@ -732,7 +732,7 @@ using System;
         switch (num)
         {
           case 1:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.QueryOrderNoteResult obj = new Command.QueryOrderNoteResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -752,7 +752,7 @@ using System;
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.QueryOrderNoteResult obj = new Command.QueryOrderNoteResult();
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
@@ -763,7 +763,7 @@ using System;
         }
       }
       // A message with no fields yields a new, empty note result.
-      if(((object)a) == null) {
+      if(a == null) {
         Command.QueryOrderNoteResult empty = new Command.QueryOrderNoteResult();
         global::ProtoBuf.ProtoReader.NoteObject(empty, b);
         a = empty;
@@ -782,8 +782,8 @@ using System;
     /// </summary>
     private static void Write(Command.RegReq a, global::ProtoBuf.ProtoWriter b)
     {
-      if (((object)a).GetType() != typeof(Command.RegReq)) {
-        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.RegReq), ((object)a).GetType());
+      if (a.GetType() != typeof(Command.RegReq)) {
+        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.RegReq), a.GetType());
       }
       string __typed_Account = a.Account;
       // A null string is left out entirely, so on reading the matching property keeps whatever
@@ -828,7 +828,7 @@ using System;
         switch (num)
         {
           case 1:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.RegReq obj_a = new Command.RegReq();
               global::ProtoBuf.ProtoReader.NoteObject(obj_a, b);
               a = obj_a;
@@ -841,7 +841,7 @@ using System;
             }
             continue;
           case 2:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.RegReq obj_a = new Command.RegReq();
               global::ProtoBuf.ProtoReader.NoteObject(obj_a, b);
               a = obj_a;
@@ -853,7 +853,7 @@ using System;
             }
             continue;
           case 3:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.RegReq obj_a = new Command.RegReq();
               global::ProtoBuf.ProtoReader.NoteObject(obj_a, b);
               a = obj_a;
@@ -865,7 +865,7 @@ using System;
             }
             continue;
           case 4:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.RegReq obj_a = new Command.RegReq();
               global::ProtoBuf.ProtoReader.NoteObject(obj_a, b);
               a = obj_a;
@@ -876,7 +876,7 @@ using System;
             a.ReqType = _t_ReqType;
             continue;
           default:
-            if(((object)a) == null) {
+            if(a == null) {
               Command.RegReq obj_a = new Command.RegReq();
               global::ProtoBuf.ProtoReader.NoteObject(obj_a, b);
               a = obj_a;
@@ -888,7 +888,7 @@ using System;
       }
       // If no field arrived at all, a fresh RegReq is returned so callers never receive null; its
       // properties then keep whatever a new RegReq starts with.
-      if(((object)a) == null) {
+      if(a == null) {
         Command.RegReq obj = new Command.RegReq();
         global::ProtoBuf.ProtoReader.NoteObject(obj, b);
         a = obj;
