@@ -10,103 +10,90 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 		{
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.LoginResult), obj.GetType());
 		}
-		string tmp14 = obj.PartnerId;
-		if (tmp14 != null)
+		if (obj.PartnerId != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp14, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.PartnerId, dest);
 		}
 		if (obj.Permission != null)
 		{
-			foreach (string tmp27 in obj.Permission)
+			foreach (string item in obj.Permission)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-				ProtoBuf.ProtoWriter.WriteString(tmp27, dest);
+				ProtoBuf.ProtoWriter.WriteString(item, dest);
 			}
 		}
-		string tmp37 = obj.PartnerName;
-		if (tmp37 != null)
+		if (obj.PartnerName != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp37, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.PartnerName, dest);
 		}
-		string tmp47 = obj.Address;
-		if (tmp47 != null)
+		if (obj.Address != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp47, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.Address, dest);
 		}
-		string tmp57 = obj.Province;
-		if (tmp57 != null)
+		if (obj.Province != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp57, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.Province, dest);
 		}
-		string tmp67 = obj.City;
-		if (tmp67 != null)
+		if (obj.City != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp67, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.City, dest);
 		}
-		string tmp77 = obj.County;
-		if (tmp77 != null)
+		if (obj.County != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp77, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.County, dest);
 		}
-		string tmp87 = obj.LoginId;
-		if (tmp87 != null)
+		if (obj.LoginId != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp87, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.LoginId, dest);
 		}
 		if (obj.RoleCodes != null)
 		{
-			foreach (string tmp96 in obj.RoleCodes)
+			foreach (string item in obj.RoleCodes)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.String, dest);
-				ProtoBuf.ProtoWriter.WriteString(tmp96, dest);
+				ProtoBuf.ProtoWriter.WriteString(item, dest);
 			}
 		}
-		string tmp106 = obj.Contact;
-		if (tmp106 != null)
+		if (obj.Contact != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp106, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.Contact, dest);
 		}
-		Command.ContractInfo tmp117 = obj.ContractInfo;
-		if (tmp117 != null)
+		if (obj.ContractInfo != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.String, dest);
-			ProtoBuf.SubItemToken token130 = ProtoBuf.ProtoWriter.StartSubItem(tmp117, dest);
-			Write(tmp117, dest);
-			ProtoBuf.ProtoWriter.EndSubItem(token130, dest);
+			ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(obj.ContractInfo, dest);
+			Write(obj.ContractInfo, dest);
+			ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 		}
-		bool tmp131 = obj.isDevUser;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Variant, dest);
-		ProtoBuf.ProtoWriter.WriteBoolean(tmp131, dest);
-		string tmp133 = obj.LoginAccount;
-		if (tmp133 != null)
+		ProtoBuf.ProtoWriter.WriteBoolean(obj.isDevUser, dest);
+		if (obj.LoginAccount != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp133, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.LoginAccount, dest);
 		}
 		if (obj.ThirdPartyInfo != null)
 		{
-			List<Command.ThirdPartyLoginInfo> list146 = obj.ThirdPartyInfo;
-			foreach (Command.ThirdPartyLoginInfo tmp145 in list146)
+			foreach (Command.ThirdPartyLoginInfo item in obj.ThirdPartyInfo)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.String, dest);
-				ProtoBuf.SubItemToken token157 = ProtoBuf.ProtoWriter.StartSubItem(tmp145, dest);
-				Write(tmp145, dest);
-				ProtoBuf.ProtoWriter.EndSubItem(token157, dest);
+				ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+				Write(item, dest);
+				ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 			}
 		}
-		string tmp159 = obj.Pass;
-		if (tmp159 != null)
+		if (obj.Pass != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp159, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.Pass, dest);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
 	}
@@ -115,7 +102,7 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 		int num;
 		while ((num = source.ReadFieldHeader()) > 0)
 		{
-			string tmp10;
+			string text;
 			switch (num)
 			{
 			#region Field 1
@@ -126,10 +113,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.LoginResult();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.PartnerId = tmp10;
+						obj.PartnerId = text;
 					}
 					break;
 				}
@@ -142,17 +129,17 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.LoginResult();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					List<string> tmp19 = obj.Permission;
-					if (tmp19 == null)
+					List<string> permission = obj.Permission;
+					if (permission == null)
 					{
-						tmp19 = new List<string>();
+						permission = new List<string>();
 					}
-					int fieldNumber22 = source.FieldNumber;
+					int fieldNumber = source.FieldNumber;
 					do
 					{
-						tmp19.Add(source.ReadString());
-																	}
-					while (source.TryReadFieldHeader(fieldNumber22));
+						permission.Add(source.ReadString());
+					}
+					while (source.TryReadFieldHeader(fieldNumber));
 					break;
 				}
 			#endregion
@@ -164,10 +151,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.LoginResult();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.PartnerName = tmp10;
+						obj.PartnerName = text;
 					}
 					break;
 				}
@@ -180,10 +167,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.LoginResult();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.Address = tmp10;
+						obj.Address = text;
 					}
 					break;
 				}
@@ -196,10 +183,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.LoginResult();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.Province = tmp10;
+						obj.Province = text;
 					}
 					break;
 				}
@@ -212,10 +199,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.LoginResult();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.City = tmp10;
+						obj.City = text;
 					}
 					break;
 				}
@@ -228,10 +215,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.LoginResult();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.County = tmp10;
+						obj.County = text;
 					}
 					break;
 				}
@@ -244,10 +231,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.LoginResult();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.LoginId = tmp10;
+						obj.LoginId = text;
 					}
 					break;
 				}
@@ -260,17 +247,17 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.LoginResult();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					List<string> tmp59 = obj.RoleCodes;
-					if (tmp59 == null)
+					List<string> roleCodes = obj.RoleCodes;
+					if (roleCodes == null)
 					{
-						tmp59 = new List<string>();
+						roleCodes = new List<string>();
 					}
-					int fieldNumber62 = source.FieldNumber;
+					int fieldNumber = source.FieldNumber;
 					do
 					{
-						tmp59.Add(source.ReadString());
-																	}
-					while (source.TryReadFieldHeader(fieldNumber62));
+						roleCodes.Add(source.ReadString());
+					}
+					while (source.TryReadFieldHeader(fieldNumber));
 					break;
 				}
 			#endregion
@@ -282,10 +269,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.LoginResult();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.Contact = tmp10;
+						obj.Contact = text;
 					}
 					break;
 				}
@@ -298,14 +285,12 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.LoginResult();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					Command.ContractInfo tmp67 = obj.ContractInfo;
-					ProtoBuf.SubItemToken token70 = ProtoBuf.ProtoReader.StartSubItem(source);
-					Command.ContractInfo tmp71 = Read(tmp67, source);
-					ProtoBuf.ProtoReader.EndSubItem(token70, source);
-					Command.ContractInfo tmpn72 = tmp71;
-					if (tmpn72 != null)
+					ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+					Command.ContractInfo contractInfo = Read(obj.ContractInfo, source);
+					ProtoBuf.ProtoReader.EndSubItem(token, source);
+					if (contractInfo != null)
 					{
-						obj.ContractInfo = tmpn72;
+						obj.ContractInfo = contractInfo;
 					}
 					break;
 				}
@@ -318,8 +303,7 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.LoginResult();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					bool tmpv80 = source.ReadBoolean();
-					obj.isDevUser = tmpv80;
+					obj.isDevUser = source.ReadBoolean();
 					break;
 				}
 			#endregion
@@ -331,10 +315,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.LoginResult();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.LoginAccount = tmp10;
+						obj.LoginAccount = text;
 					}
 					break;
 				}
@@ -347,21 +331,20 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.LoginResult();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					List<Command.ThirdPartyLoginInfo> tmp87 = obj.ThirdPartyInfo;
-					if (tmp87 == null)
+					List<Command.ThirdPartyLoginInfo> thirdPartyInfo = obj.ThirdPartyInfo;
+					if (thirdPartyInfo == null)
 					{
-						tmp87 = new List<Command.ThirdPartyLoginInfo>();
+						thirdPartyInfo = new List<Command.ThirdPartyLoginInfo>();
 					}
-					int fieldNumber90 = source.FieldNumber;
+					int fieldNumber = source.FieldNumber;
 					do
 					{
-						List<Command.ThirdPartyLoginInfo> list93 = tmp87;
-						ProtoBuf.SubItemToken token95 = ProtoBuf.ProtoReader.StartSubItem(source);
-						Command.ThirdPartyLoginInfo tmp96 = Read((Command.ThirdPartyLoginInfo)null, source);
-						ProtoBuf.ProtoReader.EndSubItem(token95, source);
-						list93.Add(tmp96);
-																	}
-					while (source.TryReadFieldHeader(fieldNumber90));
+						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+						Command.ThirdPartyLoginInfo item = Read((Command.ThirdPartyLoginInfo)null, source);
+						ProtoBuf.ProtoReader.EndSubItem(token, source);
+						thirdPartyInfo.Add(item);
+					}
+					while (source.TryReadFieldHeader(fieldNumber));
 					break;
 				}
 			#endregion
@@ -373,10 +356,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.LoginResult();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.Pass = tmp10;
+						obj.Pass = text;
 					}
 					break;
 				}
@@ -408,29 +391,25 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 		{
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.ThirdPartyLoginInfo), obj.GetType());
 		}
-		string tmp12 = obj.LoginType;
-		if (tmp12 != null)
+		if (obj.LoginType != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp12, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.LoginType, dest);
 		}
-		string tmp22 = obj.OpenId;
-		if (tmp22 != null)
+		if (obj.OpenId != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp22, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.OpenId, dest);
 		}
-		string tmp32 = obj.OpenParams;
-		if (tmp32 != null)
+		if (obj.OpenParams != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp32, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.OpenParams, dest);
 		}
-		string tmp42 = obj.OpenUserInfo;
-		if (tmp42 != null)
+		if (obj.OpenUserInfo != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp42, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.OpenUserInfo, dest);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
 	}
@@ -439,7 +418,7 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 		int num;
 		while ((num = source.ReadFieldHeader()) > 0)
 		{
-			string tmp10;
+			string text;
 			switch (num)
 			{
 			#region Field 1
@@ -450,10 +429,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.ThirdPartyLoginInfo();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.LoginType = tmp10;
+						obj.LoginType = text;
 					}
 					break;
 				}
@@ -466,10 +445,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.ThirdPartyLoginInfo();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.OpenId = tmp10;
+						obj.OpenId = text;
 					}
 					break;
 				}
@@ -482,10 +461,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.ThirdPartyLoginInfo();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.OpenParams = tmp10;
+						obj.OpenParams = text;
 					}
 					break;
 				}
@@ -498,10 +477,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.ThirdPartyLoginInfo();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.OpenUserInfo = tmp10;
+						obj.OpenUserInfo = text;
 					}
 					break;
 				}
@@ -533,47 +512,40 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 		{
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.ContractInfo), obj.GetType());
 		}
-		string tmp12 = obj.PartnerName;
-		if (tmp12 != null)
+		if (obj.PartnerName != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp12, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.PartnerName, dest);
 		}
-		string tmp22 = obj.Address;
-		if (tmp22 != null)
+		if (obj.Address != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp22, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.Address, dest);
 		}
-		string tmp32 = obj.ContactName;
-		if (tmp32 != null)
+		if (obj.ContactName != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp32, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.ContactName, dest);
 		}
-		string tmp42 = obj.ContactNumber;
-		if (tmp42 != null)
+		if (obj.ContactNumber != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp42, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.ContactNumber, dest);
 		}
-		string tmp52 = obj.StoreImgJson;
-		if (tmp52 != null)
+		if (obj.StoreImgJson != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp52, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.StoreImgJson, dest);
 		}
-		string tmp62 = obj.CredImgJson;
-		if (tmp62 != null)
+		if (obj.CredImgJson != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp62, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.CredImgJson, dest);
 		}
-		string tmp72 = obj.ContractStatus;
-		if (tmp72 != null)
+		if (obj.ContractStatus != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp72, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.ContractStatus, dest);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
 	}
@@ -582,7 +554,7 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 		int num;
 		while ((num = source.ReadFieldHeader()) > 0)
 		{
-			string tmp10;
+			string text;
 			switch (num)
 			{
 			#region Field 1
@@ -593,10 +565,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.ContractInfo();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.PartnerName = tmp10;
+						obj.PartnerName = text;
 					}
 					break;
 				}
@@ -609,10 +581,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.ContractInfo();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.Address = tmp10;
+						obj.Address = text;
 					}
 					break;
 				}
@@ -625,10 +597,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.ContractInfo();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.ContactName = tmp10;
+						obj.ContactName = text;
 					}
 					break;
 				}
@@ -641,10 +613,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.ContractInfo();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.ContactNumber = tmp10;
+						obj.ContactNumber = text;
 					}
 					break;
 				}
@@ -657,10 +629,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.ContractInfo();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.StoreImgJson = tmp10;
+						obj.StoreImgJson = text;
 					}
 					break;
 				}
@@ -673,10 +645,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.ContractInfo();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.CredImgJson = tmp10;
+						obj.CredImgJson = text;
 					}
 					break;
 				}
@@ -689,10 +661,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.ContractInfo();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.ContractStatus = tmp10;
+						obj.ContractStatus = text;
 					}
 					break;
 				}
@@ -724,82 +696,71 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 		{
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.OrderReq), obj.GetType());
 		}
-		string tmp21 = obj.CarId;
-		if (tmp21 != null)
+		if (obj.CarId != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp21, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.CarId, dest);
 		}
-		string tmp31 = obj.ProductId;
-		if (tmp31 != null)
+		if (obj.ProductId != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp31, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.ProductId, dest);
 		}
-		int tmp41 = obj.ServiceId;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(tmp41, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(obj.ServiceId, dest);
 		if (obj.PackageIds != null)
 		{
-			foreach (string tmp54 in obj.PackageIds)
+			foreach (string item in obj.PackageIds)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
-				ProtoBuf.ProtoWriter.WriteString(tmp54, dest);
+				ProtoBuf.ProtoWriter.WriteString(item, dest);
 			}
 		}
-		string tmp64 = obj.CustomerName;
-		if (tmp64 != null)
+		if (obj.CustomerName != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp64, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.CustomerName, dest);
 		}
-		string tmp74 = obj.CustomerCarNumber;
-		if (tmp74 != null)
+		if (obj.CustomerCarNumber != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp74, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.CustomerCarNumber, dest);
 		}
-		string tmp84 = obj.CustomerPhone;
-		if (tmp84 != null)
+		if (obj.CustomerPhone != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp84, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.CustomerPhone, dest);
 		}
-		string tmp94 = obj.CustomerCarId;
-		if (tmp94 != null)
+		if (obj.CustomerCarId != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp94, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.CustomerCarId, dest);
 		}
-		string tmp104 = obj.Note;
-		if (tmp104 != null)
+		if (obj.Note != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp104, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.Note, dest);
 		}
 		if (obj.Photos != null)
 		{
-			foreach (string tmp116 in obj.Photos)
+			foreach (string item in obj.Photos)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.String, dest);
-				ProtoBuf.ProtoWriter.WriteString(tmp116, dest);
+				ProtoBuf.ProtoWriter.WriteString(item, dest);
 			}
 		}
-		string tmp126 = obj.ClientOrderTime;
-		if (tmp126 != null)
+		if (obj.ClientOrderTime != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp126, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.ClientOrderTime, dest);
 		}
-		string tmp136 = obj.OrderDetailInfo;
-		if (tmp136 != null)
+		if (obj.OrderDetailInfo != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp136, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.OrderDetailInfo, dest);
 		}
-		int tmp146 = obj.OrderType;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(20, ProtoBuf.WireType.Variant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(tmp146, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(obj.OrderType, dest);
 		ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
 	}
 	private static Command.OrderReq Read(Command.OrderReq obj, ProtoBuf.ProtoReader source)
@@ -807,8 +768,7 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 		int num;
 		while ((num = source.ReadFieldHeader()) > 0)
 		{
-			string tmp10;
-			int tmpi18;
+			string text;
 			switch (num)
 			{
 			#region Field 1
@@ -819,10 +779,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.OrderReq();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.CarId = tmp10;
+						obj.CarId = text;
 					}
 					break;
 				}
@@ -835,10 +795,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.OrderReq();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.ProductId = tmp10;
+						obj.ProductId = text;
 					}
 					break;
 				}
@@ -851,8 +811,7 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.OrderReq();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmpi18 = source.ReadInt32();
-					obj.ServiceId = tmpi18;
+					obj.ServiceId = source.ReadInt32();
 					break;
 				}
 			#endregion
@@ -864,17 +823,17 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.OrderReq();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					List<string> tmp27 = obj.PackageIds;
-					if (tmp27 == null)
+					List<string> packageIds = obj.PackageIds;
+					if (packageIds == null)
 					{
-						tmp27 = new List<string>();
+						packageIds = new List<string>();
 					}
-					int fieldNumber30 = source.FieldNumber;
+					int fieldNumber = source.FieldNumber;
 					do
 					{
-						tmp27.Add(source.ReadString());
-																	}
-					while (source.TryReadFieldHeader(fieldNumber30));
+						packageIds.Add(source.ReadString());
+					}
+					while (source.TryReadFieldHeader(fieldNumber));
 					break;
 				}
 			#endregion
@@ -886,10 +845,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.OrderReq();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.CustomerName = tmp10;
+						obj.CustomerName = text;
 					}
 					break;
 				}
@@ -902,10 +861,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.OrderReq();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.CustomerCarNumber = tmp10;
+						obj.CustomerCarNumber = text;
 					}
 					break;
 				}
@@ -918,10 +877,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.OrderReq();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.CustomerPhone = tmp10;
+						obj.CustomerPhone = text;
 					}
 					break;
 				}
@@ -934,10 +893,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.OrderReq();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.CustomerCarId = tmp10;
+						obj.CustomerCarId = text;
 					}
 					break;
 				}
@@ -950,10 +909,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.OrderReq();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.Note = tmp10;
+						obj.Note = text;
 					}
 					break;
 				}
@@ -966,17 +925,17 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.OrderReq();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					List<string> tmp74 = obj.Photos;
-					if (tmp74 == null)
+					List<string> photos = obj.Photos;
+					if (photos == null)
 					{
-						tmp74 = new List<string>();
+						photos = new List<string>();
 					}
-					int fieldNumber77 = source.FieldNumber;
+					int fieldNumber = source.FieldNumber;
 					do
 					{
-						tmp74.Add(source.ReadString());
-																	}
-					while (source.TryReadFieldHeader(fieldNumber77));
+						photos.Add(source.ReadString());
+					}
+					while (source.TryReadFieldHeader(fieldNumber));
 					break;
 				}
 			#endregion
@@ -988,10 +947,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.OrderReq();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.ClientOrderTime = tmp10;
+						obj.ClientOrderTime = text;
 					}
 					break;
 				}
@@ -1004,10 +963,10 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.OrderReq();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmp10 = source.ReadString();
-					if (tmp10 != null)
+					text = source.ReadString();
+					if (text != null)
 					{
-						obj.OrderDetailInfo = tmp10;
+						obj.OrderDetailInfo = text;
 					}
 					break;
 				}
@@ -1020,8 +979,7 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 						obj = new Command.OrderReq();
 						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					tmpi18 = source.ReadInt32();
-					obj.OrderType = tmpi18;
+					obj.OrderType = source.ReadInt32();
 					break;
 				}
 			#endregion
@@ -1052,22 +1010,19 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 		{
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.OrderResult), obj.GetType());
 		}
-		bool tmp11 = obj.Result;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-		ProtoBuf.ProtoWriter.WriteBoolean(tmp11, dest);
-		string tmp13 = obj.Err;
-		if (tmp13 != null)
+		ProtoBuf.ProtoWriter.WriteBoolean(obj.Result, dest);
+		if (obj.Err != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(tmp13, dest);
+			ProtoBuf.ProtoWriter.WriteString(obj.Err, dest);
 		}
-		Command.ClientOrderInfo tmp23 = obj.OrderInfo;
-		if (tmp23 != null)
+		if (obj.OrderInfo != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-			ProtoBuf.SubItemToken token26 = ProtoBuf.ProtoWriter.StartSubItem(tmp23, dest);
-			Write(tmp23, dest);
-			ProtoBuf.ProtoWriter.EndSubItem(token26, dest);
+			ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(obj.OrderInfo, dest);
+			Write(obj.OrderInfo, dest);
+			ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
 	}
