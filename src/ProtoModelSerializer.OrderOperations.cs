@@ -23,12 +23,11 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
         // Only the exact class is accepted: this writer knows only that class's fields, so a
         // subclass instance would lose its extra data, and it throws instead.
         if (obj.GetType() != typeof(Command.ClientOrderOperation)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.ClientOrderOperation), obj.GetType());
-        Command.EnumOrderOperation value0 = obj.Oper;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         // Each enum member is mapped to a fixed wire number instead of being cast, so the bytes
         // depend only on this table and not on the C# enum's underlying values. For example,
         // SetProductTime is always sent as 6.
-        switch (value0) {
+        switch (obj.Oper) {
             case Command.EnumOrderOperation.WaitPay:
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
@@ -51,32 +50,28 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
             // to the enum, throws here. The field-1 header has already been written to dest by
             // this point.
             default:
-                global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value0);
+                global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj.Oper);
                 break;
         }
         // A float is always written as four bytes with wire type Fixed32, so Money of 0 still
         // takes a header plus four bytes.
-        float value1 = obj.Money;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Fixed32, dest);
-        global::ProtoBuf.ProtoWriter.WriteSingle(value1, dest);
-        string value2 = obj.OperName;
+        global::ProtoBuf.ProtoWriter.WriteSingle(obj.Money, dest);
         // A null string leaves the field out entirely, while an empty string is written with
         // length 0. On read, an absent field leaves the property at whatever the new or passed-in
         // object already holds.
-        if (value2 != null) {
+        if (obj.OperName != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(value2, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(obj.OperName, dest);
         }
-        string value3 = obj.WorkFlowId;
-        if (value3 != null) {
+        if (obj.WorkFlowId != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(value3, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(obj.WorkFlowId, dest);
         }
         // The bool is written as a one-byte varint even when false, because no default check is
         // made.
-        bool value4 = obj.ChangePrice;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(value4, dest);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(obj.ChangePrice, dest);
         // Writes back fields that an earlier Read did not recognise and stored as extension data,
         // so a message read and written again keeps them. This must come after the known fields,
         // because the whole payload is sent in this order.
@@ -88,9 +83,9 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     /// it, and passing null lets the method create one.
     /// </summary>
     static Command.ClientOrderOperation Read(Command.ClientOrderOperation obj, global::ProtoBuf.ProtoReader source) {
-        // Every path through the enum switch either assigns value0 or throws, so this default
+        // Every path through the enum switch either assigns oper or throws, so this default
         // value is never stored into obj.
-        Command.EnumOrderOperation value0 = default(Command.EnumOrderOperation);
+        Command.EnumOrderOperation oper = default(Command.EnumOrderOperation);
         int fieldNumber;
         // ReadFieldHeader returns 0 at the end of the message or the enclosing sub-item, and that
         // ends the loop.
@@ -106,22 +101,22 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
                     // members. For example, raw 3 becomes Decline.
                     switch (rawValue) {
                         case 1:
-                            value0 = Command.EnumOrderOperation.WaitPay;
+                            oper = Command.EnumOrderOperation.WaitPay;
                             break;
                         case 2:
-                            value0 = Command.EnumOrderOperation.Accept;
+                            oper = Command.EnumOrderOperation.Accept;
                             break;
                         case 3:
-                            value0 = Command.EnumOrderOperation.Decline;
+                            oper = Command.EnumOrderOperation.Decline;
                             break;
                         case 4:
-                            value0 = Command.EnumOrderOperation.Cancel;
+                            oper = Command.EnumOrderOperation.Cancel;
                             break;
                         case 5:
-                            value0 = Command.EnumOrderOperation.SetServiceTime;
+                            oper = Command.EnumOrderOperation.SetServiceTime;
                             break;
                         case 6:
-                            value0 = Command.EnumOrderOperation.SetProductTime;
+                            oper = Command.EnumOrderOperation.SetProductTime;
                             break;
                         // Raw values outside 1 to 6, such as 0 or 7, throw here instead of being
                         // kept, so the whole read stops at that field.
@@ -129,12 +124,11 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
                             source.ThrowEnumException(typeof(Command.EnumOrderOperation), rawValue);
                             break;
                     }
-                    obj.Oper = value0;
+                    obj.Oper = oper;
                     break;
                 case 2:
                     if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderOperation(), source);
-                    float value1 = source.ReadSingle();
-                    obj.Money = value1;
+                    obj.Money = source.ReadSingle();
                     break;
                 case 3: {
                     if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderOperation(), source);
@@ -151,8 +145,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
                 }
                 case 5:
                     if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientOrderOperation(), source);
-                    bool value4 = source.ReadBoolean();
-                    obj.ChangePrice = value4;
+                    obj.ChangePrice = source.ReadBoolean();
                     break;
                 // Field numbers not listed above are stored on obj as extension data instead of
                 // being dropped, and the matching Write sends them out again.
@@ -174,31 +167,27 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     /// </summary>
     static void Write(Command.OrderNoteInfo obj, global::ProtoBuf.ProtoWriter dest) {
         if (obj.GetType() != typeof(Command.OrderNoteInfo)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.OrderNoteInfo), obj.GetType());
-        string value0 = obj.SendName;
-        if (value0 != null) {
+        if (obj.SendName != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(value0, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(obj.SendName, dest);
         }
         // The list is enumerated once, in order, and the reader appends entries in that same
         // order.
-        var value1 = obj.Imgs;
-        if (value1 != null) {
-            using (var iterator = value1.GetEnumerator()) {
+        if (obj.Imgs != null) {
+            using (var iterator = obj.Imgs.GetEnumerator()) {
                 while (iterator.MoveNext()) {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
                     global::ProtoBuf.ProtoWriter.WriteString(iterator.Current, dest);
                 }
             }
         }
-        string value2 = obj.CreateTime;
-        if (value2 != null) {
+        if (obj.CreateTime != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(value2, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(obj.CreateTime, dest);
         }
-        string value3 = obj.Msg;
-        if (value3 != null) {
+        if (obj.Msg != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(value3, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(obj.Msg, dest);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
@@ -253,20 +242,17 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     /// </summary>
     static void Write(Command.ClientOrderNoteReq obj, global::ProtoBuf.ProtoWriter dest) {
         if (obj.GetType() != typeof(Command.ClientOrderNoteReq)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.ClientOrderNoteReq), obj.GetType());
-        string value0 = obj.OrderId;
-        if (value0 != null) {
+        if (obj.OrderId != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(value0, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(obj.OrderId, dest);
         }
-        string value1 = obj.Note;
-        if (value1 != null) {
+        if (obj.Note != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(value1, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(obj.Note, dest);
         }
-        string value2 = obj.Img;
-        if (value2 != null) {
+        if (obj.Img != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(value2, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(obj.Img, dest);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
@@ -312,14 +298,12 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     /// </summary>
     static void Write(Command.ClientOrderPhotoReq obj, global::ProtoBuf.ProtoWriter dest) {
         if (obj.GetType() != typeof(Command.ClientOrderPhotoReq)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.ClientOrderPhotoReq), obj.GetType());
-        string value0 = obj.Id;
-        if (value0 != null) {
+        if (obj.Id != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(value0, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(obj.Id, dest);
         }
-        var value1 = obj.ImgBytes;
-        if (value1 != null) {
-            using (var iterator = value1.GetEnumerator()) {
+        if (obj.ImgBytes != null) {
+            using (var iterator = obj.ImgBytes.GetEnumerator()) {
                 while (iterator.MoveNext()) {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
                     global::ProtoBuf.ProtoWriter.WriteBytes(iterator.Current, dest);
@@ -366,28 +350,23 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     /// </summary>
     static void Write(Command.ClientUpdateInfo obj, global::ProtoBuf.ProtoWriter dest) {
         if (obj.GetType() != typeof(Command.ClientUpdateInfo)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.ClientUpdateInfo), obj.GetType());
-        int value0 = obj.VersionCode;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(value0, dest);
-        string value1 = obj.VersionId;
-        if (value1 != null) {
+        global::ProtoBuf.ProtoWriter.WriteInt32(obj.VersionCode, dest);
+        if (obj.VersionId != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(value1, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(obj.VersionId, dest);
         }
-        string value2 = obj.Title;
-        if (value2 != null) {
+        if (obj.Title != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(value2, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(obj.Title, dest);
         }
-        string value3 = obj.Desc;
-        if (value3 != null) {
+        if (obj.Desc != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(value3, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(obj.Desc, dest);
         }
-        string value4 = obj.DownloadUrl;
-        if (value4 != null) {
+        if (obj.DownloadUrl != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(value4, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(obj.DownloadUrl, dest);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
@@ -401,8 +380,7 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
             switch (fieldNumber) {
                 case 1:
                     if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientUpdateInfo(), source);
-                    int value0 = source.ReadInt32();
-                    obj.VersionCode = value0;
+                    obj.VersionCode = source.ReadInt32();
                     break;
                 case 2: {
                     if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new Command.ClientUpdateInfo(), source);
@@ -443,9 +421,8 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     /// </summary>
     static void Write(Command.GetYearListResult obj, global::ProtoBuf.ProtoWriter dest) {
         if (obj.GetType() != typeof(Command.GetYearListResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetYearListResult), obj.GetType());
-        var value0 = obj.Years;
-        if (value0 != null) {
-            using (var iterator = value0.GetEnumerator()) {
+        if (obj.Years != null) {
+            using (var iterator = obj.Years.GetEnumerator()) {
                 while (iterator.MoveNext()) {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                     global::ProtoBuf.ProtoWriter.WriteInt32(iterator.Current, dest);
@@ -500,20 +477,19 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     /// </summary>
     static void Write(Command.GetBrandListResult obj, global::ProtoBuf.ProtoWriter dest) {
         if (obj.GetType() != typeof(Command.GetBrandListResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetBrandListResult), obj.GetType());
-        var value0 = obj.Brands;
-        if (value0 != null) {
-            using (var iterator = value0.GetEnumerator()) {
+        if (obj.Brands != null) {
+            using (var iterator = obj.Brands.GetEnumerator()) {
                 while (iterator.MoveNext()) {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
-                    var value1 = iterator.Current;
+                    var item = iterator.Current;
                     // StartSubItem opens a length-prefixed block that the matching EndSubItem
                     // closes after the nested Write. The tokens must be closed in the order they
                     // were opened.
-                    global::ProtoBuf.SubItemToken token_ = global::ProtoBuf.ProtoWriter.StartSubItem(value1, dest);
+                    global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, dest);
                     // Overload resolution picks the Write overload for the element's static type,
                     // so this does not call the list writer again.
-                    Write(value1, dest);
-                    global::ProtoBuf.ProtoWriter.EndSubItem(token_, dest);
+                    Write(item, dest);
+                    global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
             }
         }
@@ -533,9 +509,9 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
                         // Each element is opened as a sub-item, read as a new object through the
                         // element's Read overload, and closed before it is added. The loop repeats
                         // while the next header is field 1 again.
-                        global::ProtoBuf.SubItemToken token_ = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         Command.CarBrand item = Read(default(Command.CarBrand), source);
-                        global::ProtoBuf.ProtoReader.EndSubItem(token_, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                         list.Add(item);
                     } while (source.TryReadFieldHeader(num));
                     break;
@@ -555,15 +531,14 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     /// </summary>
     static void Write(Command.GetCarByYearBrandResult obj, global::ProtoBuf.ProtoWriter dest) {
         if (obj.GetType() != typeof(Command.GetCarByYearBrandResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetCarByYearBrandResult), obj.GetType());
-        var value0 = obj.Cars;
-        if (value0 != null) {
-            using (var iterator = value0.GetEnumerator()) {
+        if (obj.Cars != null) {
+            using (var iterator = obj.Cars.GetEnumerator()) {
                 while (iterator.MoveNext()) {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
-                    var value1 = iterator.Current;
-                    global::ProtoBuf.SubItemToken token_ = global::ProtoBuf.ProtoWriter.StartSubItem(value1, dest);
-                    Write(value1, dest);
-                    global::ProtoBuf.ProtoWriter.EndSubItem(token_, dest);
+                    var item = iterator.Current;
+                    global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+                    Write(item, dest);
+                    global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
             }
         }
@@ -580,12 +555,12 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
                     var list = obj.Cars ?? new List<Command.Car>();
                     int num = source.FieldNumber;
                     do {
-                        global::ProtoBuf.SubItemToken token_ = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // Each element starts from default(Command.Car), so it is read into a new
                         // object rather than merged into the previous one. EndSubItem then moves
                         // the reader past that element's bytes.
                         Command.Car item = Read(default(Command.Car), source);
-                        global::ProtoBuf.ProtoReader.EndSubItem(token_, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                         list.Add(item);
                     } while (source.TryReadFieldHeader(num));
                     break;
@@ -605,9 +580,8 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     /// </summary>
     static void Write(Command.GetYearList2Result obj, global::ProtoBuf.ProtoWriter dest) {
         if (obj.GetType() != typeof(Command.GetYearList2Result)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetYearList2Result), obj.GetType());
-        var value0 = obj.Years;
-        if (value0 != null) {
-            using (var iterator = value0.GetEnumerator()) {
+        if (obj.Years != null) {
+            using (var iterator = obj.Years.GetEnumerator()) {
                 while (iterator.MoveNext()) {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                     global::ProtoBuf.ProtoWriter.WriteInt32(iterator.Current, dest);
@@ -653,15 +627,14 @@ public sealed partial class ProtoModelSerializer : global::ProtoBuf.Meta.TypeMod
     /// </summary>
     static void Write(Command.GetCarBrandListResult obj, global::ProtoBuf.ProtoWriter dest) {
         if (obj.GetType() != typeof(Command.GetCarBrandListResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetCarBrandListResult), obj.GetType());
-        var value0 = obj.Brands;
-        if (value0 != null) {
-            using (var iterator = value0.GetEnumerator()) {
+        if (obj.Brands != null) {
+            using (var iterator = obj.Brands.GetEnumerator()) {
                 while (iterator.MoveNext()) {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
-                    var value1 = iterator.Current;
-                    global::ProtoBuf.SubItemToken token_ = global::ProtoBuf.ProtoWriter.StartSubItem(value1, dest);
-                    Write(value1, dest);
-                    global::ProtoBuf.ProtoWriter.EndSubItem(token_, dest);
+                    var item = iterator.Current;
+                    global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+                    Write(item, dest);
+                    global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
             }
         }
