@@ -36,9 +36,9 @@ using System;
             }
             // When Brands already holds a list, entries are appended to it, so merging into an
             // existing result adds brands rather than replacing them.
-            global::System.Collections.Generic.List<Command.CarBrand> __typed_Brands = a.Brands;
-            if(__typed_Brands == null) {
-              __typed_Brands = new global::System.Collections.Generic.List<Command.CarBrand>();
+            global::System.Collections.Generic.List<Command.CarBrand> brands = a.Brands;
+            if(brands == null) {
+              brands = new global::System.Collections.Generic.List<Command.CarBrand>();
             }
             // Kept so the loop below can keep consuming consecutive entries of this same field
             // without going back through the switch.
@@ -55,7 +55,7 @@ using System;
               // TryReadFieldHeader consumes the next header only when it is field 1 again and
               // otherwise leaves it for the outer loop. Example: headers 1, 1, 1, 5 read three
               // brands here, and then field 5 reaches the default case.
-              __typed_Brands.Add(item);
+              brands.Add(item);
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
@@ -91,17 +91,15 @@ using System;
       if (a.GetType() != typeof(Command.GetCarByBrandResult)) {
         ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetCarByBrandResult), a.GetType());
       }
-      global::System.Collections.Generic.List<Command.Car> __typed_Cars = a.Cars;
       // A null list and an empty list both produce no field-1 entries, so a reader cannot tell
       // them apart. Three cars produce three consecutive tagged entries in list order.
-      if(__typed_Cars != null) {
-        global::System.Collections.Generic.List<Command.Car> List = __typed_Cars;
-        foreach(var listMember in List) {
+      if(a.Cars != null) {
+        foreach(var item in a.Cars) {
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
           // StartSubItem receives the element so the writer can track it while nested; EndSubItem
           // then fills in the length prefix for the bytes written between the two calls.
-          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(listMember, b);
-          Write(listMember, b);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, b);
+          Write(item, b);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
         }
       }
@@ -126,9 +124,9 @@ using System;
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
             }
-            global::System.Collections.Generic.List<Command.Car> __typed_Cars = a.Cars;
-            if(__typed_Cars == null) {
-              __typed_Cars = new global::System.Collections.Generic.List<Command.Car>();
+            global::System.Collections.Generic.List<Command.Car> cars = a.Cars;
+            if(cars == null) {
+              cars = new global::System.Collections.Generic.List<Command.Car>();
             }
             int fieldNumber = b.FieldNumber;
             // Entries of field 1 that are separated by some other field come back through case 1
@@ -137,7 +135,7 @@ using System;
               global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(b);
               Command.Car item = Read((Command.Car)null, b);
               global::ProtoBuf.ProtoReader.EndSubItem(token, b);
-              __typed_Cars.Add(item);
+              cars.Add(item);
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
@@ -174,14 +172,12 @@ using System;
       if (a.GetType() != typeof(Command.GetCarProductBrandResult)) {
         ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetCarProductBrandResult), a.GetType());
       }
-      global::System.Collections.Generic.List<string> __typed_Brands = a.Brands;
-      if(__typed_Brands != null) {
-        global::System.Collections.Generic.List<string> List = __typed_Brands;
+      if(a.Brands != null) {
         // Two brands produce two entries, each made of tag byte 10, a length and the string bytes,
         // in list order; a null list writes nothing.
-        foreach(var listMember in List) {
+        foreach(var item in a.Brands) {
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-          global::ProtoBuf.ProtoWriter.WriteString(listMember, b);
+          global::ProtoBuf.ProtoWriter.WriteString(item, b);
         }
       }
       // Unknown fields captured during reading follow the brand entries.
@@ -205,15 +201,15 @@ using System;
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
             }
-            global::System.Collections.Generic.List<string> __typed_Brands = a.Brands;
-            if(__typed_Brands == null) {
-              __typed_Brands = new global::System.Collections.Generic.List<string>();
+            global::System.Collections.Generic.List<string> brands = a.Brands;
+            if(brands == null) {
+              brands = new global::System.Collections.Generic.List<string>();
             }
             int fieldNumber = b.FieldNumber;
             // Each ReadString consumes a length prefix and that many bytes; further headers for
             // field 1 keep the list growing in wire order.
             do {
-              __typed_Brands.Add(b.ReadString());
+              brands.Add(b.ReadString());
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
@@ -249,15 +245,13 @@ using System;
       if (a.GetType() != typeof(Command.GetCarProductListResult)) {
         ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetCarProductListResult), a.GetType());
       }
-      global::System.Collections.Generic.List<Command.CarProductInfo> __typed_Products = a.Products;
-      if(__typed_Products != null) {
-        global::System.Collections.Generic.List<Command.CarProductInfo> List = __typed_Products;
-        foreach(var listMember in List) {
+      if(a.Products != null) {
+        foreach(var item in a.Products) {
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
           // The element's own fields are written by the CarProductInfo overload inside this
           // bracket, and EndSubItem then records their total length.
-          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(listMember, b);
-          Write(listMember, b);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, b);
+          Write(item, b);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
         }
       }
@@ -282,9 +276,9 @@ using System;
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
             }
-            global::System.Collections.Generic.List<Command.CarProductInfo> __typed_ProductsField = a.Products;
-            if(__typed_ProductsField == null) {
-              __typed_ProductsField = new global::System.Collections.Generic.List<Command.CarProductInfo>();
+            global::System.Collections.Generic.List<Command.CarProductInfo> products = a.Products;
+            if(products == null) {
+              products = new global::System.Collections.Generic.List<Command.CarProductInfo>();
             }
             // Captured once so the do-while below reads every consecutive field-1 entry without
             // returning to the switch.
@@ -295,7 +289,7 @@ using System;
               global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(b);
               Command.CarProductInfo item = Read((Command.CarProductInfo)null, b);
               global::ProtoBuf.ProtoReader.EndSubItem(token, b);
-              __typed_ProductsField.Add(item);
+              products.Add(item);
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
@@ -327,15 +321,13 @@ using System;
       if (a.GetType() != typeof(Command.GetCarProduct1ListResult)) {
         ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetCarProduct1ListResult), a.GetType());
       }
-      global::System.Collections.Generic.List<Command.CarProductInfo> __typed_Products = a.Products;
-      if(__typed_Products != null) {
-        global::System.Collections.Generic.List<Command.CarProductInfo> List = __typed_Products;
-        foreach(var listMember in List) {
+      if(a.Products != null) {
+        foreach(var item in a.Products) {
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(listMember, b);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, b);
           // Uses the same CarProductInfo overload as GetCarProductListResult, so both messages
           // encode each product identically.
-          Write(listMember, b);
+          Write(item, b);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
         }
       }
@@ -359,9 +351,9 @@ using System;
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
             }
-            global::System.Collections.Generic.List<Command.CarProductInfo> __typed_ProductsField = a.Products;
-            if(__typed_ProductsField == null) {
-              __typed_ProductsField = new global::System.Collections.Generic.List<Command.CarProductInfo>();
+            global::System.Collections.Generic.List<Command.CarProductInfo> products = a.Products;
+            if(products == null) {
+              products = new global::System.Collections.Generic.List<Command.CarProductInfo>();
             }
             int fieldNumber = b.FieldNumber;
             do {
@@ -369,7 +361,7 @@ using System;
               // A null argument makes the overload build a new CarProductInfo for each entry.
               Command.CarProductInfo item = Read((Command.CarProductInfo)null, b);
               global::ProtoBuf.ProtoReader.EndSubItem(token, b);
-              __typed_ProductsField.Add(item);
+              products.Add(item);
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
@@ -404,15 +396,13 @@ using System;
       if (a.GetType() != typeof(Command.GetProduct1ImgsResult)) {
         ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetProduct1ImgsResult), a.GetType());
       }
-      global::System.Collections.Generic.List<Command.Product1Imgs> __typed_Imgs = a.Imgs;
-      if(__typed_Imgs != null) {
-        global::System.Collections.Generic.List<Command.Product1Imgs> List = __typed_Imgs;
-        foreach(var listMember in List) {
+      if(a.Imgs != null) {
+        foreach(var item in a.Imgs) {
           // Wire type String here means length-prefixed, which is how protobuf carries nested
           // messages as well as text.
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(listMember, b);
-          Write(listMember, b);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, b);
+          Write(item, b);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
         }
       }
@@ -437,9 +427,9 @@ using System;
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
             }
-            global::System.Collections.Generic.List<Command.Product1Imgs> __typed_Imgs = a.Imgs;
-            if(__typed_Imgs == null) {
-              __typed_Imgs = new global::System.Collections.Generic.List<Command.Product1Imgs>();
+            global::System.Collections.Generic.List<Command.Product1Imgs> imgs = a.Imgs;
+            if(imgs == null) {
+              imgs = new global::System.Collections.Generic.List<Command.Product1Imgs>();
             }
             int fieldNumber = b.FieldNumber;
             do {
@@ -448,7 +438,7 @@ using System;
               global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(b);
               Command.Product1Imgs item = Read((Command.Product1Imgs)null, b);
               global::ProtoBuf.ProtoReader.EndSubItem(token, b);
-              __typed_Imgs.Add(item);
+              imgs.Add(item);
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
@@ -480,15 +470,13 @@ using System;
       if (a.GetType() != typeof(Command.GetProduct2ImgsResult)) {
         ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetProduct2ImgsResult), a.GetType());
       }
-      global::System.Collections.Generic.List<Command.Product2Imgs> __typed_Imgs = a.Imgs;
-      if(__typed_Imgs != null) {
-        global::System.Collections.Generic.List<Command.Product2Imgs> List = __typed_Imgs;
-        foreach(var listMember in List) {
+      if(a.Imgs != null) {
+        foreach(var item in a.Imgs) {
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(listMember, b);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, b);
           // The element's fields are encoded by the Product2Imgs overload between the sub-item
           // calls.
-          Write(listMember, b);
+          Write(item, b);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
         }
       }
@@ -513,9 +501,9 @@ using System;
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
             }
-            global::System.Collections.Generic.List<Command.Product2Imgs> __typed_Imgs = a.Imgs;
-            if(__typed_Imgs == null) {
-              __typed_Imgs = new global::System.Collections.Generic.List<Command.Product2Imgs>();
+            global::System.Collections.Generic.List<Command.Product2Imgs> imgs = a.Imgs;
+            if(imgs == null) {
+              imgs = new global::System.Collections.Generic.List<Command.Product2Imgs>();
             }
             // Allows a run of consecutive field-1 entries to be read in one pass of the loop.
             int fieldNumber = b.FieldNumber;
@@ -523,7 +511,7 @@ using System;
               global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(b);
               Command.Product2Imgs item = Read((Command.Product2Imgs)null, b);
               global::ProtoBuf.ProtoReader.EndSubItem(token, b);
-              __typed_Imgs.Add(item);
+              imgs.Add(item);
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
@@ -557,14 +545,12 @@ using System;
       if (a.GetType() != typeof(Command.GetProduct3ImgsResult)) {
         ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.GetProduct3ImgsResult), a.GetType());
       }
-      global::System.Collections.Generic.List<Command.Product3Imgs> __typed_Imgs = a.Imgs;
-      if(__typed_Imgs != null) {
-        global::System.Collections.Generic.List<Command.Product3Imgs> List = __typed_Imgs;
-        foreach(var listMember in List) {
+      if(a.Imgs != null) {
+        foreach(var item in a.Imgs) {
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(listMember, b);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, b);
           // Nested fields of each Product3Imgs are handled by its own overload.
-          Write(listMember, b);
+          Write(item, b);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
         }
       }
@@ -587,9 +573,9 @@ using System;
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
             }
-            global::System.Collections.Generic.List<Command.Product3Imgs> __typed_Imgs = a.Imgs;
-            if(__typed_Imgs == null) {
-              __typed_Imgs = new global::System.Collections.Generic.List<Command.Product3Imgs>();
+            global::System.Collections.Generic.List<Command.Product3Imgs> imgs = a.Imgs;
+            if(imgs == null) {
+              imgs = new global::System.Collections.Generic.List<Command.Product3Imgs>();
             }
             int fieldNumber = b.FieldNumber;
             do {
@@ -597,7 +583,7 @@ using System;
               global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(b);
               Command.Product3Imgs item = Read((Command.Product3Imgs)null, b);
               global::ProtoBuf.ProtoReader.EndSubItem(token, b);
-              __typed_Imgs.Add(item);
+              imgs.Add(item);
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
@@ -629,15 +615,13 @@ using System;
       if (a.GetType() != typeof(Command.QueryOrderResult)) {
         ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.QueryOrderResult), a.GetType());
       }
-      global::System.Collections.Generic.List<Command.ClientOrderInfo> __typed_Orders = a.Orders;
-      if(__typed_Orders != null) {
-        global::System.Collections.Generic.List<Command.ClientOrderInfo> List = __typed_Orders;
-        foreach(var listMember in List) {
+      if(a.Orders != null) {
+        foreach(var item in a.Orders) {
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(listMember, b);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, b);
           // The order's own fields are written by the ClientOrderInfo overload, nested inside this
           // length-prefixed entry.
-          Write(listMember, b);
+          Write(item, b);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
         }
       }
@@ -662,9 +646,9 @@ using System;
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
             }
-            global::System.Collections.Generic.List<Command.ClientOrderInfo> __typed_Orders = a.Orders;
-            if(__typed_Orders == null) {
-              __typed_Orders = new global::System.Collections.Generic.List<Command.ClientOrderInfo>();
+            global::System.Collections.Generic.List<Command.ClientOrderInfo> orders = a.Orders;
+            if(orders == null) {
+              orders = new global::System.Collections.Generic.List<Command.ClientOrderInfo>();
             }
             int fieldNumber = b.FieldNumber;
             // Consecutive order entries are read here; a non-matching header is left for the outer
@@ -673,7 +657,7 @@ using System;
               global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(b);
               Command.ClientOrderInfo item = Read((Command.ClientOrderInfo)null, b);
               global::ProtoBuf.ProtoReader.EndSubItem(token, b);
-              __typed_Orders.Add(item);
+              orders.Add(item);
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
@@ -705,14 +689,12 @@ using System;
       if (a.GetType() != typeof(Command.QueryOrderNoteResult)) {
         ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.QueryOrderNoteResult), a.GetType());
       }
-      global::System.Collections.Generic.List<Command.OrderNoteInfo> __typed_Orders = a.Orders;
-      if(__typed_Orders != null) {
-        global::System.Collections.Generic.List<Command.OrderNoteInfo> List = __typed_Orders;
-        foreach(var listMember in List) {
+      if(a.Orders != null) {
+        foreach(var item in a.Orders) {
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(listMember, b);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, b);
           // Each note's fields are encoded by the OrderNoteInfo overload inside the sub-item.
-          Write(listMember, b);
+          Write(item, b);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
         }
       }
@@ -737,9 +719,9 @@ using System;
               global::ProtoBuf.ProtoReader.NoteObject(obj, b);
               a = obj;
             }
-            global::System.Collections.Generic.List<Command.OrderNoteInfo> __typed_Orders = a.Orders;
-            if(__typed_Orders == null) {
-              __typed_Orders = new global::System.Collections.Generic.List<Command.OrderNoteInfo>();
+            global::System.Collections.Generic.List<Command.OrderNoteInfo> orders = a.Orders;
+            if(orders == null) {
+              orders = new global::System.Collections.Generic.List<Command.OrderNoteInfo>();
             }
             int fieldNumber = b.FieldNumber;
             do {
@@ -748,7 +730,7 @@ using System;
               global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(b);
               Command.OrderNoteInfo item = Read((Command.OrderNoteInfo)null, b);
               global::ProtoBuf.ProtoReader.EndSubItem(token, b);
-              __typed_Orders.Add(item);
+              orders.Add(item);
             } while (b.TryReadFieldHeader(fieldNumber));
             continue;
           default:
@@ -785,30 +767,26 @@ using System;
       if (a.GetType() != typeof(Command.RegReq)) {
         ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Command.RegReq), a.GetType());
       }
-      string __typed_Account = a.Account;
       // A null string is left out entirely, so on reading the matching property keeps whatever
       // value it already had.
-      if(__typed_Account != null) {
+      if(a.Account != null) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-        global::ProtoBuf.ProtoWriter.WriteString(__typed_Account, b);
+        global::ProtoBuf.ProtoWriter.WriteString(a.Account, b);
       }
-      string __typed_Pass = a.Pass;
-      if(__typed_Pass != null) {
+      if(a.Pass != null) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, b);
-        global::ProtoBuf.ProtoWriter.WriteString(__typed_Pass, b);
+        global::ProtoBuf.ProtoWriter.WriteString(a.Pass, b);
       }
       // Code follows the same null rule as Account and Pass: it is written only when set.
-      string __typed_Code = a.Code;
-      if(__typed_Code != null) {
+      if(a.Code != null) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, b);
-        global::ProtoBuf.ProtoWriter.WriteString(__typed_Code, b);
+        global::ProtoBuf.ProtoWriter.WriteString(a.Code, b);
       }
       // ReqType is written even when zero: tag (4 << 3) | 0 = 32 followed by the varint, so 0
       // takes two bytes and 300 takes three (32, 0xAC, 0x02); a negative value is sign-extended by
       // WriteInt32 to a ten-byte varint.
-      int __typed_ReqType = a.ReqType;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, b);
-      global::ProtoBuf.ProtoWriter.WriteInt32(__typed_ReqType, b);
+      global::ProtoBuf.ProtoWriter.WriteInt32(a.ReqType, b);
       // Unknown fields from an earlier read come after field 4.
       global::ProtoBuf.ProtoWriter.AppendExtensionData(a, b);
     }
