@@ -57,7 +57,7 @@ public sealed partial class ProtoModelSerializer : TypeModel {
             } else {
                 // NoteObject registers the new instance with the reader as soon as it exists,
                 // before any children are read.
-                if (obj == null) { var tmp = new Command.Products(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                if (obj == null) { obj = new Command.Products(); ProtoReader.NoteObject(obj, reader); }
                 var list = obj.Years ?? new List<Command.YearCar>();
                 // The field number is captured because TryReadFieldHeader needs it to recognise
                 // the next entry of the same run.
@@ -79,10 +79,10 @@ public sealed partial class ProtoModelSerializer : TypeModel {
             }
             // Unrecognised fields go into obj's extension data instead of being dropped, so a
             // later Write can emit them again.
-            if (obj == null) { var tmp = new Command.Products(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+            if (obj == null) { obj = new Command.Products(); ProtoReader.NoteObject(obj, reader); }
             reader.AppendExtensionData(obj);
         }
-        if (obj == null) { var tmp = new Command.Products(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+        if (obj == null) { obj = new Command.Products(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
     /// <summary>
@@ -108,27 +108,27 @@ public sealed partial class ProtoModelSerializer : TypeModel {
                     if (num != 3) {
                         // Any number other than 1, 2 and 3 lands here, including numbers from a
                         // newer layout.
-                        if (obj == null) { var tmp = new Command.CarProduct(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                        if (obj == null) { obj = new Command.CarProduct(); ProtoReader.NoteObject(obj, reader); }
                         reader.AppendExtensionData(obj);
                     } else {
-                        if (obj == null) { var tmp = new Command.CarProduct(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                        if (obj == null) { obj = new Command.CarProduct(); ProtoReader.NoteObject(obj, reader); }
                         string value = reader.ReadString();
                         // The null check keeps the property's current value if ReadString yields
                         // null.
                         if (value != null) obj.Name = value;
                     }
                 } else {
-                    if (obj == null) { var tmp = new Command.CarProduct(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                    if (obj == null) { obj = new Command.CarProduct(); ProtoReader.NoteObject(obj, reader); }
                     string value = reader.ReadString();
                     if (value != null) obj.Brand = value;
                 }
             } else {
-                if (obj == null) { var tmp = new Command.CarProduct(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                if (obj == null) { obj = new Command.CarProduct(); ProtoReader.NoteObject(obj, reader); }
                 string value = reader.ReadString();
                 if (value != null) obj.Id = value;
             }
         }
-        if (obj == null) { var tmp = new Command.CarProduct(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+        if (obj == null) { obj = new Command.CarProduct(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
     /// <summary>
@@ -162,10 +162,10 @@ public sealed partial class ProtoModelSerializer : TypeModel {
         while((num = reader.ReadFieldHeader()) > 0) {
             if (num != 1) {
                 if (num != 2) {
-                    if (obj == null) { var tmp = new Command.YearCar(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                    if (obj == null) { obj = new Command.YearCar(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj);
                 } else {
-                    if (obj == null) { var tmp = new Command.YearCar(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                    if (obj == null) { obj = new Command.YearCar(); ProtoReader.NoteObject(obj, reader); }
                     // The brands read in the loop below are added to this list, one per
                     // sub-message.
                     var list = obj.Brands ?? new List<Command.CarBrand>();
@@ -178,14 +178,14 @@ public sealed partial class ProtoModelSerializer : TypeModel {
                     } while (reader.TryReadFieldHeader(fieldNumber));
                 }
             } else {
-                if (obj == null) { var tmp = new Command.YearCar(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                if (obj == null) { obj = new Command.YearCar(); ProtoReader.NoteObject(obj, reader); }
                 int value = reader.ReadInt32();
                 // Year is assigned directly, so a later field 1 in the same message overrides an
                 // earlier one.
                 obj.Year = value;
             }
         }
-        if (obj == null) { var tmp = new Command.YearCar(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+        if (obj == null) { obj = new Command.YearCar(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
     /// <summary>
@@ -223,10 +223,10 @@ public sealed partial class ProtoModelSerializer : TypeModel {
                     if (num != 3) {
                         if (num != 4) {
                             if (num != 5) {
-                                if (obj == null) { var tmp = new Command.CarBrand(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                                if (obj == null) { obj = new Command.CarBrand(); ProtoReader.NoteObject(obj, reader); }
                                 reader.AppendExtensionData(obj);
                             } else {
-                                if (obj == null) { var tmp = new Command.CarBrand(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                                if (obj == null) { obj = new Command.CarBrand(); ProtoReader.NoteObject(obj, reader); }
                                 // Each Car is read with a null target, so every entry is a new
                                 // instance added to this list.
                                 var list = obj.BrandModels ?? new List<Command.Car>();
@@ -239,27 +239,27 @@ public sealed partial class ProtoModelSerializer : TypeModel {
                                 } while (reader.TryReadFieldHeader(fieldNumber));
                             }
                         } else {
-                            if (obj == null) { var tmp = new Command.CarBrand(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                            if (obj == null) { obj = new Command.CarBrand(); ProtoReader.NoteObject(obj, reader); }
                             string value = reader.ReadString();
                             if (value != null) obj.Img = value;
                         }
                     } else {
-                        if (obj == null) { var tmp = new Command.CarBrand(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                        if (obj == null) { obj = new Command.CarBrand(); ProtoReader.NoteObject(obj, reader); }
                         string value = reader.ReadString();
                         if (value != null) obj.Py = value;
                     }
                 } else {
-                    if (obj == null) { var tmp = new Command.CarBrand(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                    if (obj == null) { obj = new Command.CarBrand(); ProtoReader.NoteObject(obj, reader); }
                     string value = reader.ReadString();
                     if (value != null) obj.BrandCN = value;
                 }
             } else {
-                if (obj == null) { var tmp = new Command.CarBrand(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                if (obj == null) { obj = new Command.CarBrand(); ProtoReader.NoteObject(obj, reader); }
                 string value = reader.ReadString();
                 if (value != null) obj.Brand = value;
             }
         }
-        if (obj == null) { var tmp = new Command.CarBrand(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+        if (obj == null) { obj = new Command.CarBrand(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
     /// <summary>
@@ -318,15 +318,15 @@ public sealed partial class ProtoModelSerializer : TypeModel {
                                                         // 19 and any others fall through to the
                                                         // extension-data step.
                                                         if (num != 20) {
-                                                            if (obj == null) { var tmp = new Command.Car(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                                                            if (obj == null) { obj = new Command.Car(); ProtoReader.NoteObject(obj, reader); }
                                                             reader.AppendExtensionData(obj);
                                                         } else {
-                                                            if (obj == null) { var tmp = new Command.Car(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                                                            if (obj == null) { obj = new Command.Car(); ProtoReader.NoteObject(obj, reader); }
                                                             int value = reader.ReadInt32();
                                                             obj.ModelVersion = value;
                                                         }
                                                     } else {
-                                                        if (obj == null) { var tmp = new Command.Car(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                                                        if (obj == null) { obj = new Command.Car(); ProtoReader.NoteObject(obj, reader); }
                                                         // A missing field 11 leaves LockDemoUser at the new
                                                         // instance's value, just as missing fields 8, 10 and
                                                         // 20 do for the other numbers.
@@ -334,57 +334,57 @@ public sealed partial class ProtoModelSerializer : TypeModel {
                                                         obj.LockDemoUser = value;
                                                     }
                                                 } else {
-                                                    if (obj == null) { var tmp = new Command.Car(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                                                    if (obj == null) { obj = new Command.Car(); ProtoReader.NoteObject(obj, reader); }
                                                     int value = reader.ReadInt32();
                                                     obj.Year = value;
                                                 }
                                             } else {
-                                                if (obj == null) { var tmp = new Command.Car(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                                                if (obj == null) { obj = new Command.Car(); ProtoReader.NoteObject(obj, reader); }
                                                 string value = reader.ReadString();
                                                 if (value != null) obj.ModelAsset = value;
                                             }
                                         } else {
-                                            if (obj == null) { var tmp = new Command.Car(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                                            if (obj == null) { obj = new Command.Car(); ProtoReader.NoteObject(obj, reader); }
                                             int value = reader.ReadInt32();
                                             obj.ServiceStatus = value;
                                         }
                                     } else {
-                                        if (obj == null) { var tmp = new Command.Car(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                                        if (obj == null) { obj = new Command.Car(); ProtoReader.NoteObject(obj, reader); }
                                         string value = reader.ReadString();
                                         if (value != null) obj.Img = value;
                                     }
                                 } else {
-                                    if (obj == null) { var tmp = new Command.Car(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                                    if (obj == null) { obj = new Command.Car(); ProtoReader.NoteObject(obj, reader); }
                                     string value = reader.ReadString();
                                     if (value != null) obj.Series = value;
                                 }
                             } else {
-                                if (obj == null) { var tmp = new Command.Car(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                                if (obj == null) { obj = new Command.Car(); ProtoReader.NoteObject(obj, reader); }
                                 string value = reader.ReadString();
                                 if (value != null) obj.SubModel = value;
                             }
                         } else {
-                            if (obj == null) { var tmp = new Command.Car(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                            if (obj == null) { obj = new Command.Car(); ProtoReader.NoteObject(obj, reader); }
                             string value = reader.ReadString();
                             if (value != null) obj.Model = value;
                         }
                     } else {
-                        if (obj == null) { var tmp = new Command.Car(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                        if (obj == null) { obj = new Command.Car(); ProtoReader.NoteObject(obj, reader); }
                         string value = reader.ReadString();
                         if (value != null) obj.BrandCN = value;
                     }
                 } else {
-                    if (obj == null) { var tmp = new Command.Car(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                    if (obj == null) { obj = new Command.Car(); ProtoReader.NoteObject(obj, reader); }
                     string value = reader.ReadString();
                     if (value != null) obj.Brand = value;
                 }
             } else {
-                if (obj == null) { var tmp = new Command.Car(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                if (obj == null) { obj = new Command.Car(); ProtoReader.NoteObject(obj, reader); }
                 string value = reader.ReadString();
                 if (value != null) obj.Id = value;
             }
         }
-        if (obj == null) { var tmp = new Command.Car(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+        if (obj == null) { obj = new Command.Car(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
     /// <summary>
@@ -403,15 +403,15 @@ public sealed partial class ProtoModelSerializer : TypeModel {
         int num;
         while((num = reader.ReadFieldHeader()) > 0) {
             if (num != 1) {
-                if (obj == null) { var tmp = new Command.Product0Info(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                if (obj == null) { obj = new Command.Product0Info(); ProtoReader.NoteObject(obj, reader); }
                 reader.AppendExtensionData(obj);
             } else {
-                if (obj == null) { var tmp = new Command.Product0Info(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                if (obj == null) { obj = new Command.Product0Info(); ProtoReader.NoteObject(obj, reader); }
                 string value = reader.ReadString();
                 if (value != null) obj.Brand = value;
             }
         }
-        if (obj == null) { var tmp = new Command.Product0Info(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+        if (obj == null) { obj = new Command.Product0Info(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
     /// <summary>
@@ -440,10 +440,10 @@ public sealed partial class ProtoModelSerializer : TypeModel {
         while((num = reader.ReadFieldHeader()) > 0) {
             if (num != 1) {
                 if (num != 2) {
-                    if (obj == null) { var tmp = new Command.Product1Imgs(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                    if (obj == null) { obj = new Command.Product1Imgs(); ProtoReader.NoteObject(obj, reader); }
                     reader.AppendExtensionData(obj);
                 } else {
-                    if (obj == null) { var tmp = new Command.Product1Imgs(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                    if (obj == null) { obj = new Command.Product1Imgs(); ProtoReader.NoteObject(obj, reader); }
                     var list = obj.Configs ?? new List<Command.MaterailsConfig>();
                     int fieldNumber = reader.FieldNumber;
                     do {
@@ -454,12 +454,12 @@ public sealed partial class ProtoModelSerializer : TypeModel {
                     } while (reader.TryReadFieldHeader(fieldNumber));
                 }
             } else {
-                if (obj == null) { var tmp = new Command.Product1Imgs(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                if (obj == null) { obj = new Command.Product1Imgs(); ProtoReader.NoteObject(obj, reader); }
                 string value = reader.ReadString();
                 if (value != null) obj.Material = value;
             }
         }
-        if (obj == null) { var tmp = new Command.Product1Imgs(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+        if (obj == null) { obj = new Command.Product1Imgs(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
     /// <summary>
@@ -490,10 +490,10 @@ public sealed partial class ProtoModelSerializer : TypeModel {
             if (num != 1) {
                 if (num != 2) {
                     if (num != 3) {
-                        if (obj == null) { var tmp = new Command.Product2Imgs(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                        if (obj == null) { obj = new Command.Product2Imgs(); ProtoReader.NoteObject(obj, reader); }
                         reader.AppendExtensionData(obj);
                     } else {
-                        if (obj == null) { var tmp = new Command.Product2Imgs(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                        if (obj == null) { obj = new Command.Product2Imgs(); ProtoReader.NoteObject(obj, reader); }
                         var list = obj.Configs ?? new List<Command.MaterailsConfig>();
                         int fieldNumber = reader.FieldNumber;
                         do {
@@ -504,17 +504,17 @@ public sealed partial class ProtoModelSerializer : TypeModel {
                         } while (reader.TryReadFieldHeader(fieldNumber));
                     }
                 } else {
-                    if (obj == null) { var tmp = new Command.Product2Imgs(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                    if (obj == null) { obj = new Command.Product2Imgs(); ProtoReader.NoteObject(obj, reader); }
                     string value = reader.ReadString();
                     if (value != null) obj.BrandImg = value;
                 }
             } else {
-                if (obj == null) { var tmp = new Command.Product2Imgs(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+                if (obj == null) { obj = new Command.Product2Imgs(); ProtoReader.NoteObject(obj, reader); }
                 string value = reader.ReadString();
                 if (value != null) obj.Brand = value;
             }
         }
-        if (obj == null) { var tmp = new Command.Product2Imgs(); ProtoReader.NoteObject(tmp, reader); obj = tmp; }
+        if (obj == null) { obj = new Command.Product2Imgs(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
     /// <summary>

@@ -8,28 +8,24 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 			switch (source.FieldNumber) {
 				default: {
 					if (value == null) {
-						Command.MarketItemV2 result = new Command.MarketItemV2();
-						ProtoReader.NoteObject(result, source);
-						value = result;
+						value = new Command.MarketItemV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					source.AppendExtensionData(value);
 					continue;
 				}
 				case 1: {
 					if (value == null) {
-						Command.MarketItemV2 result2 = new Command.MarketItemV2();
-						ProtoReader.NoteObject(result2, source);
-						value = result2;
+						value = new Command.MarketItemV2();
+						ProtoReader.NoteObject(value, source);
 					}
-					int num = source.ReadInt32();
-					value.Id = num;
+					value.Id = source.ReadInt32();
 					continue;
 				}
 				case 2: {
 					if (value == null) {
-						Command.MarketItemV2 result3 = new Command.MarketItemV2();
-						ProtoReader.NoteObject(result3, source);
-						value = result3;
+						value = new Command.MarketItemV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -39,19 +35,16 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 3: {
 					if (value == null) {
-						Command.MarketItemV2 result4 = new Command.MarketItemV2();
-						ProtoReader.NoteObject(result4, source);
-						value = result4;
+						value = new Command.MarketItemV2();
+						ProtoReader.NoteObject(value, source);
 					}
-					int num = source.ReadInt32();
-					value.Module = num;
+					value.Module = source.ReadInt32();
 					continue;
 				}
 				case 4: {
 					if (value == null) {
-						Command.MarketItemV2 result5 = new Command.MarketItemV2();
-						ProtoReader.NoteObject(result5, source);
-						value = result5;
+						value = new Command.MarketItemV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -61,9 +54,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 5: {
 					if (value == null) {
-						Command.MarketItemV2 result6 = new Command.MarketItemV2();
-						ProtoReader.NoteObject(result6, source);
-						value = result6;
+						value = new Command.MarketItemV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -73,9 +65,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 6: {
 					if (value == null) {
-						Command.MarketItemV2 result7 = new Command.MarketItemV2();
-						ProtoReader.NoteObject(result7, source);
-						value = result7;
+						value = new Command.MarketItemV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -85,9 +76,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 7: {
 					if (value == null) {
-						Command.MarketItemV2 result8 = new Command.MarketItemV2();
-						ProtoReader.NoteObject(result8, source);
-						value = result8;
+						value = new Command.MarketItemV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -97,9 +87,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 8: {
 					if (value == null) {
-						Command.MarketItemV2 result9 = new Command.MarketItemV2();
-						ProtoReader.NoteObject(result9, source);
-						value = result9;
+						value = new Command.MarketItemV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -109,9 +98,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 9: {
 					if (value == null) {
-						Command.MarketItemV2 result10 = new Command.MarketItemV2();
-						ProtoReader.NoteObject(result10, source);
-						value = result10;
+						value = new Command.MarketItemV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -121,9 +109,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 10: {
 					if (value == null) {
-						Command.MarketItemV2 result11 = new Command.MarketItemV2();
-						ProtoReader.NoteObject(result11, source);
-						value = result11;
+						value = new Command.MarketItemV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -133,9 +120,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 11: {
 					if (value == null) {
-						Command.MarketItemV2 result12 = new Command.MarketItemV2();
-						ProtoReader.NoteObject(result12, source);
-						value = result12;
+						value = new Command.MarketItemV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -145,9 +131,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 12: {
 					if (value == null) {
-						Command.MarketItemV2 result13 = new Command.MarketItemV2();
-						ProtoReader.NoteObject(result13, source);
-						value = result13;
+						value = new Command.MarketItemV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -157,29 +142,24 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 13: {
 					if (value == null) {
-						Command.MarketItemV2 result14 = new Command.MarketItemV2();
-						ProtoReader.NoteObject(result14, source);
-						value = result14;
+						value = new Command.MarketItemV2();
+						ProtoReader.NoteObject(value, source);
 					}
-					long num2 = source.ReadInt64();
-					value.UpdateTime = num2;
+					value.UpdateTime = source.ReadInt64();
 					continue;
 				}
 				case 14: {
 					if (value == null) {
-						Command.MarketItemV2 result15 = new Command.MarketItemV2();
-						ProtoReader.NoteObject(result15, source);
-						value = result15;
+						value = new Command.MarketItemV2();
+						ProtoReader.NoteObject(value, source);
 					}
-					long num2 = source.ReadInt64();
-					value.CreateTime = num2;
+					value.CreateTime = source.ReadInt64();
 					continue;
 				}
 				case 15: {
 					if (value == null) {
-						Command.MarketItemV2 result16 = new Command.MarketItemV2();
-						ProtoReader.NoteObject(result16, source);
-						value = result16;
+						value = new Command.MarketItemV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -189,9 +169,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 16: {
 					if (value == null) {
-						Command.MarketItemV2 result17 = new Command.MarketItemV2();
-						ProtoReader.NoteObject(result17, source);
-						value = result17;
+						value = new Command.MarketItemV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -201,20 +180,17 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 17: {
 					if (value == null) {
-						Command.MarketItemV2 result18 = new Command.MarketItemV2();
-						ProtoReader.NoteObject(result18, source);
-						value = result18;
+						value = new Command.MarketItemV2();
+						ProtoReader.NoteObject(value, source);
 					}
-					bool flag = source.ReadBoolean();
-					value.IsSale = flag;
+					value.IsSale = source.ReadBoolean();
 					continue;
 				}
 			}
 		}
 		if (value == null) {
-			Command.MarketItemV2 result19 = new Command.MarketItemV2();
-			ProtoReader.NoteObject(result19, source);
-			value = result19;
+			value = new Command.MarketItemV2();
+			ProtoReader.NoteObject(value, source);
 		}
 		return value;
 	}
@@ -274,18 +250,16 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 			switch (source.FieldNumber) {
 				default: {
 					if (value == null) {
-						Command.AddMarketItemReq result = new Command.AddMarketItemReq();
-						ProtoReader.NoteObject(result, source);
-						value = result;
+						value = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
 					source.AppendExtensionData(value);
 					continue;
 				}
 				case 3: {
 					if (value == null) {
-						Command.AddMarketItemReq result2 = new Command.AddMarketItemReq();
-						ProtoReader.NoteObject(result2, source);
-						value = result2;
+						value = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -295,9 +269,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 4: {
 					if (value == null) {
-						Command.AddMarketItemReq result3 = new Command.AddMarketItemReq();
-						ProtoReader.NoteObject(result3, source);
-						value = result3;
+						value = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -307,9 +280,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 5: {
 					if (value == null) {
-						Command.AddMarketItemReq result4 = new Command.AddMarketItemReq();
-						ProtoReader.NoteObject(result4, source);
-						value = result4;
+						value = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -319,9 +291,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 6: {
 					if (value == null) {
-						Command.AddMarketItemReq result5 = new Command.AddMarketItemReq();
-						ProtoReader.NoteObject(result5, source);
-						value = result5;
+						value = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -331,9 +302,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 7: {
 					if (value == null) {
-						Command.AddMarketItemReq result6 = new Command.AddMarketItemReq();
-						ProtoReader.NoteObject(result6, source);
-						value = result6;
+						value = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -343,9 +313,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 8: {
 					if (value == null) {
-						Command.AddMarketItemReq result7 = new Command.AddMarketItemReq();
-						ProtoReader.NoteObject(result7, source);
-						value = result7;
+						value = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -355,9 +324,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 9: {
 					if (value == null) {
-						Command.AddMarketItemReq result8 = new Command.AddMarketItemReq();
-						ProtoReader.NoteObject(result8, source);
-						value = result8;
+						value = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -367,9 +335,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 10: {
 					if (value == null) {
-						Command.AddMarketItemReq result9 = new Command.AddMarketItemReq();
-						ProtoReader.NoteObject(result9, source);
-						value = result9;
+						value = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -379,20 +346,17 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 11: {
 					if (value == null) {
-						Command.AddMarketItemReq result10 = new Command.AddMarketItemReq();
-						ProtoReader.NoteObject(result10, source);
-						value = result10;
+						value = new Command.AddMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
-					int num = source.ReadInt32();
-					value.Price = num;
+					value.Price = source.ReadInt32();
 					continue;
 				}
 			}
 		}
 		if (value == null) {
-			Command.AddMarketItemReq result11 = new Command.AddMarketItemReq();
-			ProtoReader.NoteObject(result11, source);
-			value = result11;
+			value = new Command.AddMarketItemReq();
+			ProtoReader.NoteObject(value, source);
 		}
 		return value;
 	}
@@ -468,28 +432,24 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 			switch (source.FieldNumber) {
 				default: {
 					if (value == null) {
-						Command.AddMarketItemReqV2 result = new Command.AddMarketItemReqV2();
-						ProtoReader.NoteObject(result, source);
-						value = result;
+						value = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					source.AppendExtensionData(value);
 					continue;
 				}
 				case 3: {
 					if (value == null) {
-						Command.AddMarketItemReqV2 result2 = new Command.AddMarketItemReqV2();
-						ProtoReader.NoteObject(result2, source);
-						value = result2;
+						value = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(value, source);
 					}
-					int num = source.ReadInt32();
-					value.Module = num;
+					value.Module = source.ReadInt32();
 					continue;
 				}
 				case 4: {
 					if (value == null) {
-						Command.AddMarketItemReqV2 result3 = new Command.AddMarketItemReqV2();
-						ProtoReader.NoteObject(result3, source);
-						value = result3;
+						value = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -499,9 +459,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 5: {
 					if (value == null) {
-						Command.AddMarketItemReqV2 result4 = new Command.AddMarketItemReqV2();
-						ProtoReader.NoteObject(result4, source);
-						value = result4;
+						value = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -511,9 +470,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 6: {
 					if (value == null) {
-						Command.AddMarketItemReqV2 result5 = new Command.AddMarketItemReqV2();
-						ProtoReader.NoteObject(result5, source);
-						value = result5;
+						value = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -523,9 +481,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 7: {
 					if (value == null) {
-						Command.AddMarketItemReqV2 result6 = new Command.AddMarketItemReqV2();
-						ProtoReader.NoteObject(result6, source);
-						value = result6;
+						value = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -535,9 +492,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 8: {
 					if (value == null) {
-						Command.AddMarketItemReqV2 result7 = new Command.AddMarketItemReqV2();
-						ProtoReader.NoteObject(result7, source);
-						value = result7;
+						value = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -547,9 +503,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 9: {
 					if (value == null) {
-						Command.AddMarketItemReqV2 result8 = new Command.AddMarketItemReqV2();
-						ProtoReader.NoteObject(result8, source);
-						value = result8;
+						value = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -559,9 +514,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 10: {
 					if (value == null) {
-						Command.AddMarketItemReqV2 result9 = new Command.AddMarketItemReqV2();
-						ProtoReader.NoteObject(result9, source);
-						value = result9;
+						value = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -571,9 +525,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 11: {
 					if (value == null) {
-						Command.AddMarketItemReqV2 result10 = new Command.AddMarketItemReqV2();
-						ProtoReader.NoteObject(result10, source);
-						value = result10;
+						value = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -583,9 +536,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 12: {
 					if (value == null) {
-						Command.AddMarketItemReqV2 result11 = new Command.AddMarketItemReqV2();
-						ProtoReader.NoteObject(result11, source);
-						value = result11;
+						value = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -595,9 +547,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 13: {
 					if (value == null) {
-						Command.AddMarketItemReqV2 result12 = new Command.AddMarketItemReqV2();
-						ProtoReader.NoteObject(result12, source);
-						value = result12;
+						value = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -607,30 +558,25 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 14: {
 					if (value == null) {
-						Command.AddMarketItemReqV2 result13 = new Command.AddMarketItemReqV2();
-						ProtoReader.NoteObject(result13, source);
-						value = result13;
+						value = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(value, source);
 					}
-					int num = source.ReadInt32();
-					value.Price = num;
+					value.Price = source.ReadInt32();
 					continue;
 				}
 				case 15: {
 					if (value == null) {
-						Command.AddMarketItemReqV2 result14 = new Command.AddMarketItemReqV2();
-						ProtoReader.NoteObject(result14, source);
-						value = result14;
+						value = new Command.AddMarketItemReqV2();
+						ProtoReader.NoteObject(value, source);
 					}
-					bool flag = source.ReadBoolean();
-					value.IsSale = flag;
+					value.IsSale = source.ReadBoolean();
 					continue;
 				}
 			}
 		}
 		if (value == null) {
-			Command.AddMarketItemReqV2 result15 = new Command.AddMarketItemReqV2();
-			ProtoReader.NoteObject(result15, source);
-			value = result15;
+			value = new Command.AddMarketItemReqV2();
+			ProtoReader.NoteObject(value, source);
 		}
 		return value;
 	}
@@ -695,18 +641,16 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 			switch (source.FieldNumber) {
 				default: {
 					if (value == null) {
-						Command.EditMarketItemReq result = new Command.EditMarketItemReq();
-						ProtoReader.NoteObject(result, source);
-						value = result;
+						value = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
 					source.AppendExtensionData(value);
 					continue;
 				}
 				case 3: {
 					if (value == null) {
-						Command.EditMarketItemReq result2 = new Command.EditMarketItemReq();
-						ProtoReader.NoteObject(result2, source);
-						value = result2;
+						value = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -716,9 +660,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 4: {
 					if (value == null) {
-						Command.EditMarketItemReq result3 = new Command.EditMarketItemReq();
-						ProtoReader.NoteObject(result3, source);
-						value = result3;
+						value = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -728,9 +671,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 5: {
 					if (value == null) {
-						Command.EditMarketItemReq result4 = new Command.EditMarketItemReq();
-						ProtoReader.NoteObject(result4, source);
-						value = result4;
+						value = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -740,9 +682,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 6: {
 					if (value == null) {
-						Command.EditMarketItemReq result5 = new Command.EditMarketItemReq();
-						ProtoReader.NoteObject(result5, source);
-						value = result5;
+						value = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -752,9 +693,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 7: {
 					if (value == null) {
-						Command.EditMarketItemReq result6 = new Command.EditMarketItemReq();
-						ProtoReader.NoteObject(result6, source);
-						value = result6;
+						value = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -764,9 +704,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 8: {
 					if (value == null) {
-						Command.EditMarketItemReq result7 = new Command.EditMarketItemReq();
-						ProtoReader.NoteObject(result7, source);
-						value = result7;
+						value = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -776,9 +715,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 9: {
 					if (value == null) {
-						Command.EditMarketItemReq result8 = new Command.EditMarketItemReq();
-						ProtoReader.NoteObject(result8, source);
-						value = result8;
+						value = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -788,9 +726,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 10: {
 					if (value == null) {
-						Command.EditMarketItemReq result9 = new Command.EditMarketItemReq();
-						ProtoReader.NoteObject(result9, source);
-						value = result9;
+						value = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -800,19 +737,16 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 				}
 				case 11: {
 					if (value == null) {
-						Command.EditMarketItemReq result10 = new Command.EditMarketItemReq();
-						ProtoReader.NoteObject(result10, source);
-						value = result10;
+						value = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
-					int num = source.ReadInt32();
-					value.Price = num;
+					value.Price = source.ReadInt32();
 					continue;
 				}
 				case 12: {
 					if (value == null) {
-						Command.EditMarketItemReq result11 = new Command.EditMarketItemReq();
-						ProtoReader.NoteObject(result11, source);
-						value = result11;
+						value = new Command.EditMarketItemReq();
+						ProtoReader.NoteObject(value, source);
 					}
 					string text = source.ReadString();
 					if (text != null) {
@@ -823,9 +757,8 @@ public sealed partial class ProtoModelSerializer : TypeModel {
 			}
 		}
 		if (value == null) {
-			Command.EditMarketItemReq result12 = new Command.EditMarketItemReq();
-			ProtoReader.NoteObject(result12, source);
-			value = result12;
+			value = new Command.EditMarketItemReq();
+			ProtoReader.NoteObject(value, source);
 		}
 		return value;
 	}

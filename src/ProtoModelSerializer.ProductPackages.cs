@@ -26,9 +26,9 @@ public sealed partial class ProtoModelSerializer : TypeModel
                 int field = source.FieldNumber;
                 do
                 {
-                    var tmp = ProtoReader.StartSubItem(source);
+                    var token = ProtoReader.StartSubItem(source);
                     var newItem = Read((global::Command.MaterailsConfig)null, source);
-                    ProtoReader.EndSubItem(tmp, source);
+                    ProtoReader.EndSubItem(token, source);
                     configs.Add(newItem);
                 } while (source.TryReadFieldHeader(field));
                 continue;
@@ -153,9 +153,9 @@ public sealed partial class ProtoModelSerializer : TypeModel
             foreach (global::Command.CarPartImg colItem in imgs)
             {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-                var tmp = ProtoWriter.StartSubItem(colItem, dest);
+                var token = ProtoWriter.StartSubItem(colItem, dest);
                 Write(colItem, dest);
-                ProtoWriter.EndSubItem(tmp, dest);
+                ProtoWriter.EndSubItem(token, dest);
             }
         }
         if(instance.Packages != null)
@@ -164,9 +164,9 @@ public sealed partial class ProtoModelSerializer : TypeModel
             foreach (global::Command.ProductPackage colItem in packages)
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-                var tmp = ProtoWriter.StartSubItem(colItem, dest);
+                var token = ProtoWriter.StartSubItem(colItem, dest);
                 Write(colItem, dest);
-                ProtoWriter.EndSubItem(tmp, dest);
+                ProtoWriter.EndSubItem(token, dest);
             }
         }
         ProtoWriter.WriteFieldHeader(3, WireType.Fixed64, dest);
@@ -188,9 +188,9 @@ public sealed partial class ProtoModelSerializer : TypeModel
                 do
                 {
                     List<global::Command.CarPartImg> list = imgs;
-                    var tmp = ProtoReader.StartSubItem(source);
+                    var token = ProtoReader.StartSubItem(source);
                     var newItem = Read((global::Command.CarPartImg)null, source);
-                    ProtoReader.EndSubItem(tmp, source);
+                    ProtoReader.EndSubItem(token, source);
                     list.Add(newItem);
                 } while (source.TryReadFieldHeader(field));
                 continue;
@@ -202,9 +202,9 @@ public sealed partial class ProtoModelSerializer : TypeModel
                 do
                 {
                     List<global::Command.ProductPackage> list = packages;
-                    var tmp = ProtoReader.StartSubItem(source);
+                    var token = ProtoReader.StartSubItem(source);
                     var newItem = Read((global::Command.ProductPackage)null, source);
-                    ProtoReader.EndSubItem(tmp, source);
+                    ProtoReader.EndSubItem(token, source);
                     list.Add(newItem);
                 } while (source.TryReadFieldHeader(field1));
                 continue;
@@ -336,9 +336,9 @@ public sealed partial class ProtoModelSerializer : TypeModel
             foreach (global::Command.CarPartPrice colItem in partPrices)
             {
                 ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
-                var tmp = ProtoWriter.StartSubItem(colItem, dest);
+                var token = ProtoWriter.StartSubItem(colItem, dest);
                 Write(colItem, dest);
-                ProtoWriter.EndSubItem(tmp, dest);
+                ProtoWriter.EndSubItem(token, dest);
             }
         }
         ProtoWriter.AppendExtensionData(instance, dest);
@@ -378,9 +378,9 @@ public sealed partial class ProtoModelSerializer : TypeModel
                 do
                 {
                     List<global::Command.CarPartPrice> list = partPrices;
-                    var tmp = ProtoReader.StartSubItem(source);
+                    var token = ProtoReader.StartSubItem(source);
                     var newItem = Read((global::Command.CarPartPrice)null, source);
-                    ProtoReader.EndSubItem(tmp, source);
+                    ProtoReader.EndSubItem(token, source);
                     list.Add(newItem);
                 } while (source.TryReadFieldHeader(field));
                 continue;
