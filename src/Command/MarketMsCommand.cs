@@ -34,13 +34,14 @@ namespace Command
     }
 
     /// <summary>
+    /// 上报终端特征信息
     /// Three strings go out length-prefixed and UTF-8 encoded under tags 1 to 3. The class does not
     /// check their content; for example, ClientGuid is kept as text and never parsed as a
     /// System.Guid.
     /// </summary>
     [ProtoContract(Name = @"RegClientInfo")]
     [Serializable]
-    public partial class RegClientInfo : IExtensible
+    public class RegClientInfo : IExtensible
     {
         private string _Account;
         [ProtoMember(1, IsRequired = true, Name = @"Account", DataFormat = DataFormat.Default)]
@@ -80,12 +81,13 @@ namespace Command
     }
 
     /// <summary>
+    /// 更改密码
     /// Both values are carried exactly as set, only UTF-8 encoded, under tags 1 and 2. The class
     /// applies no other transformation or comparison to them.
     /// </summary>
     [ProtoContract(Name = @"UpdatePassReq")]
     [Serializable]
-    public partial class UpdatePassReq : IExtensible
+    public class UpdatePassReq : IExtensible
     {
         private string _OldPass;
         [ProtoMember(1, IsRequired = true, Name = @"OldPass", DataFormat = DataFormat.Default)]
@@ -456,13 +458,14 @@ namespace Command
     }
 
     /// <summary>
+    /// 编辑消费商品
     /// Tags 3 to 14 match AddMarketItemReqV2, and Id is added under tag 15. Tag 15 is the highest
     /// whose key still fits one byte (15 &lt;&lt; 3 = 120); a new field at 16 or above would need a
     /// two-byte key.
     /// </summary>
     [ProtoContract(Name = @"EditMarketItemReqV2")]
     [Serializable]
-    public partial class EditMarketItemReqV2 : IExtensible
+    public class EditMarketItemReqV2 : IExtensible
     {
         private int _Module;
         [ProtoMember(3, IsRequired = true, Name = @"Module", DataFormat = DataFormat.TwosComplement)]
@@ -588,7 +591,7 @@ namespace Command
     /// </summary>
     [ProtoContract(Name = @"PrePay")]
     [Serializable]
-    public partial class PrePay : IExtensible
+    public class PrePay : IExtensible
     {
         private string _OrderId;
         [ProtoMember(1, IsRequired = true, Name = @"OrderId", DataFormat = DataFormat.Default)]

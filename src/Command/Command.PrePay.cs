@@ -1,6 +1,0 @@
-namespace Command
-{
-    public partial class PrePay
-    {
-    }
-}

@@ -1,7 +1,0 @@
-namespace Command
-{
-    /// <summary>更改密码</summary>
-    public partial class UpdatePassReq
-    {
-    }
-}
