@@ -12,7 +12,7 @@ namespace Command
         [ProtoMember(1, IsRequired = false, Name = @"Value", DataFormat = DataFormat.Default)]
         public object Value
         {
-            get { return _Value ?? default(object); }
+            get { return _Value; }
             set { _Value = value; }
         }
 
