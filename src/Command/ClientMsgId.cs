@@ -10,8 +10,8 @@ namespace Command
         /// 领取礼包
         /// </summary>
         public const uint GetGiftReq = 100001; //req:PackInfo res:None
-         /// <summary>
-        /// //兑换码
+        /// <summary>
+        /// 兑换码
         /// </summary>
         public const uint ExchangeCode = 100002;//req:AccountExchangeCodeReq res:None
     }
