@@ -1,5 +1,5 @@
 // Stand-in for the WebSocket4Net client session and SuperSocket's command interfaces: the
-// session state and members that the project's own commands in 003_Assets/src/WebSocket4Net
+// session state and members that the project's own commands in src/WebSocket4Net
 // work on, frame parsing, and handshake verification against the server's accept key. No socket.
 using System;
 using System.Collections.Generic;
