@@ -34,7 +34,7 @@ namespace WebSocket4Net
             int payloadLen = (int)frame.ActualPayloadLength;
             // The payload is taken as the last ActualPayloadLength bytes of InnerData, so any
             // header bytes ahead of it are skipped.
-            int innerDataStart = frame.InnerData.Count - lg(frame);
+            int innerDataStart = frame.InnerData.Count - payloadLen;
 
             if (frame.HasMask && payloadLen > 0)
             {
@@ -96,12 +96,5 @@ namespace WebSocket4Net
         /// </summary>
         /// <value>The close status code.</value>
         public int CloseStatusCode { get; private set; }
-
-
-
-        private static int lg(WebSocketDataFrame f)
-        {
-            return (int)f.ActualPayloadLength;
-        }
     }
 }

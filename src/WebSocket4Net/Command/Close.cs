@@ -42,7 +42,7 @@ namespace WebSocket4Net.Command
 
         public override string Name
         {
-            get { return 8.ToString(); }
+            get { return OpCode.Close.ToString(); }
         }
     }
 }

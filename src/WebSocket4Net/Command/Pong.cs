@@ -21,7 +21,7 @@ namespace WebSocket4Net.Command
 
         public override string Name
         {
-            get { return 10.ToString(); }
+            get { return OpCode.Pong.ToString(); }
         }
     }
 }
