@@ -58,8 +58,8 @@ namespace Car3D
             allTriangles = triangles.ToArray(); 
             uvCoords = new Vector2[(m_Cols + 1) * (m_Rows + 1)];
 
-            float uSize = 1.0f / (float)texFullWidth;
-            float vSize = 1.0f / (float)texFullHeight;
+            float uSize = 1.0f / texFullWidth;
+            float vSize = 1.0f / texFullHeight;
 
             leftUVX = 0;
             leftTopUVX = leftUVX + borderLeft * uSize;

@@ -115,8 +115,7 @@ namespace Car3D {
 					resultDic.Add (pName, jdata [pName].ToString ());
 					break;
 				case "Keyword":
-					Dictionary<string, bool> bDic = new Dictionary<string, bool> ();
-					bDic = JsonMapper.ToObject<Dictionary<string, bool>> (jdata [pName].ToJson ());
+					Dictionary<string, bool> bDic = JsonMapper.ToObject<Dictionary<string, bool>> (jdata [pName].ToJson ());
 					resultDic.Add (pName, bDic);
 					break;
 				case "Vector":
@@ -132,8 +131,7 @@ namespace Car3D {
 					resultDic.Add (pName, forFloatDic);
 					break;
 				case "Tex":
-					Dictionary<string, string> forTexDic = new Dictionary<string, string> ();
-					forTexDic = JsonMapper.ToObject<Dictionary<string, string>> (jdata [pName].ToJson ());
+					Dictionary<string, string> forTexDic = JsonMapper.ToObject<Dictionary<string, string>> (jdata [pName].ToJson ());
 					resultDic.Add (pName, forTexDic);
 					break;
 				}

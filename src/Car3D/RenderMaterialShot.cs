@@ -34,7 +34,7 @@ namespace Car3D {
 			int tempX = 0;
 			int tempY = 0;
 
-			Rect temptRect = new Rect (0, 0, 128, 128);
+			Rect temptRect = new Rect (0, 0, UITextureSize, UITextureSize);
 			float normalCoordinateValue = 1.0f / finalTextureSize;
 			float finalVectorValue = UITextureSize * normalCoordinateValue;
 

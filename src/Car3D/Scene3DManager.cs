@@ -41,8 +41,6 @@ namespace Car3D {
 				GameObject instantiateSceneGo = GameObject.Instantiate (sceneGo);
 				Portal currentPortal = GameObject.Instantiate (Instance.scenePortalGo).GetComponent<Portal> ();
 
-				Transform tempTf = instantiateSceneGo.transform;
-
 				currentPortal.ShowNew (Instance.prevSceneRoot, instantiateSceneGo);
 				Instance.prevSceneRoot = instantiateSceneGo;
 				SceneRoot r = instantiateSceneGo.GetComponent<SceneRoot> ();
