@@ -294,49 +294,49 @@ namespace Assets.Scripts.Windows
             BtnBuy.gameObject.SetActive(true);
             BtnCancel.gameObject.SetActive(true);
 
-            var i1 = false;
-            var i2 = false;
+            var buyShown = false;
+            var cancelShown = false;
             foreach (var oper in o.Operations)
             {
                 switch (oper.Oper)
                 {
                     case EnumOrderOperation.WaitPay:
-                        i1 = true;
+                        buyShown = true;
                         LbBtnBuy.text = oper.OperName;
                         UIEventListener.Get(BtnBuy.gameObject).onClick = OnClickPay;
                         break;
                     case EnumOrderOperation.Accept:
-                        i1 = true;
+                        buyShown = true;
                         LbBtnBuy.text = oper.OperName;
                         UIEventListener.Get(BtnBuy.gameObject).onClick = OnClickAgree;
                         break;
                     case EnumOrderOperation.Decline:
-                        i2 = true;
+                        cancelShown = true;
                         LbBtnCancel.text = oper.OperName;
                         UIEventListener.Get(BtnCancel).onClick = OnClickReject;
                         break;
                     case EnumOrderOperation.Cancel:
-                        i2 = true;
+                        cancelShown = true;
                         LbBtnCancel.text = oper.OperName;
                         UIEventListener.Get(BtnCancel).onClick = OnClickCancel;
                         break;
                     case EnumOrderOperation.SetServiceTime:
-                        i1 = true;
+                        buyShown = true;
                         LbBtnBuy.text = oper.OperName;
                         UIEventListener.Get(BtnBuy.gameObject).onClick = OnShowSetService;
                         break;
                     case EnumOrderOperation.SetProductTime:
-                        i1 = true;
+                        buyShown = true;
                         LbBtnBuy.text = oper.OperName;
                         UIEventListener.Get(BtnBuy.gameObject).onClick = OnShowSetProduct;
                         break;
                 }
             }
-            if (!i1)
+            if (!buyShown)
             {
                 BtnBuy.gameObject.SetActive(false);
             }
-            if (!i2)
+            if (!cancelShown)
             {
                 BtnCancel.gameObject.SetActive(false);
             }
@@ -479,29 +479,29 @@ namespace Assets.Scripts.Windows
             UiDetail.LbMoney.text = string.Format("￥ {0:f0}", o.PriceShow);
             UiDetail.LbStatus.text = o.OrderShowStatus;
 
-            var ii = UiDetail.CarInfosInput[0];
+            var input = UiDetail.CarInfosInput[0];
                 var s = o.CustomerName;
                 UiDetail.CarInfos[0].text = s;
-                ii.value = s;
-            ii = UiDetail.CarInfosInput[1];
+                input.value = s;
+            input = UiDetail.CarInfosInput[1];
                 s = o.CustomerPhone;
                 UiDetail.CarInfos[1].text = s;
-                ii.value = s;
+                input.value = s;
             
-            ii = UiDetail.CarInfosInput[2];
+            input = UiDetail.CarInfosInput[2];
                 s = o.CarInfo;
                 UiDetail.CarInfos[2].text = s;
-                ii.value = s;
+                input.value = s;
 
-            ii = UiDetail.CarInfosInput[3];
+            input = UiDetail.CarInfosInput[3];
                 s = o.CustomerCarNumber;
                 UiDetail.CarInfos[3].text = s;
-                ii.value = s;
+                input.value = s;
 
-            ii = UiDetail.CarInfosInput[4];
+            input = UiDetail.CarInfosInput[4];
                 s = o.CustomerCarId;
                 UiDetail.CarInfos[4].text = s;
-                ii.value = s;
+                input.value = s;
 
             UIEventListener.Get(UiDetail.CarInfosInput[1].gameObject).onClick = null;
             if (!string.IsNullOrEmpty(o.CustomerPhone))
@@ -639,16 +639,16 @@ namespace Assets.Scripts.Windows
                 Global.PluginAlert("不能支付", "微信未安装");
                 return;
             }
-            ClientOrderOperation fo = null;
+            ClientOrderOperation payOperation = null;
             foreach (var oper in o.Operations)
             {
                 if (oper.Oper == EnumOrderOperation.WaitPay)
                 {
-                    fo = oper;
+                    payOperation = oper;
                     break;
                 }
             }
-            if (fo == null)
+            if (payOperation == null)
             {
                 Global.PluginAlert("不能支付", "订单状态错误");
                 return;
@@ -661,7 +661,7 @@ namespace Assets.Scripts.Windows
                     OrderId = CurPayOrderId,
                     PayChannel = "wx",
                     PayMoney = (float)o.Price,
-                    WorkFlowId = fo.WorkFlowId
+                    WorkFlowId = payOperation.WorkFlowId
                 }),
                 Controller = "MobileApiV2",
                 OnFinish = state =>
@@ -723,16 +723,16 @@ namespace Assets.Scripts.Windows
                 Debug.LogFormat("editor 不能玩 , {0} ", o.Price);
                 return;
             }
-            ClientOrderOperation fo = null;
+            ClientOrderOperation payOperation = null;
             foreach (var oper in o.Operations)
             {
                 if (oper.Oper == EnumOrderOperation.WaitPay)
                 {
-                    fo = oper;
+                    payOperation = oper;
                     break;
                 }
             }
-            if (fo == null)
+            if (payOperation == null)
             {
                 Global.PluginAlert("不能支付", "订单状态错误");
                 return;
@@ -745,7 +745,7 @@ namespace Assets.Scripts.Windows
                     OrderId = CurPayOrderId,
                     PayChannel = "ali",
                     PayMoney = (float)o.Price,
-                    WorkFlowId = fo.WorkFlowId
+                    WorkFlowId = payOperation.WorkFlowId
                 }),
                 Controller = "MobileApiV2",
                 OnFinish = state =>

@@ -469,7 +469,7 @@ namespace Assets.Scripts.Windows
                 return;
             }
             var go = UIToggle.current.gameObject;
-            var obj2 = go.name.Split('|');
+            var nameParts = go.name.Split('|');
 
             if (WhiteCarSelectGrid != null)
             {
@@ -492,9 +492,9 @@ namespace Assets.Scripts.Windows
             CurBrandCheckbox = go.GetComponent<UIToggle>();
             CurBrandCheckbox.value = true;
             WhiteCarSelectGrid = NGUITools.AddChild(WndObject, Resources.Load<GameObject>("ListItem2/Product2LineGrid"));
-            WindowHelper.StartCoroutine(GetCarList1(0, obj2[1]));
+            WindowHelper.StartCoroutine(GetCarList1(0, nameParts[1]));
             IsCarGridShow = true;
-            CurBrandName = obj2[1];
+            CurBrandName = nameParts[1];
         }
 
         void OnClickBrand2()
@@ -504,7 +504,7 @@ namespace Assets.Scripts.Windows
                 return;
             }
             var go = UIToggle.current.gameObject;
-            var obj2 = go.name.Split('|');
+            var nameParts = go.name.Split('|');
 
             if (WhiteCarSelectGrid != null)
             {
@@ -527,9 +527,9 @@ namespace Assets.Scripts.Windows
             CurBrandCheckbox = go.GetComponent<UIToggle>();
             CurBrandCheckbox.value = true;
             WhiteCarSelectGrid = NGUITools.AddChild(WndObject, Resources.Load<GameObject>("ListItem2/WhiteLineGrid"));
-            WindowHelper.StartCoroutine(GetCarList2(0,obj2[1]));
+            WindowHelper.StartCoroutine(GetCarList2(0,nameParts[1]));
             IsCarGridShow = true;
-            CurBrandName = obj2[1];
+            CurBrandName = nameParts[1];
         }
 
         IEnumerator GetCarList1(float delay, string brand)

@@ -130,12 +130,12 @@ namespace Assets.Scripts.Windows
                 GridItems.AddLast(g);
                 i++;
             }
-            var size = material_camera.RenderToTextureByMaterial(mats.ToArray());
-            var txt_temp_count = txts.Count;
-            for (var i1 = 0; i1 < txt_temp_count; i1++)
+            var shotData = material_camera.RenderToTextureByMaterial(mats.ToArray());
+            var count = txts.Count;
+            for (var i1 = 0; i1 < count; i1++)
             {
-                txts[i1].mainTexture = size.mainTexture;
-                txts[i1].uvRect = size.uvAreas[i1];
+                txts[i1].mainTexture = shotData.mainTexture;
+                txts[i1].uvRect = shotData.uvAreas[i1];
             }
             GameObject.DestroyImmediate(material_camera.gameObject);
             foreach (var mat in mats)
