@@ -61,7 +61,7 @@ public class MainScript : MonoBehaviour
         Global.ImgUrl = this.ServerUrlImgList[this.ServerUrlIndex];
         Global.InitPlugin();
         Debug.LogFormat("version {0} ", Global.PluginGetBundleVersion);
-        ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)((sender, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None);
+        ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None;
         UMPushAndroid.enable();
         UMPushAndroid.onAppStart();
         Debug.Log("Device Token:" + UMPushAndroid.getRegistrationId());
