@@ -214,7 +214,7 @@ public class MainScript : MonoBehaviour
 
                 ClientReg(LocalSaveData.Instance.Name);
 
-                UMPushAndroid.addAlias(LocalSaveData.Instance.Name, "NONE");
+                UMPushAndroid.addAlias(LocalSaveData.Instance.Name, UMPushAlias.None);
 
                 Window<ProductListWnd>.Instance.Open();
             },

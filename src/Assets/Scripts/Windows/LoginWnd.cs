@@ -196,7 +196,7 @@ namespace Assets.Scripts.Windows
                         Ui.p4.SetActive(true);
                         LocalSaveData.Instance.Name = Ui.InputMobile.value.Trim();
                         LocalSaveData.Instance.Pass = Ui.RegInputP1.value.Trim();
-                        UMPushAndroid.addAlias(LocalSaveData.Instance.Name, "NONE");
+                        UMPushAndroid.addAlias(LocalSaveData.Instance.Name, UMPushAlias.None);
                         WindowHelper.StartCoroutine(SendLoginReq(LocalSaveData.Instance.Name, LocalSaveData.Instance.Pass, false));
                         
                     },
@@ -312,7 +312,7 @@ namespace Assets.Scripts.Windows
                     {
                         this.SendBindIosPushToken();
                     }
-                    UMPushAndroid.addAlias(LocalSaveData.Instance.Name, "NONE");
+                    UMPushAndroid.addAlias(LocalSaveData.Instance.Name, UMPushAlias.None);
                     if (isSwitchToProduct)
                     {
                         Close(0);
