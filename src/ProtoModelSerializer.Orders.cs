@@ -18,24 +18,20 @@ public sealed partial class ProtoModelSerializer : TypeModel
                     break;
                 case 2:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.OrderResult(), source);
-                    string _Err = source.ReadString();
-                    if (_Err != null)
+                    string err = source.ReadString();
+                    if (err != null)
                     {
-                        obj.Err = _Err;
+                        obj.Err = err;
                     }
                     break;
                 case 3:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.OrderResult(), source);
-                    Command.ClientOrderInfo _OrderInfo = obj.OrderInfo;
-                    SubItemToken _OrderInfo_token = ProtoReader.StartSubItem(source);
-                    Command.ClientOrderInfo _OrderInfo_tmp = Read(_OrderInfo, source);
-                    ProtoReader.EndSubItem(_OrderInfo_token, source);
-                    Command.ClientOrderInfo _ = _OrderInfo_tmp;
+                    SubItemToken token = ProtoReader.StartSubItem(source);
+                    Command.ClientOrderInfo orderInfo = Read(obj.OrderInfo, source);
+                    ProtoReader.EndSubItem(token, source);
+                    if (orderInfo != null)
                     {
-                        if (_ != null)
-                        {
-                            obj.OrderInfo = _;
-                        }
+                        obj.OrderInfo = orderInfo;
                     }
                     break;
                 default:
@@ -50,115 +46,91 @@ public sealed partial class ProtoModelSerializer : TypeModel
     private static void Write(Command.ClientOrderInfo obj, ProtoWriter dest)
     {
         if (obj.GetType() != typeof(Command.ClientOrderInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(Command.ClientOrderInfo), obj.GetType());
-        string _OrderId = obj.OrderId;
-        if (_OrderId != null)
+        if (obj.OrderId != null)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-            ProtoWriter.WriteString(_OrderId, dest);
+            ProtoWriter.WriteString(obj.OrderId, dest);
         }
-        string _OrderTime = obj.OrderTime;
-        if (_OrderTime != null)
+        if (obj.OrderTime != null)
         {
             ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-            ProtoWriter.WriteString(_OrderTime, dest);
+            ProtoWriter.WriteString(obj.OrderTime, dest);
         }
-        string _CarInfo = obj.CarInfo;
-        if (_CarInfo != null)
+        if (obj.CarInfo != null)
         {
             ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-            ProtoWriter.WriteString(_CarInfo, dest);
+            ProtoWriter.WriteString(obj.CarInfo, dest);
         }
-        string _ProductInfo = obj.ProductInfo;
-        if (_ProductInfo != null)
+        if (obj.ProductInfo != null)
         {
             ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-            ProtoWriter.WriteString(_ProductInfo, dest);
+            ProtoWriter.WriteString(obj.ProductInfo, dest);
         }
-        double _Price = obj.Price;
-        {
-            ProtoWriter.WriteFieldHeader(5, WireType.Fixed64, dest);
-            ProtoWriter.WriteDouble(_Price, dest);
-        }
-        double _PriceShow = obj.PriceShow;
-        {
-            ProtoWriter.WriteFieldHeader(6, WireType.Fixed64, dest);
-            ProtoWriter.WriteDouble(_PriceShow, dest);
-        }
-        string _OrderStatus = obj.OrderStatus;
-        if (_OrderStatus != null)
+        ProtoWriter.WriteFieldHeader(5, WireType.Fixed64, dest);
+        ProtoWriter.WriteDouble(obj.Price, dest);
+        ProtoWriter.WriteFieldHeader(6, WireType.Fixed64, dest);
+        ProtoWriter.WriteDouble(obj.PriceShow, dest);
+        if (obj.OrderStatus != null)
         {
             ProtoWriter.WriteFieldHeader(7, WireType.String, dest);
-            ProtoWriter.WriteString(_OrderStatus, dest);
+            ProtoWriter.WriteString(obj.OrderStatus, dest);
         }
-        string _Img = obj.Img;
-        if (_Img != null)
+        if (obj.Img != null)
         {
             ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
-            ProtoWriter.WriteString(_Img, dest);
+            ProtoWriter.WriteString(obj.Img, dest);
         }
-        string _OrderGuid = obj.OrderGuid;
-        if (_OrderGuid != null)
+        if (obj.OrderGuid != null)
         {
             ProtoWriter.WriteFieldHeader(9, WireType.String, dest);
-            ProtoWriter.WriteString(_OrderGuid, dest);
+            ProtoWriter.WriteString(obj.OrderGuid, dest);
         }
-        string _CustomerName = obj.CustomerName;
-        if (_CustomerName != null)
+        if (obj.CustomerName != null)
         {
             ProtoWriter.WriteFieldHeader(11, WireType.String, dest);
-            ProtoWriter.WriteString(_CustomerName, dest);
+            ProtoWriter.WriteString(obj.CustomerName, dest);
         }
-        string _CustomerCarNumber = obj.CustomerCarNumber;
-        if (_CustomerCarNumber != null)
+        if (obj.CustomerCarNumber != null)
         {
             ProtoWriter.WriteFieldHeader(12, WireType.String, dest);
-            ProtoWriter.WriteString(_CustomerCarNumber, dest);
+            ProtoWriter.WriteString(obj.CustomerCarNumber, dest);
         }
-        string _CustomerPhone = obj.CustomerPhone;
-        if (_CustomerPhone != null)
+        if (obj.CustomerPhone != null)
         {
             ProtoWriter.WriteFieldHeader(13, WireType.String, dest);
-            ProtoWriter.WriteString(_CustomerPhone, dest);
+            ProtoWriter.WriteString(obj.CustomerPhone, dest);
         }
-        string _CustomerCarId = obj.CustomerCarId;
-        if (_CustomerCarId != null)
+        if (obj.CustomerCarId != null)
         {
             ProtoWriter.WriteFieldHeader(14, WireType.String, dest);
-            ProtoWriter.WriteString(_CustomerCarId, dest);
+            ProtoWriter.WriteString(obj.CustomerCarId, dest);
         }
-        string _Note = obj.Note;
-        if (_Note != null)
+        if (obj.Note != null)
         {
             ProtoWriter.WriteFieldHeader(15, WireType.String, dest);
-            ProtoWriter.WriteString(_Note, dest);
+            ProtoWriter.WriteString(obj.Note, dest);
         }
-        List<string> _Photos = obj.Photos;
-        if (_Photos != null)
+        if (obj.Photos != null)
         {
-            List<string> list = _Photos;
-            foreach (string item in list)
+            foreach (string item in obj.Photos)
             {
                 ProtoWriter.WriteFieldHeader(16, WireType.String, dest);
                 ProtoWriter.WriteString(item, dest);
             }
         }
-        string _ServiceTypeId = obj.ServiceTypeId;
-        if (_ServiceTypeId != null)
+        if (obj.ServiceTypeId != null)
         {
             ProtoWriter.WriteFieldHeader(17, WireType.String, dest);
-            ProtoWriter.WriteString(_ServiceTypeId, dest);
+            ProtoWriter.WriteString(obj.ServiceTypeId, dest);
         }
-        string _OrderDetailInfo = obj.OrderDetailInfo;
-        if (_OrderDetailInfo != null)
+        if (obj.OrderDetailInfo != null)
         {
             ProtoWriter.WriteFieldHeader(18, WireType.String, dest);
-            ProtoWriter.WriteString(_OrderDetailInfo, dest);
+            ProtoWriter.WriteString(obj.OrderDetailInfo, dest);
         }
-        List<Command.ClientOrderOperation> _Operations = obj.Operations;
-        if (_Operations != null)
+        if (obj.Operations != null)
         {
-            List<Command.ClientOrderOperation> list = _Operations;
-            foreach (Command.ClientOrderOperation item in list)
+            foreach (Command.ClientOrderOperation item in obj.Operations)
             {
                 ProtoWriter.WriteFieldHeader(19, WireType.String, dest);
                 SubItemToken token = ProtoWriter.StartSubItem(item, dest);
@@ -166,93 +138,72 @@ public sealed partial class ProtoModelSerializer : TypeModel
                 ProtoWriter.EndSubItem(token, dest);
             }
         }
-        string _OrderShowStatus = obj.OrderShowStatus;
-        if (_OrderShowStatus != null)
+        if (obj.OrderShowStatus != null)
         {
             ProtoWriter.WriteFieldHeader(20, WireType.String, dest);
-            ProtoWriter.WriteString(_OrderShowStatus, dest);
+            ProtoWriter.WriteString(obj.OrderShowStatus, dest);
         }
-        string _PartnerName1 = obj.PartnerName1;
-        if (_PartnerName1 != null)
+        if (obj.PartnerName1 != null)
         {
             ProtoWriter.WriteFieldHeader(21, WireType.String, dest);
-            ProtoWriter.WriteString(_PartnerName1, dest);
+            ProtoWriter.WriteString(obj.PartnerName1, dest);
         }
-        string _PartnerName2 = obj.PartnerName2;
-        if (_PartnerName2 != null)
+        if (obj.PartnerName2 != null)
         {
             ProtoWriter.WriteFieldHeader(22, WireType.String, dest);
-            ProtoWriter.WriteString(_PartnerName2, dest);
+            ProtoWriter.WriteString(obj.PartnerName2, dest);
         }
-        string _PartnerPhone = obj.PartnerPhone1;
-        if (_PartnerPhone != null)
+        if (obj.PartnerPhone1 != null)
         {
             ProtoWriter.WriteFieldHeader(23, WireType.String, dest);
-            ProtoWriter.WriteString(_PartnerPhone, dest);
+            ProtoWriter.WriteString(obj.PartnerPhone1, dest);
         }
-        string _PartnerPhone2 = obj.PartnerPhone2;
-        if (_PartnerPhone2 != null)
+        if (obj.PartnerPhone2 != null)
         {
             ProtoWriter.WriteFieldHeader(24, WireType.String, dest);
-            ProtoWriter.WriteString(_PartnerPhone2, dest);
+            ProtoWriter.WriteString(obj.PartnerPhone2, dest);
         }
-        string _ClientReqTime = obj.ClientReqTime;
-        if (_ClientReqTime != null)
+        if (obj.ClientReqTime != null)
         {
             ProtoWriter.WriteFieldHeader(31, WireType.String, dest);
-            ProtoWriter.WriteString(_ClientReqTime, dest);
+            ProtoWriter.WriteString(obj.ClientReqTime, dest);
         }
-        string _ServiceTime = obj.ServiceTime;
-        if (_ServiceTime != null)
+        if (obj.ServiceTime != null)
         {
             ProtoWriter.WriteFieldHeader(32, WireType.String, dest);
-            ProtoWriter.WriteString(_ServiceTime, dest);
+            ProtoWriter.WriteString(obj.ServiceTime, dest);
         }
-        string _ServiceDayCount = obj.ServiceDayCount;
-        if (_ServiceDayCount != null)
+        if (obj.ServiceDayCount != null)
         {
             ProtoWriter.WriteFieldHeader(33, WireType.String, dest);
-            ProtoWriter.WriteString(_ServiceDayCount, dest);
+            ProtoWriter.WriteString(obj.ServiceDayCount, dest);
         }
-        string _ExpressCompany = obj.ExpressCompany;
-        if (_ExpressCompany != null)
+        if (obj.ExpressCompany != null)
         {
             ProtoWriter.WriteFieldHeader(34, WireType.String, dest);
-            ProtoWriter.WriteString(_ExpressCompany, dest);
+            ProtoWriter.WriteString(obj.ExpressCompany, dest);
         }
-        string _ExpressNum = obj.ExpressNum;
-        if (_ExpressNum != null)
+        if (obj.ExpressNum != null)
         {
             ProtoWriter.WriteFieldHeader(35, WireType.String, dest);
-            ProtoWriter.WriteString(_ExpressNum, dest);
+            ProtoWriter.WriteString(obj.ExpressNum, dest);
         }
-        string _PartnerAddress1 = obj.PartnerAddress1;
-        if (_PartnerAddress1 != null)
+        if (obj.PartnerAddress1 != null)
         {
             ProtoWriter.WriteFieldHeader(41, WireType.String, dest);
-            ProtoWriter.WriteString(_PartnerAddress1, dest);
+            ProtoWriter.WriteString(obj.PartnerAddress1, dest);
         }
-        string _PartnerAddress2 = obj.PartnerAddress2;
-        if (_PartnerAddress2 != null)
+        if (obj.PartnerAddress2 != null)
         {
             ProtoWriter.WriteFieldHeader(42, WireType.String, dest);
-            ProtoWriter.WriteString(_PartnerAddress2, dest);
+            ProtoWriter.WriteString(obj.PartnerAddress2, dest);
         }
-        int _UnreadRemark = obj.UnreadRemark;
-        {
-            ProtoWriter.WriteFieldHeader(45, WireType.Variant, dest);
-            ProtoWriter.WriteInt32(_UnreadRemark, dest);
-        }
-        float _ServicePrice = obj.ServicePrice;
-        {
-            ProtoWriter.WriteFieldHeader(46, WireType.Fixed32, dest);
-            ProtoWriter.WriteSingle(_ServicePrice, dest);
-        }
-        float _ProductPrice = obj.ProductPrice;
-        {
-            ProtoWriter.WriteFieldHeader(47, WireType.Fixed32, dest);
-            ProtoWriter.WriteSingle(_ProductPrice, dest);
-        }
+        ProtoWriter.WriteFieldHeader(45, WireType.Variant, dest);
+        ProtoWriter.WriteInt32(obj.UnreadRemark, dest);
+        ProtoWriter.WriteFieldHeader(46, WireType.Fixed32, dest);
+        ProtoWriter.WriteSingle(obj.ServicePrice, dest);
+        ProtoWriter.WriteFieldHeader(47, WireType.Fixed32, dest);
+        ProtoWriter.WriteSingle(obj.ProductPrice, dest);
         ProtoWriter.AppendExtensionData(obj, dest);
     }
 
@@ -264,258 +215,252 @@ public sealed partial class ProtoModelSerializer : TypeModel
             {
                 case 1:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _OrderId = source.ReadString();
-                    if (_OrderId != null)
+                    string orderId = source.ReadString();
+                    if (orderId != null)
                     {
-                        obj.OrderId = _OrderId;
+                        obj.OrderId = orderId;
                     }
                     break;
                 case 2:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _OrderTime = source.ReadString();
-                    if (_OrderTime != null)
+                    string orderTime = source.ReadString();
+                    if (orderTime != null)
                     {
-                        obj.OrderTime = _OrderTime;
+                        obj.OrderTime = orderTime;
                     }
                     break;
                 case 3:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _CarInfo = source.ReadString();
-                    if (_CarInfo != null)
+                    string carInfo = source.ReadString();
+                    if (carInfo != null)
                     {
-                        obj.CarInfo = _CarInfo;
+                        obj.CarInfo = carInfo;
                     }
                     break;
                 case 4:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _ProductInfo = source.ReadString();
-                    if (_ProductInfo != null)
+                    string productInfo = source.ReadString();
+                    if (productInfo != null)
                     {
-                        obj.ProductInfo = _ProductInfo;
+                        obj.ProductInfo = productInfo;
                     }
                     break;
                 case 5:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    double _Price = source.ReadDouble();
-                    obj.Price = _Price;
+                    obj.Price = source.ReadDouble();
                     break;
                 case 6:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    double _PriceShow = source.ReadDouble();
-                    obj.PriceShow = _PriceShow;
+                    obj.PriceShow = source.ReadDouble();
                     break;
                 case 7:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _OrderStatus = source.ReadString();
-                    if (_OrderStatus != null)
+                    string orderStatus = source.ReadString();
+                    if (orderStatus != null)
                     {
-                        obj.OrderStatus = _OrderStatus;
+                        obj.OrderStatus = orderStatus;
                     }
                     break;
                 case 8:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _Img = source.ReadString();
-                    if (_Img != null)
+                    string img = source.ReadString();
+                    if (img != null)
                     {
-                        obj.Img = _Img;
+                        obj.Img = img;
                     }
                     break;
                 case 9:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _OrderGuid = source.ReadString();
-                    if (_OrderGuid != null)
+                    string orderGuid = source.ReadString();
+                    if (orderGuid != null)
                     {
-                        obj.OrderGuid = _OrderGuid;
+                        obj.OrderGuid = orderGuid;
                     }
                     break;
                 case 11:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _CustomerName = source.ReadString();
-                    if (_CustomerName != null)
+                    string customerName = source.ReadString();
+                    if (customerName != null)
                     {
-                        obj.CustomerName = _CustomerName;
+                        obj.CustomerName = customerName;
                     }
                     break;
                 case 12:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _CustomerCarNumber = source.ReadString();
-                    if (_CustomerCarNumber != null)
+                    string customerCarNumber = source.ReadString();
+                    if (customerCarNumber != null)
                     {
-                        obj.CustomerCarNumber = _CustomerCarNumber;
+                        obj.CustomerCarNumber = customerCarNumber;
                     }
                     break;
                 case 13:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _CustomerPhone = source.ReadString();
-                    if (_CustomerPhone != null)
+                    string customerPhone = source.ReadString();
+                    if (customerPhone != null)
                     {
-                        obj.CustomerPhone = _CustomerPhone;
+                        obj.CustomerPhone = customerPhone;
                     }
                     break;
                 case 14:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _CustomerCarId = source.ReadString();
-                    if (_CustomerCarId != null)
+                    string customerCarId = source.ReadString();
+                    if (customerCarId != null)
                     {
-                        obj.CustomerCarId = _CustomerCarId;
+                        obj.CustomerCarId = customerCarId;
                     }
                     break;
                 case 15:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _Note = source.ReadString();
-                    if (_Note != null)
+                    string note = source.ReadString();
+                    if (note != null)
                     {
-                        obj.Note = _Note;
+                        obj.Note = note;
                     }
                     break;
                 case 16:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    List<string> _Photos = obj.Photos ?? new List<string>();
-                    int _Photos_fieldNumber = source.FieldNumber;
+                    List<string> photos = obj.Photos ?? new List<string>();
+                    int photosFieldNumber = source.FieldNumber;
                     do
                     {
-                        _Photos.Add(source.ReadString());
-                    } while (source.TryReadFieldHeader(_Photos_fieldNumber));
+                        photos.Add(source.ReadString());
+                    } while (source.TryReadFieldHeader(photosFieldNumber));
                     break;
                 case 17:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _ServiceTypeId = source.ReadString();
-                    if (_ServiceTypeId != null)
+                    string serviceTypeId = source.ReadString();
+                    if (serviceTypeId != null)
                     {
-                        obj.ServiceTypeId = _ServiceTypeId;
+                        obj.ServiceTypeId = serviceTypeId;
                     }
                     break;
                 case 18:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _OrderDetailInfo = source.ReadString();
-                    if (_OrderDetailInfo != null)
+                    string orderDetailInfo = source.ReadString();
+                    if (orderDetailInfo != null)
                     {
-                        obj.OrderDetailInfo = _OrderDetailInfo;
+                        obj.OrderDetailInfo = orderDetailInfo;
                     }
                     break;
                 case 19:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    List<Command.ClientOrderOperation> _Operations = obj.Operations ?? new List<Command.ClientOrderOperation>();
-                    int _Operations_fieldNumber = source.FieldNumber;
+                    List<Command.ClientOrderOperation> operations = obj.Operations ?? new List<Command.ClientOrderOperation>();
+                    int operationsFieldNumber = source.FieldNumber;
                     do
                     {
-                        List<Command.ClientOrderOperation> _Operations_item = _Operations;
-                        SubItemToken _Operations_token = ProtoReader.StartSubItem(source);
-                        Command.ClientOrderOperation _Operations_item_tmp = Read((Command.ClientOrderOperation)null, source);
-                        ProtoReader.EndSubItem(_Operations_token, source);
-                        _Operations_item.Add(_Operations_item_tmp);
-                    } while (source.TryReadFieldHeader(_Operations_fieldNumber));
+                        SubItemToken token = ProtoReader.StartSubItem(source);
+                        Command.ClientOrderOperation item = Read((Command.ClientOrderOperation)null, source);
+                        ProtoReader.EndSubItem(token, source);
+                        operations.Add(item);
+                    } while (source.TryReadFieldHeader(operationsFieldNumber));
                     break;
                 case 20:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _OrderShowStatus = source.ReadString();
-                    if (_OrderShowStatus != null)
+                    string orderShowStatus = source.ReadString();
+                    if (orderShowStatus != null)
                     {
-                        obj.OrderShowStatus = _OrderShowStatus;
+                        obj.OrderShowStatus = orderShowStatus;
                     }
                     break;
                 case 21:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _PartnerName1 = source.ReadString();
-                    if (_PartnerName1 != null)
+                    string partnerName1 = source.ReadString();
+                    if (partnerName1 != null)
                     {
-                        obj.PartnerName1 = _PartnerName1;
+                        obj.PartnerName1 = partnerName1;
                     }
                     break;
                 case 22:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _PartnerName2 = source.ReadString();
-                    if (_PartnerName2 != null)
+                    string partnerName2 = source.ReadString();
+                    if (partnerName2 != null)
                     {
-                        obj.PartnerName2 = _PartnerName2;
+                        obj.PartnerName2 = partnerName2;
                     }
                     break;
                 case 23:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _PartnerPhone = source.ReadString();
-                    if (_PartnerPhone != null)
+                    string partnerPhone = source.ReadString();
+                    if (partnerPhone != null)
                     {
-                        obj.PartnerPhone1 = _PartnerPhone;
+                        obj.PartnerPhone1 = partnerPhone;
                     }
                     break;
                 case 24:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _PartnerPhone2 = source.ReadString();
-                    if (_PartnerPhone2 != null)
+                    string partnerPhone2 = source.ReadString();
+                    if (partnerPhone2 != null)
                     {
-                        obj.PartnerPhone2 = _PartnerPhone2;
+                        obj.PartnerPhone2 = partnerPhone2;
                     }
                     break;
                 case 31:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _ClientReqTime = source.ReadString();
-                    if (_ClientReqTime != null)
+                    string clientReqTime = source.ReadString();
+                    if (clientReqTime != null)
                     {
-                        obj.ClientReqTime = _ClientReqTime;
+                        obj.ClientReqTime = clientReqTime;
                     }
                     break;
                 case 32:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _ServiceTime = source.ReadString();
-                    if (_ServiceTime != null)
+                    string serviceTime = source.ReadString();
+                    if (serviceTime != null)
                     {
-                        obj.ServiceTime = _ServiceTime;
+                        obj.ServiceTime = serviceTime;
                     }
                     break;
                 case 33:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _ServiceDayCount = source.ReadString();
-                    if (_ServiceDayCount != null)
+                    string serviceDayCount = source.ReadString();
+                    if (serviceDayCount != null)
                     {
-                        obj.ServiceDayCount = _ServiceDayCount;
+                        obj.ServiceDayCount = serviceDayCount;
                     }
                     break;
                 case 34:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _ExpressCompany = source.ReadString();
-                    if (_ExpressCompany != null)
+                    string expressCompany = source.ReadString();
+                    if (expressCompany != null)
                     {
-                        obj.ExpressCompany = _ExpressCompany;
+                        obj.ExpressCompany = expressCompany;
                     }
                     break;
                 case 35:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _ExpressNum = source.ReadString();
-                    if (_ExpressNum != null)
+                    string expressNum = source.ReadString();
+                    if (expressNum != null)
                     {
-                        obj.ExpressNum = _ExpressNum;
+                        obj.ExpressNum = expressNum;
                     }
                     break;
                 case 41:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _PartnerAddress1 = source.ReadString();
-                    if (_PartnerAddress1 != null)
+                    string partnerAddress1 = source.ReadString();
+                    if (partnerAddress1 != null)
                     {
-                        obj.PartnerAddress1 = _PartnerAddress1;
+                        obj.PartnerAddress1 = partnerAddress1;
                     }
                     break;
                 case 42:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    string _PartnerAddress2 = source.ReadString();
-                    if (_PartnerAddress2 != null)
+                    string partnerAddress2 = source.ReadString();
+                    if (partnerAddress2 != null)
                     {
-                        obj.PartnerAddress2 = _PartnerAddress2;
+                        obj.PartnerAddress2 = partnerAddress2;
                     }
                     break;
                 case 45:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    int _UnreadRemark = source.ReadInt32();
-                    obj.UnreadRemark = _UnreadRemark;
+                    obj.UnreadRemark = source.ReadInt32();
                     break;
                 case 46:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    float _ServicePrice = source.ReadSingle();
-                    obj.ServicePrice = _ServicePrice;
+                    obj.ServicePrice = source.ReadSingle();
                     break;
                 case 47:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
-                    float _ProductPrice = source.ReadSingle();
-                    obj.ProductPrice = _ProductPrice;
+                    obj.ProductPrice = source.ReadSingle();
                     break;
                 default:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.ClientOrderInfo(), source);
@@ -529,29 +474,23 @@ public sealed partial class ProtoModelSerializer : TypeModel
     private static void Write(Command.OrderSetService obj, ProtoWriter dest)
     {
         if (obj.GetType() != typeof(Command.OrderSetService)) TypeModel.ThrowUnexpectedSubtype(typeof(Command.OrderSetService), obj.GetType());
-        string _OrderId = obj.OrderId;
-        if (_OrderId != null)
+        if (obj.OrderId != null)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-            ProtoWriter.WriteString(_OrderId, dest);
+            ProtoWriter.WriteString(obj.OrderId, dest);
         }
-        string _ServiceTime = obj.ServiceTime;
-        if (_ServiceTime != null)
+        if (obj.ServiceTime != null)
         {
             ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-            ProtoWriter.WriteString(_ServiceTime, dest);
+            ProtoWriter.WriteString(obj.ServiceTime, dest);
         }
-        string _ServiceDayCount = obj.ServiceDayCount;
-        if (_ServiceDayCount != null)
+        if (obj.ServiceDayCount != null)
         {
             ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-            ProtoWriter.WriteString(_ServiceDayCount, dest);
+            ProtoWriter.WriteString(obj.ServiceDayCount, dest);
         }
-        float _ChangeMoney = obj.ChangeMoney;
-        {
-            ProtoWriter.WriteFieldHeader(4, WireType.Fixed32, dest);
-            ProtoWriter.WriteSingle(_ChangeMoney, dest);
-        }
+        ProtoWriter.WriteFieldHeader(4, WireType.Fixed32, dest);
+        ProtoWriter.WriteSingle(obj.ChangeMoney, dest);
         ProtoWriter.AppendExtensionData(obj, dest);
     }
 
@@ -563,32 +502,31 @@ public sealed partial class ProtoModelSerializer : TypeModel
             {
                 case 1:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.OrderSetService(), source);
-                    string _OrderId = source.ReadString();
-                    if (_OrderId != null)
+                    string orderId = source.ReadString();
+                    if (orderId != null)
                     {
-                        obj.OrderId = _OrderId;
+                        obj.OrderId = orderId;
                     }
                     break;
                 case 2:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.OrderSetService(), source);
-                    string _ServiceTime = source.ReadString();
-                    if (_ServiceTime != null)
+                    string serviceTime = source.ReadString();
+                    if (serviceTime != null)
                     {
-                        obj.ServiceTime = _ServiceTime;
+                        obj.ServiceTime = serviceTime;
                     }
                     break;
                 case 3:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.OrderSetService(), source);
-                    string _ServiceDayCount = source.ReadString();
-                    if (_ServiceDayCount != null)
+                    string serviceDayCount = source.ReadString();
+                    if (serviceDayCount != null)
                     {
-                        obj.ServiceDayCount = _ServiceDayCount;
+                        obj.ServiceDayCount = serviceDayCount;
                     }
                     break;
                 case 4:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.OrderSetService(), source);
-                    float _ChangeMoney = source.ReadSingle();
-                    obj.ChangeMoney = _ChangeMoney;
+                    obj.ChangeMoney = source.ReadSingle();
                     break;
                 default:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.OrderSetService(), source);
@@ -602,29 +540,23 @@ public sealed partial class ProtoModelSerializer : TypeModel
     private static void Write(Command.OrderSetProduct obj, ProtoWriter dest)
     {
         if (obj.GetType() != typeof(Command.OrderSetProduct)) TypeModel.ThrowUnexpectedSubtype(typeof(Command.OrderSetProduct), obj.GetType());
-        string _OrderId = obj.OrderId;
-        if (_OrderId != null)
+        if (obj.OrderId != null)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-            ProtoWriter.WriteString(_OrderId, dest);
+            ProtoWriter.WriteString(obj.OrderId, dest);
         }
-        string _ExpressCompany = obj.ExpressCompany;
-        if (_ExpressCompany != null)
+        if (obj.ExpressCompany != null)
         {
             ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-            ProtoWriter.WriteString(_ExpressCompany, dest);
+            ProtoWriter.WriteString(obj.ExpressCompany, dest);
         }
-        string _ExpressNum = obj.ExpressNum;
-        if (_ExpressNum != null)
+        if (obj.ExpressNum != null)
         {
             ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-            ProtoWriter.WriteString(_ExpressNum, dest);
+            ProtoWriter.WriteString(obj.ExpressNum, dest);
         }
-        float _ChangeMoney = obj.ChangeMoney;
-        {
-            ProtoWriter.WriteFieldHeader(4, WireType.Fixed32, dest);
-            ProtoWriter.WriteSingle(_ChangeMoney, dest);
-        }
+        ProtoWriter.WriteFieldHeader(4, WireType.Fixed32, dest);
+        ProtoWriter.WriteSingle(obj.ChangeMoney, dest);
         ProtoWriter.AppendExtensionData(obj, dest);
     }
 
@@ -636,32 +568,31 @@ public sealed partial class ProtoModelSerializer : TypeModel
             {
                 case 1:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.OrderSetProduct(), source);
-                    string _OrderId = source.ReadString();
-                    if (_OrderId != null)
+                    string orderId = source.ReadString();
+                    if (orderId != null)
                     {
-                        obj.OrderId = _OrderId;
+                        obj.OrderId = orderId;
                     }
                     break;
                 case 2:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.OrderSetProduct(), source);
-                    string _ExpressCompany = source.ReadString();
-                    if (_ExpressCompany != null)
+                    string expressCompany = source.ReadString();
+                    if (expressCompany != null)
                     {
-                        obj.ExpressCompany = _ExpressCompany;
+                        obj.ExpressCompany = expressCompany;
                     }
                     break;
                 case 3:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.OrderSetProduct(), source);
-                    string _ExpressNum = source.ReadString();
-                    if (_ExpressNum != null)
+                    string expressNum = source.ReadString();
+                    if (expressNum != null)
                     {
-                        obj.ExpressNum = _ExpressNum;
+                        obj.ExpressNum = expressNum;
                     }
                     break;
                 case 4:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.OrderSetProduct(), source);
-                    float _ChangeMoney = source.ReadSingle();
-                    obj.ChangeMoney = _ChangeMoney;
+                    obj.ChangeMoney = source.ReadSingle();
                     break;
                 default:
                     if (obj == null) ProtoReader.NoteObject(obj = new Command.OrderSetProduct(), source);
