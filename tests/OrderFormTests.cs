@@ -19,7 +19,8 @@ public class OrderFormTests
             s.Run("click " + Cars + "C-2");
             s.WaitFor(Cars + "PR-21|3M 1080", 10);
             s.Run("click " + Cars + "PR-21|3M 1080");
-            s.WaitFor(colours + "3M 1080|Matte Blue", 10);
+            // The colour list is rebuilt once its swatches are rendered: the click waits for that list.
+            Assert.True(s.Until(() => UnityEngine.GameObject.Find(colours + "3M 1080|Matte Blue").GetComponent<UITexture>().mainTexture != null, 10));
             s.Run("click " + colours + "3M 1080|Matte Blue", "click " + W + "Bottom/BtnOrder", "click " + Form + "BtnClose");
             Assert.DoesNotContain(Form + "l1", s.Run("show"));
             s.Run("click " + W + "Bottom/BtnOrder", "click " + Form + "l5");

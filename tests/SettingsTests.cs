@@ -168,8 +168,8 @@ public class SettingsTests
             var plays = s.Log.Split("开始播放").Length;
             Assert.True(plays > 1);
             Assert.Contains("[device] PlayVideo " + s.Data, s.Log);
-            s.Run("send Main OnMovieFinish", "wait 1.5");
-            Assert.True(s.Log.Split("开始播放").Length > plays);
+            s.Run("send Main OnMovieFinish");
+            Assert.True(s.Until(() => s.Log.Split("开始播放").Length > plays));
             s.Run("send Main OnMovieUserExit");
             plays = s.Log.Split("开始播放").Length;
             s.Run("send Main OnMovieFinish", "wait 1.5");
